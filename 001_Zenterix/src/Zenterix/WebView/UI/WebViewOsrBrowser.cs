@@ -1,0 +1,295 @@
+using Zenterix.WebView.Core;
+using Zenterix.WebView.Js;
+using BelvaTra.Log;
+using Syvolio.IPC.WebView.Args;
+using Syvolio.IPC.WebView.Js;
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows;
+
+namespace Zenterix.WebView.UI
+{
+	public class WebViewOsrBrowser : WebViewBaseBrowser
+	{
+		protected WebViewOsrHost _browserOsrHost;
+
+		/// <summary>
+		/// Last cursor type reported to the host; starts as Pointer so the first mouse move over a
+		/// non-pointer area raises a change.
+		/// </summary>
+		private Zenterix.WebView.Core.wkeCursorInfo _cursorCache;
+
+		private bool _bIsDebugOutputFile;
+
+		/// <summary>
+		/// Shared by every instance so dumped frames get distinct file names.
+		/// </summary>
+		private static int iFileIndex;
+
+		/// <summary>
+		/// Held in a field so the delegate passed to native code stays alive; a delegate held only
+		/// by native code could be collected while callbacks still arrive.
+		/// </summary>
+		private wkePaintBitUpdatedCallback _wkePaintBitUpdatedCallback;
+
+		private wkePaintBitUpdatedCallback _wkePaintBitUpdatedCallback_dirty;
+
+		public WebViewOsrBrowser()
+		{
+			// The host is created here, so _browserOsrHost is non-null for the life of this
+			// object.
+			_browserHost = new WebViewOsrHost();
+			_browserOsrHost = _browserHost as WebViewOsrHost;
+			_cursorCache = Zenterix.WebView.Core.wkeCursorInfo.Pointer;
+		}
+
+		/// <summary>
+		/// Subscriptions are made after the base setup and removed in UninitBrowserHost, so each
+		/// handler is attached once per init.
+		/// </summary>
+		protected override bool InitBrowserHost()
+		{
+			var flag = base.InitBrowserHost();
+			_browserOsrHost.OnFireMouseWheelEventToMb += OnHandleFireMouseWheelEventToMb;
+			_browserOsrHost.OnFireMouseEventToMb += OnHandleFireMouseEventToMb;
+			_browserOsrHost.OnFireKeyUpEventToMb += OnHandleFireKeyUpEventToMb;
+			_browserOsrHost.OnFireKeyDownEventToMb += OnHandleFireKeyDownEventToMb;
+			_browserOsrHost.OnFireKeyPressEventToMb += OnHandleFireKeyPressEventToMb;
+			return flag;
+		}
+
+		protected override void UninitBrowserHost()
+		{
+			base.UninitBrowserHost();
+			_browserOsrHost.OnFireMouseWheelEventToMb -= OnHandleFireMouseWheelEventToMb;
+			_browserOsrHost.OnFireMouseEventToMb -= OnHandleFireMouseEventToMb;
+			_browserOsrHost.OnFireKeyUpEventToMb -= OnHandleFireKeyUpEventToMb;
+			_browserOsrHost.OnFireKeyDownEventToMb -= OnHandleFireKeyDownEventToMb;
+			_browserOsrHost.OnFireKeyPressEventToMb -= OnHandleFireKeyPressEventToMb;
+		}
+
+		private void OnHandleFireMouseWheelEventToMb(object sender, FireMouseWheelEventToMbArgs args)
+		{
+			// Every input handler drops the event until the native view exists, since native calls
+			// need a valid view handle.
+			if (!(_wkeWebView == IntPtr.Zero))
+			{
+				MBApi.wkeFireMouseWheelEvent(_wkeWebView, args.X, args.Y, args.Delta, args.Flags);
+			}
+		}
+
+		private void OnHandleFireMouseEventToMb(object sender, FireMouseEventToMbArgs args)
+		{
+			if (!(_wkeWebView == IntPtr.Zero))
+			{
+				MBApi.wkeFireMouseEvent(_wkeWebView, args.Message, args.X, args.Y, args.Flags);
+				// 512 is the mouse-move message; the cursor is queried only after moves, and the
+				// host is told only when the type differs from the cached one.
+				if (args.Message == 512)
+				{
+					var cursorInfoType = CursorInfoType;
+					if (_cursorCache != cursorInfoType)
+					{
+						_cursorCache = cursorInfoType;
+						_browserOsrHost.OnChangeCursor(cursorInfoType);
+					}
+				}
+			}
+		}
+
+		private void OnHandleFireKeyUpEventToMb(object sender, FireKeyEventToMbArgs args)
+		{
+			if (!(_wkeWebView == IntPtr.Zero))
+			{
+				MBApi.wkeFireKeyUpEvent(_wkeWebView, args.VirtualKey, args.Flags, args.SystemKey);
+			}
+		}
+
+		private void OnHandleFireKeyDownEventToMb(object sender, FireKeyEventToMbArgs args)
+		{
+			if (!(_wkeWebView == IntPtr.Zero))
+			{
+				MBApi.wkeFireKeyDownEvent(_wkeWebView, args.VirtualKey, args.Flags, args.SystemKey);
+			}
+		}
+
+		private void OnHandleFireKeyPressEventToMb(object sender, FireKeyPressEventToMbArgs args)
+		{
+			if (!(_wkeWebView == IntPtr.Zero))
+			{
+				// Each code unit becomes a separate key press, in order; an empty Code sends
+				// nothing.
+				for (var i = 0; i < args.Code.Length; i++)
+				{
+					MBApi.wkeFireKeyPressEvent(_wkeWebView, args.Code[i], args.Flags, args.SystemKey);
+				}
+			}
+		}
+
+		private Core.wkeCursorInfo CursorInfoType
+		{
+			get
+			{
+				return MBApi.wkeGetCursorInfoType(_wkeWebView);
+			}
+			set
+			{
+				MBApi.wkeSetCursorInfoType(_wkeWebView, value);
+			}
+		}
+
+		protected override void InitBrowserEventCallback()
+		{
+			base.InitBrowserEventCallback();
+			// This variant sends only the changed rectangle. It is built here but not registered;
+			// only _wkePaintBitUpdatedCallback below is handed to the view.
+			_wkePaintBitUpdatedCallback_dirty = delegate(IntPtr webView, IntPtr param, IntPtr buf, IntPtr rectPtr, int width, int height)
+			{
+				try
+				{
+					Logging.Impl.Info("Kernel paint update", null);
+					if (!(buf == IntPtr.Zero))
+					{
+						var wkeRect = (Zenterix.WebView.Core.wkeRect)Marshal.PtrToStructure(rectPtr, typeof(Zenterix.WebView.Core.wkeRect));
+						var num = 4;
+						// The buffer is whole-frame 32-bit pixels, 4 bytes each: 800x600 gives
+						// 1,920,000 bytes.
+						var num2 = width * height * num;
+						var array = new byte[num2];
+						Marshal.Copy(buf, array, 0, num2);
+						// height*4 is always a multiple of 4, so the added term is 0 and stride
+						// equals width*4.
+						var stride = width * 4 + (height * 4) % 4;
+						if (_bIsDebugOutputFile && Directory.Exists("D:\\t1"))
+						{
+							using (var bitmap = new Bitmap(width, height, stride, PixelFormat.Format32bppPArgb, buf))
+							{
+								bitmap.Save(string.Format("D:\\t1\\{0}.png", iFileIndex++), ImageFormat.Png);
+							}
+						}
+						byte[] array2 = null;
+						// A dirty rect covering the whole frame reuses the full copy instead of
+						// cropping.
+						if (wkeRect.w == width && wkeRect.h == height)
+						{
+							array2 = array;
+						}
+						else
+						{
+							array2 = new byte[wkeRect.w * wkeRect.h * num];
+							// Offset in pixels of the rect's top-left corner: x=10, y=2 on a
+							// 100-wide frame gives 210.
+							var num3 = wkeRect.y * width + wkeRect.x;
+							var num4 = 0;
+							for (var i = 0; i < wkeRect.h; i++)
+							{
+								for (var j = 0; j < wkeRect.w; j++)
+								{
+									// Row i of the rect starts width pixels further on per row;
+									// the index is scaled by 4 for bytes.
+									var num5 = (num3 + width * i + j) * num;
+									for (var k = 0; k < num; k++)
+									{
+										array2[num4++] = array[num5 + k];
+									}
+								}
+							}
+						}
+						if (array2 != null)
+						{
+							if (_bIsDebugOutputFile && Directory.Exists("D:\\t2"))
+							{
+								var stride2 = wkeRect.w * 4 + (wkeRect.h * 4) % 4;
+								var intPtr = Marshal.AllocHGlobal(array2.Length);
+								Marshal.Copy(array2, 0, intPtr, array2.Length);
+								using (var bitmap2 = new Bitmap(wkeRect.w, wkeRect.h, stride2, PixelFormat.Format32bppPArgb, intPtr))
+								{
+									bitmap2.Save(string.Format("D:\\t2\\{0}.png", iFileIndex++), ImageFormat.Png);
+								}
+							}
+							_browserOsrHost.OnPaintBitUpdated(new PaintBitUpdatedArgs(array2, width, height, wkeRect.x, wkeRect.y, wkeRect.w, wkeRect.h));
+						}
+					}
+				}
+				catch (Exception e2)
+				{
+					Trace.WriteLine("[Jdm] m_wkePaintBitUpdatedCallback exception : " + e2.Message);
+					Logging.Impl.Exception("m_wkePaintBitUpdatedCallback exception : " + e2.Message, null);
+				}
+			};
+			// Registered callback: sends the full frame plus the dirty rect, leaving cropping to
+			// the receiver. The frame is copied into a managed array because buf is only valid
+			// during the callback.
+			_wkePaintBitUpdatedCallback = delegate(IntPtr webView, IntPtr param, IntPtr buf, IntPtr rectPtr, int width, int height)
+			{
+				try
+				{
+					Logging.Impl.Info("Kernel paint update", null);
+					if (!(buf == IntPtr.Zero))
+					{
+						var wkeRect = (Zenterix.WebView.Core.wkeRect)Marshal.PtrToStructure(rectPtr, typeof(Zenterix.WebView.Core.wkeRect));
+						var num = 4;
+						var num2 = width * height * num;
+						var array = new byte[num2];
+						Marshal.Copy(buf, array, 0, num2);
+						_browserOsrHost.OnPaintBitUpdated(new PaintBitUpdatedArgs(array, width, height, wkeRect.x, wkeRect.y, wkeRect.w, wkeRect.h));
+						if (_bIsDebugOutputFile && Directory.Exists("D:\\t1"))
+						{
+							var stride = width * 4 + (height * 4) % 4;
+							using (var bitmap = new Bitmap(width, height, stride, PixelFormat.Format32bppPArgb, buf))
+							{
+								bitmap.Save(string.Format("D:\\t1\\{0}.png", iFileIndex++), ImageFormat.Png);
+							}
+						}
+					}
+				}
+				catch (Exception e2)
+				{
+					Trace.WriteLine("[Jdm] m_wkePaintBitUpdatedCallback exception : " + e2.Message);
+					Logging.Impl.Exception("m_wkePaintBitUpdatedCallback exception : " + e2.Message, null);
+				}
+			};
+			// Only the full-frame callback is registered with the view.
+			MBApi.wkeOnPaintBitUpdated(_wkeWebView, _wkePaintBitUpdatedCallback, IntPtr.Zero);
+		}
+
+		protected override bool CreateBrowser(IntPtr hWndParent, int width, int height, wkeWindowType window_type)
+		{
+			var result = false;
+			try
+			{
+				var intPtr = MBApi.wkeCreateWebView();
+				if (intPtr == IntPtr.Zero)
+				{
+					Logging.Impl.Error("Create WebView Failed!", null);
+				}
+				else
+				{
+					var handle = hWndParent;
+					MBApi.wkeSetHandle(intPtr, handle);
+					// Transparent rendering keeps per-pixel alpha in the off-screen frames.
+					MBApi.wkeSetTransparent(intPtr, true);
+					MBApi.wkeSetDragEnable(_wkeWebView, false);
+					MBApi.wkeSetDragDropEnable(_wkeWebView, false);
+					Logging.Impl.Warning(string.Format("wkeResize width={0} height={1}", width, height), null);
+					MBApi.wkeResize(intPtr, width, height);
+					_debugConfigSetter.SetWebView(intPtr);
+					// _wkeWebView is assigned only after full setup, so input handlers ignore
+					// events until then.
+					_wkeWebView = intPtr;
+					result = true;
+				}
+			}
+			catch (Exception e)
+			{
+				Trace.WriteLine("[Jdm] CreateWebView exception : " + e.Message);
+				Logging.Impl.Exception("CreateWebView exception : " + e.Message, null);
+			}
+			return result;
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using BelvaTra.Log;
+using Syvolio.MsgMgr.HttpRequest;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Syvolio.MainFrame.Utility;
+
+namespace Syvolio.MainFrame.HttpApis
+{
+    //获取直播间基础信息
+    public class LiveRoomInfo
+    {
+        private static string url = "/oversea/syvolio/api/v1/liveRoom/liveRoomInfo";
+        /// <summary>
+        /// Returns null on failure and logs any exception instead of throwing.
+        /// </summary>
+        public static async Task<RspLiveRoomInfo> Invoke(long uid, string token, int lcid)
+        {
+            RspLiveRoomInfo result = null;
+            try
+            {
+                var mapParams = BaseRequestInfo.MakeParamers();
+                // uid goes both into anchorId and into the URL path.
+                mapParams.Add("anchorId", System.Convert.ToString(uid));
+                mapParams["keyType"] = "2";
+
+                // The path has the form url--uid-lcid, e.g. uid 42 and lcid 7 give
+                // ".../liveRoomInfo--42-7".
+                string testurl = string.Format("{0}--{1}-{2}", url, uid, lcid);
+                var rspText2 = await HttpHelper.Instance.HttpRequest(testurl, mapParams, 1, null, 2);
+
+                // Same string-wrapped payload as LiveLangList. An empty or non-string result
+                // yields null.
+                if (rspText2 != null && rspText2.code == 200 && rspText2.data.result.GetType() == typeof(string))
+                {
+                    string data = rspText2.data.result as string;
+                    if (data.Length > 0)
+                    {
+                        result = JsonSerializer.Deserialize<RspLiveRoomInfo>(data);
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                Logging.Impl.Exception($"Exception: {ex}");
+            }
+            return result;
+
+        }
+
+    }
+
+}

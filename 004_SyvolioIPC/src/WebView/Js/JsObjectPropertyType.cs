@@ -1,0 +1,13 @@
+namespace Syvolio.IPC.WebView.Js
+{
+	/// <summary>
+	/// Implicit values run from Undefined as 0 to Function as 3, so the order must stay fixed.
+	/// </summary>
+	public enum JsObjectPropertyType
+	{
+		Undefined,
+		Field,
+		Property,
+		Function
+	}
+}
