@@ -77,7 +77,8 @@ namespace Syvolio.IPC
 						while (!bClose)
 						{
 							byte[] recvBuf = new byte[2000];
-							await readPipe.ReadAsync(recvBuf);
+							if (await readPipe.ReadAsync(recvBuf) <= 0)
+								break;
 							EventBusiness?.Invoke(this, recvBuf);
 						}
 					}
@@ -85,6 +86,9 @@ namespace Syvolio.IPC
 					{
 
 					}
+					// 管道已断开
+					if (!bClose)
+						EventError?.Invoke(this, new ErrorArgs());
 				});
 				readThread.Start();
 

@@ -341,6 +341,8 @@ namespace Syvolio.IPC
 						try
 						{
 							Logging.Impl.Error("pipe time out");
+							this.timeoutTimer.Stop();
+							EventTimeout?.Invoke(this, null);
 						}
 						catch
 						{

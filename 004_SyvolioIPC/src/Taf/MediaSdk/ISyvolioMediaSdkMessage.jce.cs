@@ -1,7 +1,6 @@
 namespace Syvolio.IPC.Taf.MediaSdk
 {
     using Wup.Jce;
-    using Wup.Tup;
     using System;
 
     /// <summary>

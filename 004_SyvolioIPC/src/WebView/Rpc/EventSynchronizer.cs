@@ -5,11 +5,14 @@ using System.Threading;
 namespace Syvolio.IPC.WebView.Rpc
 {
     /// <summary>
-    /// StartSync and StopSync do not block or signal here, so EventSyncResult is whatever had
-    /// arrived by the time StartSync returns.
+    /// StartSync blocks until ReceiveSync or StopSync signals, or until the timeout passes.
     /// </summary>
     internal class EventSyncHandler
     {
+        public const int SyncTimeoutMilliseconds = 3000;
+
+        private readonly ManualResetEventSlim _signal = new ManualResetEventSlim(false);
+
         public long EventId { get; set; }
 
         public byte[] EventSyncResult { get; set; }
@@ -18,10 +21,13 @@ namespace Syvolio.IPC.WebView.Rpc
 
         public void StartSync()
         {
+            _signal.Wait(SyncTimeoutMilliseconds);
         }
 
         public void StopSync(bool bShutdown)
         {
+            IsShutdown = IsShutdown || bShutdown;
+            _signal.Set();
         }
 
         public void ReceiveSync(byte[] dataBytes)
