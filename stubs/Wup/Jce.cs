@@ -101,6 +101,11 @@ namespace Wup.Jce
             }
         }
 
+        public void Write(ulong n, int tag)
+        {
+            Write(unchecked((long)n), tag);
+        }
+
         public void Write(float f, int tag)
         {
             WriteHead(JceType.FLOAT, tag);
@@ -511,7 +516,7 @@ namespace Wup.Jce
                 }
                 return map;
             }
-            if (u.IsGenericType && u.GetGenericTypeDefinition() == typeof(List<>))
+            if (u.IsGenericType && typeof(IList).IsAssignableFrom(u))
             {
                 if (type != JceType.LIST)
                 {

@@ -65,7 +65,7 @@ namespace Syvolio.MsgMgr
             try
             {
                 String strRootPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                String strLocalLoginPath = strRootPath + @"\nimopc\Setting\LocalLoginSetting.xml";
+                String strLocalLoginPath = strRootPath + @"\SyvolioPc\Setting\LocalLoginSetting.xml";
                 // This is checked before any folders are created, so the absence of the login
                 // settings file marks a first run.
                 Syvolio.MsgMgr.Info.DataCenter.Instance.bIsNewApp = !File.Exists(strLocalLoginPath);
@@ -101,6 +101,9 @@ namespace Syvolio.MsgMgr
 
                         // 启动网络服务
                         UsingNetService(m_sAppVersion, m_sDeviceId, m_sExeUa, m_sExeGuid);
+
+                        // 向launch服务请求guid
+                        UsingReport();
 
                         // 等待Login初始化
                         UsingLoginService();
@@ -397,19 +400,15 @@ namespace Syvolio.MsgMgr
                 }
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(g_sConfigPath);
-                // The scan stops at the first Guid or Device element it meets, whichever comes
-                // first in the file.
                 foreach (System.Xml.XmlNode node in xmlDoc.DocumentElement.ChildNodes)
                 {
                     if (node.Name == "Guid")
                     {
                         sGuid = node.InnerText;
-                        break;
                     }
                     else if (node.Name == "Device")
                     {
                         sDevice = node.InnerText;
-                        break;
                     }
                 }
             }

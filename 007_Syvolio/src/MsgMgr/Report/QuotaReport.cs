@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BelvaTra.Report;
-using Syvolio.MsgMgr.MyError;
 using BelvaTra.LoginProxy;
 using Syvolio.MsgMgr.Login;
 using Syvolio.MsgMgr.Info;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using BelvaTra.Report;
 using BelvaTra.Kit;
 using Syvolio.MsgMgr.Info;
-using Syvolio.MsgMgr.GameDetails;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
-using Syvolio.MsgMgr.GameLibrary;
 
 namespace Syvolio.MsgMgr.Report
 {

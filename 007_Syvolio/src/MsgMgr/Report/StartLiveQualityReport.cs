@@ -1,5 +1,5 @@
 using BelvaTra.Report;
-using Syvolio.MsgMgr.Debug;
+using BelvaTra.Kit;
 using Syvolio.MsgMgr.Info;
 using System;
 using System.Collections.Generic;

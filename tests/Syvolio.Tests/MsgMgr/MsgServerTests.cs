@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Xml;
+using BelvaTra.LoginProxy;
+using BelvaTra.NetService;
+using LoopbackHttp;
+using Syvolio.MsgMgr;
+using Syvolio.MsgMgr.Report;
+using Wup;
+using Xunit;
+using ZENTERIX;
+
+namespace Syvolio.Tests.MsgMgr
+{
+    [Collection("client")]
+    public class MsgServerTests
+    {
+        static string SavedGuid()
+        {
+            if (!File.Exists(MsgServer.g_sConfigPath)) return "";
+            var doc = new XmlDocument();
+            doc.Load(MsgServer.g_sConfigPath);
+            return doc.DocumentElement["Guid"]?.InnerText ?? "";
+        }
+
+        [Fact]
+        public void StartGetsLaunchGuidFromGatewayAndSavesIt()
+        {
+            Assert.True(Wait.Until(() => SavedGuid().Length == 32));
+            Assert.Equal(SavedGuid(), MsgServer.Instance.m_sExeGuid);
+            Assert.Equal(SavedGuid(), MsgServer.Instance.m_UserId.sGuid);
+        }
+
+        [Fact]
+        public void RegisteredPushHandlerReceivesPushedUri()
+        {
+            List<byte> got = null;
+            MsgServer.Instance.RegisterPush(777001, bytes => got = bytes);
+
+            Assert.True(Wait.Until(() => { Gateway.Push(777001, new ZenteRixUdbNotify { sMsg = "hi" }); return got != null; }));
+            Assert.Equal("hi", got.ToArray().ByteToResp<ZenteRixUdbNotify>().sMsg);
+        }
+
+        [Fact]
+        public async Task VerifyTokenAndRegisterGroupSendWhatTheyAreGiven()
+        {
+            WSVerifyZenterixTokenReq verify = null;
+            WSRegisterGroupReq register = null;
+            Gateway.On((int)ENUM_CMD_ID.ECI_WS_VERIFY_ZENTERIX_TOKEN, b => { verify = b.ByteToResp<WSVerifyZenterixTokenReq>(); return new WSVerifyZenterixTokenRsp(); });
+            Gateway.On((int)ENUM_CMD_ID.ECI_WS_REGISTER_GROUP, b => { register = b.ByteToResp<WSRegisterGroupReq>(); return new WSRegisterGroupRsp(); });
+            try { await LoginProxyService.Instance.LoginAsync(ClientFixture.Account, ClientFixture.Password); } catch { }
+            int type = 0; string token = "";
+            LoginProxyService.Instance.GetOTP(ref type, ref token);
+
+            MsgServer.Instance.VerifyToken(ClientFixture.Uid);
+            MsgServer.Instance.RegisterGroup(new List<string> { "live:1", "chat:1" });
+
+            Assert.True(Wait.Until(() => verify != null && register != null));
+            Assert.Equal(ClientFixture.Uid, verify.tId.lUid);
+            Assert.Equal(token, verify.tId.sToken);
+            Assert.NotEqual("", token);
+            Assert.Equal(new[] { "live:1", "chat:1" }, register.vGroupId);
+        }
+
+        [Fact]
+        public void ConfigValueReadsBackWhatWasSet()
+        {
+            Assert.True(Tools.setConfigValue("test_key", "v1"));
+            Assert.True(Tools.setConfigValue("test_key", "v2"));
+            Assert.Equal("v2", Tools.getConfigValue("test_key"));
+            Assert.Equal("", Tools.getConfigValue("missing_key"));
+        }
+
+        [Fact]
+        public async Task ReportLogPostsFeedbackAndUploadsLogsUnderItsId()
+        {
+            ClientFixture.Http.On("filelog.example", "/addFeedBack", r => HttpReply.Text("{\"code\":200,\"fbId\":\"fb77\"}"));
+            ClientFixture.Http.On("filelog.example", "/uploadLog", r => HttpReply.Text("{}"));
+
+            await MsgServer.Instance.ReportLog("detail", MsgServer.step_type.exit);
+
+            var feedback = ClientFixture.Http.Received.Last(r => r.Url.AbsolutePath == "/addFeedBack");
+            Assert.Equal("other", feedback.Query["fbType"]);
+            Assert.Contains(ClientFixture.Http.Received, r => r.Url.AbsolutePath == "/uploadLog" && r.Query.TryGetValue("fbId", out var id) && id == "fb77" && r.Body.Length > 0);
+            Assert.Equal("", Tools.getConfigValue("updatelog_feedback_id"));
+        }
+
+        [Fact]
+        public void CollectLogPushUploadsLogs()
+        {
+            ClientFixture.Http.On("filelog.example", "/uploadLog", r => HttpReply.Text("{}"));
+            string request = "{\"msgType\":\"collectLog\",\"details\":{\"appId\":8000,\"deviceType\":8}}";
+
+            Gateway.Push(10220051, new ZenteRixUdbNotify { sMsg = request });
+
+            Assert.True(Wait.Until(() => ClientFixture.Http.Received.ToArray().Any(r => r.Query.TryGetValue("request", out var q) && q == request)));
+        }
+
+        [Fact]
+        public void QuotaReportCarriesItsDimensionsAndFields()
+        {
+            ClientFixture.Http.On("statwup.example", "/nimopc.api.info", r => HttpReply.Text("{}"));
+
+            ReportModule.ReportNomal("test.type", "tests", "7", "quota", new Dictionary<string, string> { ["extra"] = "x" });
+
+            HttpRequestData sent = null;
+            Assert.True(Wait.Until(() => (sent = ClientFixture.Http.Received.ToArray().LastOrDefault(r => r.BodyText.Contains("\"test.type\""))) != null));
+            var json = System.Text.Json.JsonDocument.Parse(sent.BodyText).RootElement;
+            var dims = json.GetProperty("dims");
+            Assert.Equal("x", dims.GetProperty("extra").GetString());
+            Assert.Equal("7", dims.GetProperty("code").GetString());
+            Assert.Equal("pc_exepush", dims.GetProperty("platform").GetString());
+            Assert.True(json.GetProperty("fields").TryGetProperty("uid", out _));
+        }
+    }
+}
