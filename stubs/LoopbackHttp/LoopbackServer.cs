@@ -56,7 +56,19 @@ namespace LoopbackHttp
         private readonly Dictionary<string, Func<HttpRequestData, HttpReply>> _routes =
             new Dictionary<string, Func<HttpRequestData, HttpReply>>(StringComparer.OrdinalIgnoreCase);
 
-        public List<HttpRequestData> Received { get; } = new List<HttpRequestData>();
+        private readonly List<HttpRequestData> _received = new List<HttpRequestData>();
+
+        /// <summary>Every request so far, oldest first.</summary>
+        public HttpRequestData[] Received
+        {
+            get
+            {
+                lock (_received)
+                {
+                    return _received.ToArray();
+                }
+            }
+        }
 
         public LoopbackServer()
         {
@@ -107,9 +119,9 @@ namespace LoopbackHttp
                 {
                     HttpRequestData req = ReadRequest(stream);
                     HttpReply reply;
-                    lock (Received)
+                    lock (_received)
                     {
-                        Received.Add(req);
+                        _received.Add(req);
                     }
                     Func<HttpRequestData, HttpReply> answer;
                     lock (_routes)

@@ -95,7 +95,7 @@ namespace Syvolio.Tests.MsgMgr
 
             Gateway.Push(10220051, new ZenteRixUdbNotify { sMsg = request });
 
-            Assert.True(Wait.Until(() => ClientFixture.Http.Received.ToArray().Any(r => r.Query.TryGetValue("request", out var q) && q == request)));
+            Assert.True(Wait.Until(() => ClientFixture.Http.Received.Any(r => r.Query.TryGetValue("request", out var q) && q == request)));
         }
 
         [Fact]
@@ -106,7 +106,7 @@ namespace Syvolio.Tests.MsgMgr
             ReportModule.ReportNomal("test.type", "tests", "7", "quota", new Dictionary<string, string> { ["extra"] = "x" });
 
             HttpRequestData sent = null;
-            Assert.True(Wait.Until(() => (sent = ClientFixture.Http.Received.ToArray().LastOrDefault(r => r.BodyText.Contains("\"test.type\""))) != null));
+            Assert.True(Wait.Until(() => (sent = ClientFixture.Http.Received.LastOrDefault(r => r.BodyText.Contains("\"test.type\""))) != null));
             var json = System.Text.Json.JsonDocument.Parse(sent.BodyText).RootElement;
             var dims = json.GetProperty("dims");
             Assert.Equal("x", dims.GetProperty("extra").GetString());
