@@ -1,0 +1,25 @@
+using System.Threading.Tasks;
+using System.Windows;
+using Syvolio.MsgMgr;
+
+namespace SyvolioPC
+{
+    /// <summary>
+    /// 主程序入口：启动消息服务，显示主窗口，退出时结束消息服务
+    /// </summary>
+    public partial class App : Application
+    {
+        private void OnStartup(object sender, StartupEventArgs e)
+        {
+            MsgServer.Instance.DoStart();
+            MainWindow = new MainWindow();
+            MainWindow.Show();
+        }
+
+        private void OnExit(object sender, ExitEventArgs e)
+        {
+            // 在线程池上等待，避免 End 的后续步骤排回正在等待的界面线程
+            Task.Run(() => MsgServer.Instance.End()).Wait();
+        }
+    }
+}
