@@ -66,21 +66,24 @@ namespace Syvolio {
 			get; set;
 		}
 		/// <summary>
-		/// Tags 0 and 1 here must match ReadFrom below. Any field added later needs a tag number
+		/// Tags 0 to 2 here must match ReadFrom below. Any field added later needs a tag number
 		/// not already in use.
 		/// </summary>
 		public override void WriteTo(JceOutputStream _os) {
 			_os.Write(this.iCode, 0);
 			_os.Write(this.detail, 1);
+			_os.Write(this.sErrMsg, 2);
 		}
 		public override void ReadFrom(JceInputStream _is) {
 			this.iCode = _is.Read(this.iCode, 0, false);
 			this.detail = (AnchorLevelDetail)_is.Read<AnchorLevelDetail>(detail, 1, false);
+			this.sErrMsg = _is.Read(this.sErrMsg, 2, false);
 		}
 		public override void Display(StringBuilder _os, int _level) {
 			JceDisplayer _ds = new JceDisplayer(_os, _level);
 			_ds.Display(this.iCode, "iCode");
 			_ds.Display(this.detail, "detail");
+			_ds.Display(this.sErrMsg, "sErrMsg");
 		}
 	}; // AnchorLevelDetailRsp
 };

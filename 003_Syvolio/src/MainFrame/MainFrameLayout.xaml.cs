@@ -1,27 +1,10 @@
-using BelvaTra.WebViewCtrl.Extend;
 using Syvolio.MainFrame.Module.AnchorPanel;
-using Syvolio.MainFrame.Module.AnchorPanel.Auth;
 using Syvolio.MainFrame.Module.AnchorPanel.Tools;
-using Syvolio.MainFrame.Module.AnchorPanel.UI;
-using Syvolio.MainFrame.Module.AnchorTool.BeautyModule.Business;
-using Syvolio.MainFrame.Module.AnchorTool.BeautyModule.Data;
-using Syvolio.MainFrame.Module.AnchorTool.BeautyModule.UI;
 using Syvolio.MainFrame.Module.AnchorTool.Features;
-using Syvolio.MainFrame.Module.AnchorTool.GameInject.Business;
-using Syvolio.MainFrame.Module.AnchorTool.GameInject.Data;
-using Syvolio.MainFrame.Module.AnchorTool.GameInject.UI;
-using Syvolio.MainFrame.Module.AnchorTool.VideoInject;
-using Syvolio.MainFrame.Module.AnchorTool.VideoInject.Business;
-using Syvolio.MainFrame.Module.AnchorTool.VideoInject.Data;
-using Syvolio.MainFrame.Module.AnchorTool.VideoInject.UI;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using BelvaTra.UILibrary.Async;
 using BelvaTra.WebViewCtrl;
-using Syvolio.MainFrame.Module.AnchorPanel.UI.StreamSettings;
-using Syvolio.MainFrame.Module.AnchorPanel.UserControls;
-using static Syvolio.MainFrame.Module.AnchorPanel.UI.MessageAssist;
 using BelvaTra;
 
 namespace Syvolio.MainFrame

@@ -1,5 +1,4 @@
 using BelvaTra.Log;
-using Syvolio.MainFrame.Utility;
 using Syvolio.MsgMgr.HttpRequest;
 using System.Collections.Generic;
 using System.Text.Json;

@@ -2,7 +2,6 @@ using BelvaTra.Log;
 using Syvolio.MsgMgr.HttpRequest;
 using System.Text.Json;
 using System.Threading.Tasks;
-using Syvolio.MainFrame.Utility;
 
 namespace Syvolio.MainFrame.HttpApis
 {

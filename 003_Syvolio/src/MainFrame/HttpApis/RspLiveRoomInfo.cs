@@ -21,7 +21,7 @@ namespace Syvolio.MainFrame.HttpApis
         public object anchorName { get; set; }
         // 房间截图
         public object roomScreenshots { get; set; }
-        public object anchoranchorScreenshotsName { get; set; }
+        public object anchorScreenshots { get; set; }
         // 背景图片
         public object backgroundImg { get; set; }
         public object createdTime { get; set; }

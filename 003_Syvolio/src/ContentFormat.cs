@@ -1,0 +1,20 @@
+using Wup.Jce;
+
+namespace Syvolio
+{
+	/// <summary>
+	/// Text format of a chat message, tag 4 of SendMessageReq and MessageNotice.
+	/// The client reads none of its fields, so it carries none: ReadFrom skips the tags the
+	/// server sends, and an instance written here goes out empty.
+	/// </summary>
+	public sealed class ContentFormat : JceStruct
+	{
+		public override void WriteTo(JceOutputStream _os)
+		{
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+		}
+	}
+}
