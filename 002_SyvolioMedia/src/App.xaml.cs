@@ -39,6 +39,11 @@ namespace Syvolio.Media
                 var jceIs = new Wup.Jce.JceInputStream(args);
                 var launchArgs = new MediaProcessLaunchArgs();
                 launchArgs.ReadFrom(jceIs);
+                // The monitor starts before the pipe and SDK work, so an exit of the host during
+                // set-up still ends this process.
+                hostProcessMonitor = new HostProcessMonitor(launchArgs.hostProcessId);
+                hostProcessMonitor.OnHostProcessExit += (s, ev) => ExitApp();
+                hostProcessMonitor.Start();
                 // Returns straight away; pipe and SDK set-up run on their own threads.
                 MediaWrapper.Instance.InitAsync(launchArgs);
                 
@@ -80,5 +85,6 @@ namespace Syvolio.Media
         }
 
         bool bInit;
+        HostProcessMonitor hostProcessMonitor;
     }
 }

@@ -106,7 +106,7 @@ namespace Syvolio.Media
                         {
                             Logging.Impl.Info("Pipe disconnect.");
                             // Any pipe error ends the whole process; there is no reconnect.
-                            App.Ins.ExitApp();
+                            ExitApp();
                         }
                         catch (Exception)
                         {
@@ -217,7 +217,7 @@ namespace Syvolio.Media
                             {
 
                             }
-                            App.Ins.ExitApp();
+                            ExitApp();
                         }
                     };
 
@@ -228,6 +228,15 @@ namespace Syvolio.Media
 
                 }
             }, CancellationToken.None, TaskCreationOptions.None, m_pipeProxyTask);
+        }
+
+        /// <summary>
+        /// The WPF App is named only here, so the pipe handlers above compile and run without WPF
+        /// loaded until the process really exits.
+        /// </summary>
+        private static void ExitApp()
+        {
+            App.Ins.ExitApp();
         }
 
         #endregion
