@@ -67,6 +67,18 @@ namespace Syvolio.MsgMgr.Info
         public int iPhoneSourceConnect { get { return _iPhoneSourceConnect; } set { Set(ref _iPhoneSourceConnect, value); } }
 
         /// <summary>
+        /// 媒体进程上报的本地推流地址、推流码和最近的推流状态
+        /// </summary>
+        private string _sPushUri = "";
+        public string sPushUri { get { return _sPushUri; } set { Set(ref _sPushUri, value); } }
+
+        private string _sPushKey = "";
+        public string sPushKey { get { return _sPushKey; } set { Set(ref _sPushKey, value); } }
+
+        private int _iStreamState;
+        public int iStreamState { get { return _iStreamState; } set { Set(ref _iStreamState, value); } }
+
+        /// <summary>
         /// 第一次打开客户端（新手引导未看过）
         /// </summary>
         public bool bIsFirstOpenApp { get; private set; } = true;
