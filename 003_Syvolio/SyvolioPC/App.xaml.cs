@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using System.Windows;
 using Syvolio.MsgMgr;
+using Syvolio.Update;
 
 namespace SyvolioPC
 {
@@ -14,6 +15,7 @@ namespace SyvolioPC
             MsgServer.Instance.DoStart();
             MainWindow = new MainWindow();
             MainWindow.Show();
+            MainUP.Instance.ShowUpdate(false);
         }
 
         private void OnExit(object sender, ExitEventArgs e)

@@ -250,6 +250,8 @@ namespace Syvolio.UpdatePlugin
                             new Tuple<string, string>("oldversion", this._sourceVersion?? ""),
                             new Tuple<string, string>("result", "5"),
                         });
+                        onUpdateFailedEventHandler(ErrorType.FAILED_INSTALL_ERROR);
+                        return;
                     }
                     else
                     {

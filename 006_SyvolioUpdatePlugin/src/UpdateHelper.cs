@@ -105,7 +105,7 @@ namespace Syvolio.UpdatePlugin
                 return true;
             }
 
-            if (File2MD5(cache_file) == md5)
+            if (string.Equals(File2MD5(cache_file), md5, StringComparison.OrdinalIgnoreCase))
             {
                 return false;
             }

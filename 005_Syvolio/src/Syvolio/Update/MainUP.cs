@@ -9,7 +9,6 @@ using BelvaTra.NetService.Net;
 using Syvolio.MsgMgr;
 using Syvolio.MsgMgr.Login;
 using Syvolio.MsgMgr.Report;
-using Syvolio.Update.View;
 using Syvolio.Update.ViewModel;
 using Wup;
 using Wup.Jce;
