@@ -153,7 +153,10 @@ namespace Syvolio.MsgBox
 				BtnOk.Content = cmd.OkContent;
 				BtnCancel.Content = cmd.CancelContent;
                 //超时显示倒计时
-                showDownTime();
+                if (cmd.iTimeOut > 0)
+                {
+                    showDownTime();
+                }
 				TitleLabel.Content = cmd.TitleText;
 				TipIcon.Visibility = cmd.IconVisible ? Visibility.Visible : Visibility.Hidden;
 

@@ -10,6 +10,8 @@ namespace Syvolio.MsgBox.Option
         /// </summary>
         Success = 0,
         Notice = 1,
-        Warning = 2
+        Warning = 2,
+        // 003 asks for the error icon under these names; it is the red one Warning shows.
+        Error = Warning, ERROR = Warning, error = Warning
     }
 }

@@ -65,6 +65,7 @@ namespace Syvolio.MsgBox.Ui
                     mainTB.Inlines.Clear();
                     return;
                 }
+                mainTB.Inlines.Clear();
                 SetTextBlockText(value, mainTB);
             }
         }

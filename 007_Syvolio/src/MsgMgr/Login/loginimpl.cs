@@ -88,8 +88,8 @@ namespace Syvolio.MsgMgr.Login
                 if (_tryAutoLogined) { return false; }
                 _tryAutoLogined = true;
 
-                // A saved uid of zero means no account was stored.
-                if (LoginVM.Instance.loginConfig.AutoLoginUid == 0) { return false; }
+                // A saved uid of zero means no account was stored; AutoLogin is off after a logout.
+                if (LoginVM.Instance.loginConfig.AutoLoginUid == 0 || !LoginVM.Instance.loginConfig.AutoLogin) { return false; }
 
                 await LoginProxyService.Instance.SendCreditLoginReq(LoginVM.Instance.loginConfig.AutoLoginUid, LoginVM.Instance.loginConfig.LoginType);
                 ReportModule.Hillsee.HiiseeEventWithPropParam("user/click/login", "用户点击登陆", new List<Tuple<string, string>>() { new Tuple<string, string>("type", "auto") });

@@ -9,7 +9,7 @@ namespace Syvolio.MsgMgr.Login
 {
     /// <summary>
     /// Shared view model for the account view; loads the saved account when constructed and
-    /// rewrites it after each successful login.
+    /// rewrites it after each successful login and after a logout.
     /// </summary>
     public class LoginVM : ViewModelBase
     {
@@ -61,6 +61,7 @@ namespace Syvolio.MsgMgr.Login
         {
             LoginImpl.Instance.EventLoginSuccess += this.OnLoginSuccess;
             LoginImpl.Instance.EventFailed += this.OnLoginFailed;
+            LoginImpl.Instance.EventLogout += this.OnLogout;
         }
 
         private void OnLoginSuccess(object sender, KeyValuePair<string, long> args)
@@ -75,10 +76,20 @@ namespace Syvolio.MsgMgr.Login
             this.failDesc = sDesc;
         }
 
+        /// <summary>
+        /// After a logout the account stays remembered, but the next start does not sign it in.
+        /// </summary>
+        private void OnLogout(object sender, long uid)
+        {
+            this.loginConfig.AutoLogin = false;
+            this.FlushLocalLoginConfig();
+        }
+
         private void SaveAutoLoginInfo(long uid, string loginType, string thirdNickName, string thirdGender, string thirdLogoUrl)
         {
             try
             {
+                loginConfig.AutoLogin = true;
                 // A negative uid would wrap to a large unsigned value.
                 loginConfig.AutoLoginUid = (ulong)uid;
                 loginConfig.LoginType = loginType;
