@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Threading;
+using Zenterix.WebView.Core;
 using Zenterix.WebView.Enum;
 using Zenterix.WebView.UI;
 using Syvolio.IPC.WebView.Args;
@@ -64,6 +65,27 @@ namespace Zenterix.WebView
             return dllFilePath;
         }
 
+        /// <summary>
+        /// Loads node.dll, the engine's native library, when it sits beside the executable, then
+        /// starts the engine. The engine stand-in this build links is managed and comes without
+        /// node.dll.
+        /// </summary>
+        private bool Initialize()
+        {
+            var nodeDllPath = GetNodeDllPath();
+            if (nodeDllPath != null)
+            {
+                _mNodeDllModuleHandle = LoadLibrary(nodeDllPath);
+                if (_mNodeDllModuleHandle == IntPtr.Zero)
+                {
+                    return false;
+                }
+            }
+
+            MBApi.wkeInitialize();
+            return true;
+        }
+
         private string GetCurrentModuleName()
         {
             return new StackTrace(1).GetFrame(0).GetMethod().DeclaringType.Assembly.FullName.Split(',')[0];
@@ -94,7 +116,7 @@ namespace Zenterix.WebView
                 DumpClientProxy.Init();
                 Logging.Impl.Info("Launch Parameters = " + e.Args[0]);
                 var launchArgs = JceSerializer.FromString<LaunchArgs>(e.Args[0]);
-                if (!launchArgs.IsValid)
+                if (launchArgs == null || !launchArgs.IsValid)
                 {
                     ShutdownApp(AppShutdownCode.InvalidParam);
                     return;

@@ -26,6 +26,12 @@ namespace Syvolio.IPC.WebView.Args
 
         public int MainProcessId { get; set; }
 
+        /// <summary>
+        /// The helper needs the launch guid, which names its pipe, and the main process id, whose
+        /// exit it follows.
+        /// </summary>
+        public bool IsValid => !string.IsNullOrEmpty(LaunchGuid) && MainProcessId > 0;
+
         public override void WriteTo(JceOutputStream outputStream)
         {
             outputStream.Write(Url, 0, false);

@@ -8,6 +8,21 @@ namespace Syvolio.IPC.WebView.Args
     /// </summary>
     public class PaintBitUpdatedArgs : EventMessageArgs
     {
+        public PaintBitUpdatedArgs()
+        {
+        }
+
+        public PaintBitUpdatedArgs(byte[] buffer, int width, int height, int dirtyX, int dirtyY, int dirtyW, int dirtyH)
+        {
+            Buffer = buffer;
+            Width = width;
+            Height = height;
+            DirtyX = dirtyX;
+            DirtyY = dirtyY;
+            DirtyW = dirtyW;
+            DirtyH = dirtyH;
+        }
+
         public byte[] Buffer { get; set; }
 
         public int Width { get; set; }

@@ -8,6 +8,10 @@ namespace Syvolio.IPC.WebView.Js
 		Undefined,
 		Field,
 		Property,
-		Function
+		Function,
+
+		// The web-view helper's names for the two kinds of plain value.
+		Value = Field,
+		CSharpObject = Property
 	}
 }

@@ -13,7 +13,12 @@ namespace Syvolio.IPC.WebView.Js
         public enum CallType
         {
             ByName,
-            ByIndex
+            ByIndex,
+
+            // The web-view helper's names: a script expression built from Name and Args, or a call
+            // of the script function whose handle is in Name.
+            ExecuteJsExpr = ByName,
+            CallId = ByIndex
         }
 
         public CallType Type { get; set; }

@@ -23,7 +23,7 @@ namespace BelvaTra.WebView.Util
         {
             if (!File.Exists(inspectorPath))
             {
-                Logging.Impl.Error("Invalid Inspector File Path! path=>" + inspectorPath);
+                BelvaTra.Log.Logging.Impl.Error("Invalid Inspector File Path! path=>" + inspectorPath);
                 return;
             }
 
@@ -71,7 +71,7 @@ namespace BelvaTra.WebView.Util
         {
             if (_webView == IntPtr.Zero)
             {
-                Logging.Impl.Error("Invalid WebView Instance!");
+                BelvaTra.Log.Logging.Impl.Error("Invalid WebView Instance!");
                 return;
             }
 

@@ -53,24 +53,23 @@ namespace Zenterix.WebView.UI
 
         private void SetEventHandlers()
         { 
-            // Registration happens before the delegate is assigned, so the native side receives
-            // the field while it is still null.
-            MBApi.wkeOnTitleChanged(_wkeView, _wkeTitleChangedCallback, IntPtr.Zero);
             // The delegate sits in a field so the garbage collector cannot reclaim it while native
             // code holds it.
             _wkeTitleChangedCallback = (webWindow, callbackParams, title) =>
             {
                 MBApi.wkeSetWindowTitle(webWindow, Marshal.PtrToStringUni(MBApi.wkeGetStringW(title)));
             };
+            MBApi.wkeOnTitleChanged(_wkeView, _wkeTitleChangedCallback, IntPtr.Zero);
 
-            MBApi.wkeOnCreateView(_wkeView, _wkeCreateViewCallback, IntPtr.Zero);
             _wkeCreateViewCallback = (webView, param, navigationType, url, wom) =>
             {
-                // The new window gets the default size, not the size of the opener.
+                // The new window gets the default size, not the size of the opener, and the
+                // pop-up loads in its view.
                 var window = new PopupWebWindow();
                 window.Create(IntPtr.Zero, WindowDefaultAttributes.DefaultWindowWidth, WindowDefaultAttributes.DefaultWindowHeight);
-                return webView;
+                return window._wkeView;
             };
+            MBApi.wkeOnCreateView(_wkeView, _wkeCreateViewCallback, IntPtr.Zero);
         }
 
         private bool CreateWebViewWindow(IntPtr hWndParent, int width, int height)

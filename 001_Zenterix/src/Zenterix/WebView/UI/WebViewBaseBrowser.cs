@@ -323,6 +323,25 @@ namespace Zenterix.WebView.UI
             }
         }
 
+        /// <summary>
+        /// The URL of the loaded page; empty before the first load.
+        /// </summary>
+        public string GetUrl()
+        {
+            return Marshal.PtrToStringUTF8(MBApi.wkeGetURL(_wkeWebView));
+        }
+
+        /// <summary>
+        /// An empty user agent keeps the engine's own.
+        /// </summary>
+        private void SetUseragent(string userAgent)
+        {
+            if (!string.IsNullOrEmpty(userAgent))
+            {
+                MBApi.wkeSetUserAgentW(_wkeWebView, userAgent);
+            }
+        }
+
         protected virtual void FireOnAfterCreatedEvent()
         {
             try
@@ -615,17 +634,21 @@ namespace Zenterix.WebView.UI
 
         protected virtual void InitBrowserEventCallback()
         {
+            // The pop-up loads in the new window's view; a window that failed gives no view, and the
+            // pop-up is dropped.
             _wkeCreateViewCallback = (webView, param, navigationType, url, windowFeatures) =>
             {
                 var window = new Zenterix.WebView.UI.PopupWebWindow();
                 window.Create(IntPtr.Zero, WindowDefaultAttributes.DefaultWindowWidth, WindowDefaultAttributes.DefaultWindowHeight);
-                return webView;
+                return window._wkeView;
             };
 
-            // Every navigation is allowed.
+            // The main application hears of every navigation and may cancel it.
             _wkeNavigationCallback = (webView, param, navigationType, url) =>
             {
-                return true;
+                var navigateEvent = new NavigateEventArgs { URL = Marshal.PtrToStringUni(MBApi.wkeGetStringW(url)) };
+                _browserHost.OnNavigation(navigateEvent);
+                return !navigateEvent.Cancel;
             };
 
             // A destroyed native window ends the whole helper process.

@@ -1,7 +1,6 @@
 using Zenterix.WebView.Core;
 using Zenterix.WebView.Js;
 using BelvaTra.Log;
-using Syvolio.IPC.Cef4WPF.Js;
 using Syvolio.IPC.WebView.Args;
 using Syvolio.IPC.WebView.Js;
 using System;
