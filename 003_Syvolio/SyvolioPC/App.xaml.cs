@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using System.Windows;
 using Syvolio.MsgMgr;
+using Syvolio.MsgMgr.Info;
 using Syvolio.Update;
 
 namespace SyvolioPC
@@ -16,6 +17,7 @@ namespace SyvolioPC
             MainWindow = new MainWindow();
             MainWindow.Show();
             MainUP.Instance.ShowUpdate(false);
+            MediaHost.Instance.Start();
         }
 
         private void OnExit(object sender, ExitEventArgs e)
