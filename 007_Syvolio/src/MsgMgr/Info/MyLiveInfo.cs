@@ -39,6 +39,9 @@ namespace Syvolio.MsgMgr.Info
         private int _businessType;
         public int businessType { get { return _businessType; } set { Set(ref _businessType, value); } }
 
+        private int _roomSort;
+        public int roomSort { get { return _roomSort; } set { Set(ref _roomSort, value); } }
+
         private int _iLivingLcid;
         public int iLivingLcid { get { return _iLivingLcid; } set { Set(ref _iLivingLcid, value); } }
 

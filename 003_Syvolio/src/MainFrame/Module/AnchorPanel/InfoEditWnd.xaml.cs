@@ -2,7 +2,6 @@
 
 using BelvaTra.Dispatcher;
 using BelvaTra.Log;
-using BelvaTra.Service;
 using BelvaTra.UILibrary.Wnd;
 using Syvolio.MsgBox;
 using Syvolio.MsgBox.Option;
@@ -26,7 +25,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
         /// Holds the one open dialog. ShowWnd returns false while this is set, and both closing and
         /// starting clear it.
         /// </summary>
-        static InfoEditWnd Instance = null;
+        internal static InfoEditWnd Instance = null;
         bool _isClickOk=false;
 
         [DllImport("User32.dll", CharSet = CharSet.Auto)]
@@ -90,9 +89,9 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
                         Instance = wnd;
                         wnd._act = act;
                         wnd.channelTitle.Text = MyLiveInfo.Instance.sRoomTitle;
-                        wnd.langList.sCodeText = MyLiveInfo.Instance.sLivingLcidText;
+                        wnd.langList.sCodeText = MyLiveInfo.Instance.sLivingGameLanguage;
                         wnd.langList.ItemsSource = langs;
-                        wnd.gameList.sCodeText = MyLiveInfo.Instance.sRoomTypeName;
+                        wnd.gameList.sCodeText = MyLiveInfo.Instance.sLivingGameType;
                         wnd.gameList.ItemsSource = games;
                         if (!bModal)
                         {
@@ -138,7 +137,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
             _time.Elapsed += (e, s) => {
                 DispatcherHelper.InvokeOnUIAsync(() =>
                 {
-                    var text = Tools.getLanguange("AnchorPanel_StartBtn", "Start");
+                    var text = Syvolio.MsgMgr.Tools.getLanguange("AnchorPanel_StartBtn", "Start");
                     if (_vm.isPrepareToLive)
                     {
                         for (int i = 0; i < iTickCount; i++)
@@ -164,6 +163,16 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
             };
         }
         private int iTickCount = 0;
+
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+            // However the dialog closes, ShowWnd may open a new one afterwards.
+            if (Instance == this)
+            {
+                Instance = null;
+            }
+        }
 
         private void OnCloseClick(object sender, RoutedEventArgs e)
         {

@@ -20,6 +20,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
+            Tools.ObsManager.Instance.StartObs();
         }
     }
 }

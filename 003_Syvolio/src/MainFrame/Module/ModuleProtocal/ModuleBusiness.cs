@@ -1,10 +1,8 @@
 using BelvaTra.Log;
 using BelvaTra.NetService;
 using BelvaTra.NetService.Tars;
-using BelvaTra.WebViewCtrl;
 using Syvolio.MainFrame.Module.AnchorPanel;
 using Syvolio.MainFrame.Module.AnchorPanel.Tools;
-using Syvolio.MainFrame.Module.InjectMgr;
 using System.Security.Cryptography;
 using System.Text.Json;
 using System.Windows;

@@ -41,6 +41,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View
                     var hwndS = PresentationSource.FromVisual(this) as System.Windows.Interop.HwndSource;
                     if (hwndS != null)
                     {
+                        hwndSource = hwndS;
                         hwndS.AddHook(WindowProc);
                         setToAddLayerPos();
                     }

@@ -45,7 +45,6 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                 // loaded without its login and room-info handlers.
                 this.DataContext = this._vm = PanelLayoutVM.Instance;
                 InitActions();
-                this.Loaded += LivingLayout_Loaded;
                 this.IsVisibleChanged += new DependencyPropertyChangedEventHandler((s, e) =>
                 {
                     try
@@ -102,8 +101,9 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
         {
             try
             {
-                // Only the window tracked in _infoEditWnd is closed on logout; the editor opened
-                // through InfoEditWnd.ShowWnd is not assigned to it here.
+                // The setup dialog opened through InfoEditWnd.ShowWnd, if one is open, closes on
+                // logout.
+                _infoEditWnd = InfoEditWnd.Instance;
                 if (_infoEditWnd != null)
                 {
                     _infoEditWnd.Close();
@@ -169,7 +169,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                 //请求语言和标签服务器返回后，显示房间详情窗口
                 if ((_vm.gameList != null && _vm.LiveInfo.lRoomId == 0 && isAnchor))
                 {
-                    InfoEditWnd.ShowWnd(null, false);
+                    InfoEditWnd.ShowWnd(_vm.preToLive, false);
                 }
             }
             catch (Exception e)
@@ -220,7 +220,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
 
         private void CopyUrlToClipBoardBtn(object sender, RoutedEventArgs e)
         {
-            // If sShareUrl is null this throws, because no share button has set it yet.
+            // sShareUrl is "" until a share button has set it.
             if (_vm.sShareUrl.Length > 0)
             {
                 Clipboard.SetText(_vm.sShareUrl);

@@ -1,4 +1,3 @@
-using BelvaTra.UILibrary.NAudioHelper;
 using System;
 using System.Windows;
 using System.Windows.Controls;
