@@ -50,7 +50,7 @@ namespace Syvolio.IPC
 				{
 					try
 					{
-						writePipe.Write(bytes, 0, bytes.Length);
+						writePipe.Write(ReadArgs.Frame(bytes));
 					}
 					catch
 					{
@@ -67,7 +67,7 @@ namespace Syvolio.IPC
 		{
 			try
 			{
-				System.Threading.Thread readThread = new System.Threading.Thread(async () =>
+				System.Threading.Thread readThread = new System.Threading.Thread(() =>
 				{
 					try
 					{
@@ -76,10 +76,11 @@ namespace Syvolio.IPC
 						Trace.WriteLine("jdoe: 连接管道Connect OK..... ");
 						while (!bClose)
 						{
-							byte[] recvBuf = new byte[2000];
-							if (await readPipe.ReadAsync(recvBuf) <= 0)
+							// 每条消息一帧：4字节长度（含自身）+ 内容
+							ReadArgs frame = ReadArgs.GenerateReadArgsFromStream(readPipe);
+							if (frame == null)
 								break;
-							EventBusiness?.Invoke(this, recvBuf);
+							EventBusiness?.Invoke(this, frame.ByteBuf);
 						}
 					}
 					catch

@@ -75,7 +75,7 @@ namespace Syvolio.IPC
 				writeServerConnThread.Start();
 
 				// 独立线程，用于读取数据
-				Thread readThread = new Thread(async () =>
+				Thread readThread = new Thread(() =>
 				{
 					try
 					{
@@ -83,19 +83,16 @@ namespace Syvolio.IPC
 						bReadConnected = true;
 						for (; ; )
 						{
-							// 重置recvBuf
-							byte[] recvBuf = new byte[2000];
-
-							//阻塞读取数据
-							int nCnt = await pipeReadServer.ReadAsync(recvBuf);
+							//阻塞读取一帧：4字节长度（含自身）+ 内容
+							ReadArgs frame = ReadArgs.GenerateReadArgsFromStream(pipeReadServer);
 
 							// 判断是否断开了连接
-							if (nCnt == 0 && !pipeReadServer.IsConnected)
+							if (frame == null)
 							{
 								EventError?.Invoke(null, null);
 								return;
 							}
-							EventBusiness?.Invoke(this, recvBuf);
+							EventBusiness?.Invoke(this, frame.ByteBuf);
 						}
 					}
 					catch
@@ -124,7 +121,7 @@ namespace Syvolio.IPC
 				{
 					try
 					{
-						pipeWriteServer.Write(bytes, 0, bytes.Length);
+						pipeWriteServer.Write(ReadArgs.Frame(bytes));
 					}
 					catch
 					{

@@ -22,6 +22,18 @@ namespace Syvolio.IPC
         public byte[] ByteBuf { get; set; }
 
         /// <summary>
+        /// One frame as GenerateReadArgsFromStream reads it: the 4-byte length, counting itself,
+        /// then the bytes.
+        /// </summary>
+        public static byte[] Frame(byte[] bytes)
+        {
+            var frame = new byte[bytes.Length + 4];
+            BitConverter.GetBytes(frame.Length).CopyTo(frame, 0);
+            bytes.CopyTo(frame, 4);
+            return frame;
+        }
+
+        /// <summary>
         /// Reads one length-prefixed frame; returns null on a short header, negative body length,
         /// early end of stream or any exception.
         /// </summary>

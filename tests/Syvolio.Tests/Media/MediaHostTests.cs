@@ -11,7 +11,7 @@ namespace Syvolio.Tests.Media
     public class MediaHostTests
     {
         [Fact]
-        public void HostKeepsThePushAddressTheHelperReports()
+        public void HostKeepsThePushAddressAndStreamStateTheHelperReports()
         {
             string pipeName = "host" + Guid.NewGuid().ToString("N").Substring(0, 12);
             var host = new MediaHost();
@@ -24,6 +24,10 @@ namespace Syvolio.Tests.Media
 
             Assert.True(Wait.Until(() => MyLiveInfo.Instance.sPushUri == RtmpServerProxy.LocalServerUrl));
             Assert.NotEqual("", MyLiveInfo.Instance.sPushKey);
+
+            // Context and switch go back to back; each arrives as its own message.
+            host.EnablePushStream(true);
+            Assert.True(Wait.Until(() => MyLiveInfo.Instance.iStreamState == 1));
             host.Stop();
         }
     }

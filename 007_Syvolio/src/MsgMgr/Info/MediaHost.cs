@@ -14,7 +14,7 @@ namespace Syvolio.MsgMgr.Info
 {
     /// <summary>
     /// 媒体进程（Syvolio.Media）的主程序一侧：启动进程并服务它的 JSON 管道，登录后下发用户信息，
-    /// 把它上报的推流地址和推流状态记在 MyLiveInfo 里。管道没有分帧，所以一次只发一条消息。
+    /// 把它上报的推流地址和推流状态记在 MyLiveInfo 里。
     /// </summary>
     public class MediaHost
     {
@@ -109,6 +109,19 @@ namespace Syvolio.MsgMgr.Info
                 sToken = LoginImpl.Instance.GetOTP().Value ?? "",
                 sAppParam = ""
             });
+        }
+
+        /// <summary>
+        /// 开播、停播：设置直播上下文并打开或关闭本地中转的推流
+        /// </summary>
+        public void EnablePushStream(bool bEnable)
+        {
+            if (!m_bSdkReady)
+            {
+                return;
+            }
+            Send(PipeProtocal.kExe_SetLiveContext, new PipeProtocal.Ptil_ExeSetLiveContext { sContext = DataCenter.Instance.sLiveContext });
+            Send(PipeProtocal.kExe_SetEnablePushStream, new PipeProtocal.Ptil_ExeEnablePushStream { bEnable = bEnable });
         }
 
         private void Send(string sUri, object data)
