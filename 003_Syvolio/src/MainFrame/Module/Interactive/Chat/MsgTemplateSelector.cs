@@ -24,11 +24,11 @@ namespace Syvolio.MainFrame.Module.Interactive.Chat
         {
             try
             {
-                if (item is MsgItem)
+                if (item is Model.MsgItem)
                 {
                     // IsSubscripLevelChangeNotice has no case here. Like any item that is not a
                     // MsgItem, it gets the base selector's null.
-                    switch (((MsgItem)item).kMsgKind)
+                    switch (((Model.MsgItem)item).kMsgKind)
                     {
                         case Model.MsgItem.MsgKind.IsTalk:
                             return ChatTemplate;

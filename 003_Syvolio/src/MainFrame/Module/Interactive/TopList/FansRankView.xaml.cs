@@ -110,7 +110,8 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
 
         private void OnLogout(object sender, long e)
         {
-            ClearRank();
+            // Raised on the sign-in client's thread; the bound lists change on the UI thread.
+            Dispatcher.InvokeAsync(ClearRank);
         }
 
         private void RunPushUpdateTimer()

@@ -6,7 +6,8 @@ using System.Windows.Data;
 namespace Syvolio.MainFrame.Module.Interactive.Chat.Convert
 {
     /// <summary>
-    /// Converts a prop id. Anything that is not a non-zero integer, including null, returns null.
+    /// Converts a prop id to its icon from the props list. Anything that is not a non-zero integer,
+    /// including null, or an id the list does not hold, returns null.
     /// </summary>
     public class PropConvert : IValueConverter
     {
@@ -24,6 +25,10 @@ namespace Syvolio.MainFrame.Module.Interactive.Chat.Convert
                 {
                     lock (InteractiveVM.mapLock)
                     {
+                        if (InteractiveVM.mapPropItem.TryGetValue(propId, out PropItem prop))
+                        {
+                            return prop.sIocn;
+                        }
                     }
                 }
             }

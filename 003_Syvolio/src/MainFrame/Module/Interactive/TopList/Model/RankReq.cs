@@ -1,5 +1,3 @@
-using Syvolio.MainFrame.Utility;
-
 namespace Syvolio.MainFrame.Module.Interactive.TopList.Model
 {
     /// <summary>
