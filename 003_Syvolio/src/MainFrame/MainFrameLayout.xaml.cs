@@ -1,9 +1,13 @@
 using Syvolio.MainFrame.Module.AnchorPanel;
 using Syvolio.MainFrame.Module.AnchorPanel.Tools;
 using Syvolio.MainFrame.Module.AnchorTool.Features;
+using Syvolio.MainFrame.Module.AnchorTool.MiniFeed;
+using Syvolio.MainFrame.Module.AnchorTool.PhoneSource;
+using Syvolio.MainFrame.Module.ModuleProtocal;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using BelvaTra.Dispatcher;
 using BelvaTra.WebViewCtrl;
 using BelvaTra;
 
@@ -14,6 +18,18 @@ namespace Syvolio.MainFrame
   /// </summary>
   public partial class MainFrameLayout : UserControl
   {
+    private static minifeedWnd _miniFeedWnd;
+
+    /// <summary>
+    /// Once, as the start builds the main frame: the receivers of the windows the toolbar asks for
+    /// by message, and the phone sources' connect state for the QR window.
+    /// </summary>
+    static MainFrameLayout()
+    {
+      ThDispatcher.Current.Register<ThMiniFeedMsg>(OnMiniFeedMsg);
+      SyvolioQRCodeVm.Instance.init();
+    }
+
     public MainFrameLayout()
     {
       // Set before InitializeComponent so bindings created while the XAML loads resolve against
@@ -40,6 +56,21 @@ namespace Syvolio.MainFrame
         FeaturesNomal.Visibility = Visibility.Visible;
         FeaturesTiny.Visibility = Visibility.Collapsed;
       }
+    }
+
+    /// <summary>
+    /// The mini feed window: made on the first message and shown again on each; its close button
+    /// only hides it, and a window really closed is made anew.
+    /// </summary>
+    private static void OnMiniFeedMsg(ThMiniFeedMsg msg)
+    {
+      if (_miniFeedWnd == null)
+      {
+        _miniFeedWnd = new minifeedWnd { Owner = Application.Current.MainWindow };
+        _miniFeedWnd.Closed += (s, e) => _miniFeedWnd = null;
+      }
+      _miniFeedWnd.Show();
+      _miniFeedWnd.Activate();
     }
   }
 }

@@ -849,24 +849,33 @@ namespace Syvolio.MsgMgr
             string sRet = sDefault;
             try
             {
-                // Invoke blocks the calling thread until the UI thread runs the lookup. When
-                // called on the UI thread itself, it runs inline.
-                Application.Current.Dispatcher.Invoke(() =>
-                {
-                    try
-                    {
-                        sRet = (string)Application.Current.MainWindow.FindResource(sKey);
-                        // A missing resource, a non-string resource or an empty string all fall
-                        // back to sDefault.
-                        if (sRet.Length == 0)
-                        {
-                            sRet = sDefault;
-                        }
-                    }
-                    catch { }
-                });
+                sRet = findLanguange(sKey, sDefault);
             }
             catch { }
+            return sRet;
+        }
+
+        // WPF is reached only from here, so where WPF cannot load getLanguange still gives sDefault.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string findLanguange(string sKey, string sDefault)
+        {
+            string sRet = sDefault;
+            // Invoke blocks the calling thread until the UI thread runs the lookup. When
+            // called on the UI thread itself, it runs inline.
+            Application.Current.Dispatcher.Invoke(() =>
+            {
+                try
+                {
+                    sRet = (string)Application.Current.MainWindow.FindResource(sKey);
+                    // A missing resource, a non-string resource or an empty string all fall
+                    // back to sDefault.
+                    if (sRet.Length == 0)
+                    {
+                        sRet = sDefault;
+                    }
+                }
+                catch { }
+            });
             return sRet;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the maker's UI library: the icon button and the bordered text button.
+// Stand-in for the maker's UI library: the icon button, the bordered text button and the text button.
 using System.Windows.Controls;
 
 namespace BelvaTra.UILibrary.UI
@@ -8,6 +8,10 @@ namespace BelvaTra.UILibrary.UI
     }
 
     public class BorderTextButton : Button
+    {
+    }
+
+    public class TextButton : Button
     {
     }
 }

@@ -3,6 +3,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
@@ -11,44 +13,74 @@ namespace BelvaTra.Dispatcher
 {
     public static class DispatcherHelper
     {
+        /// <summary>False in a process without the desktop runtime, which has no application.</summary>
+        private static readonly bool _bDesktop = HasDesktop();
+
         /// <summary>Runs on the UI thread and waits; runs inline when there is no application.</summary>
         public static void InvokeOnUI(Action action)
         {
-            var dispatcher = Application.Current?.Dispatcher;
-            if (dispatcher == null || dispatcher.CheckAccess())
+            if (!_bDesktop || !OnDispatcher(action, true))
             {
                 action();
-            }
-            else
-            {
-                dispatcher.Invoke(action);
             }
         }
 
         public static void InvokeOnUIAsync(Action action)
         {
-            var dispatcher = Application.Current?.Dispatcher;
-            if (dispatcher == null)
+            if (!_bDesktop || !OnDispatcher(action, false))
             {
                 Task.Run(action);
-            }
-            else
-            {
-                dispatcher.InvokeAsync(action);
             }
         }
 
         public static void InvokeOnUIAsync(Func<Task> action)
         {
-            var dispatcher = Application.Current?.Dispatcher;
-            if (dispatcher == null)
+            if (!_bDesktop || !OnDispatcher(() => action(), false))
             {
                 Task.Run(action);
+            }
+        }
+
+        private static bool HasDesktop()
+        {
+            try
+            {
+                return ApplicationType() != null;
+            }
+            catch (FileNotFoundException)
+            {
+                return false;
+            }
+        }
+
+        // WPF is touched only in these two, so the helpers run where the desktop runtime is absent.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static Type ApplicationType()
+        {
+            return typeof(Application);
+        }
+
+        /// <summary>
+        /// Hands the action to the application's dispatcher (waiting for it when wait); false when
+        /// there is no application, or when waiting on the UI thread itself.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool OnDispatcher(Action action, bool wait)
+        {
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher == null || (wait && dispatcher.CheckAccess()))
+            {
+                return false;
+            }
+            if (wait)
+            {
+                dispatcher.Invoke(action);
             }
             else
             {
                 dispatcher.InvokeAsync(action);
             }
+            return true;
         }
     }
 

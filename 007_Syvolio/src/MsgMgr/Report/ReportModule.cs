@@ -321,6 +321,7 @@ namespace Syvolio.MsgMgr.Report
             SDK_ERROR = 1,                  //sdk错误
             OBS_ERROR = 2,                  //OBS错误
             SERVER_ERROR = 3,               //服务器错误
+            RTNetAgent = 4,                 //网络请求错误
         };
         /// <summary>
         /// @sType：错误类型（使用ReportErrorType枚举）

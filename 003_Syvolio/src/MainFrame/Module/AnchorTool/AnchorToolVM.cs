@@ -1,6 +1,5 @@
 using BelvaTra;
 using BelvaTra.Dispatcher;
-using BelvaTra.Log.Logging;
 using BelvaTra.NetService;
 using BelvaTra.NetService.Net;
 using BelvaTra.UILibrary.Helper;
@@ -13,8 +12,6 @@ using Syvolio.MsgMgr;
 using Syvolio.MsgMgr.Info;
 using Syvolio.MsgMgr.Login;
 using Syvolio.MsgMgr.Report;
-using Syvolio.MsgMgr.Report.Hillsee;
-using Syvolio.MsgMgr.Request;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -169,7 +166,8 @@ namespace Syvolio.MainFrame.Module.AnchorTool
             }
         }
 
-        public FeaturesWnd featuresWnd = null;
+        // Null until FeaturesLayout creates the window.
+        public FeaturesWnd featuresWnd;
         //mini-feed
         private bool _bFilterConfigShow = false;
         public bool bFilterConfigShow
@@ -491,7 +489,8 @@ namespace Syvolio.MainFrame.Module.AnchorTool
             if (rsp != null && rsp.iSuccess == 0 && rsp.retCode == 0)
             {
                 var resp = WupHelper.PacketToResp<GetThirdPartyRepushRsp>(rsp.retPack);
-                if (resp != null)
+                // A reply without the status map (tag 3) leaves the flags as they were.
+                if (resp != null && resp.mShowStatus != null)
                 {
                     if (resp.mShowStatus.ContainsKey(1))
                     {
@@ -679,7 +678,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                     }
                     else if ((string)obj == FUNCTION_TYPE_PARAM.Features_StartLuckyDraw.ToString())
                     {
-                        OnGuessClick();
+                        OnLotteryClick();
                     }
                     else if ((string)obj == FUNCTION_TYPE_PARAM.Features_OpenVote.ToString())
                     {
@@ -719,10 +718,12 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                 DispatcherHelper.InvokeOnUIAsync(() =>
                 {
                     string url = FeatureUrls.GetEndLiveInfo();
-                    featuresWnd.Width = 540;
-                    featuresWnd.Height = 660;
                     if(featuresWnd != null)
-                    featuresWnd.Show(url);
+                    {
+                        featuresWnd.Width = 540;
+                        featuresWnd.Height = 660;
+                        featuresWnd.Show(url);
+                    }
                 });
             }
             catch (Exception e)
@@ -889,6 +890,22 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                     featuresWnd.Show(url);
                 }
                 ReportModule.Hillsee.HiiseeEvent("usr/click/pc_streamer_guessing", "点击/功能区/发起竞猜");
+            }
+            catch (Exception e)
+            {
+                BelvaTra.Log.Logging.Impl.Exception($"Exception: {e}");
+            }
+        }
+
+        private void OnLotteryClick()
+        {
+            try
+            {
+                string url = FeatureUrls.GetLotteryUrl();
+                if (featuresWnd != null)
+                {
+                    featuresWnd.Show(url);
+                }
             }
             catch (Exception e)
             {
@@ -1200,8 +1217,9 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                     if (vMsgTemp.Count > 0)
                     {
                         // vFeedRecord is an ObservableCollection shown by the view, so items are
-                        // added on the UI dispatcher and not on the timer thread.
-                        Application.Current.Dispatcher.InvokeAsync(() =>
+                        // added on the UI dispatcher and not on the timer thread (without an
+                        // application, on a pool thread, so the timer still restarts).
+                        DispatcherHelper.InvokeOnUIAsync(() =>
                         {
                             try
                             {

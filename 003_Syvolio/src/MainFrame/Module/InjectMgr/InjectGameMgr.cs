@@ -31,8 +31,48 @@ namespace Syvolio.MainFrame.Module.InjectMgr
     IntPtr hModule = IntPtr.Zero;
     //记录推流dll上下文环境
     IntPtr? lpContext = IntPtr.Zero;
+    //注入库：程序目录下
+    private const string kInjectDll = "GameInject.dll";
     public InjectGameMgr()
     {
+    }
+
+    /// <summary>
+    /// Loads the inject library once and binds its six entry points (exported under the names of
+    /// the delegates below), then makes the context that draws srcWnd into the game's windows
+    /// with the game's render technique. False when the library, its Init or the context is
+    /// missing; the other calls then do nothing.
+    /// </summary>
+    public bool Init(Int32 srcWnd, Int32 dstUIWnd, Int32 dstRenderWnd, ENUM_RENDERTECH tech)
+    {
+      try
+      {
+        if (hModule == IntPtr.Zero)
+        {
+          hModule = LoadLib(AppDomain.CurrentDomain.BaseDirectory + kInjectDll);
+          if (hModule == IntPtr.Zero)
+          {
+            Logging.Impl.Error(string.Format("LoadLibrary [{0}] failed.LastCode = {1}", kInjectDll,
+              Module.AnchorPanel.Tools.Win32.GetLastError()));
+            return false;
+          }
+          _Init = (Delegate_Init)GetAddress(hModule, "Init", typeof(Delegate_Init));
+          _Start = (Delegate_Start)GetAddress(hModule, "Start", typeof(Delegate_Start));
+          _Stop = (Delegate_Stop)GetAddress(hModule, "Stop", typeof(Delegate_Stop));
+          _UpdateImage = (Delegate_UpdateImage)GetAddress(hModule, "UpdateImage", typeof(Delegate_UpdateImage));
+          _EnableIME = (Delegate_EnableIME)GetAddress(hModule, "EnableIME", typeof(Delegate_EnableIME));
+          _RelocateIME = (Delegate_RelocateIME)GetAddress(hModule, "RelocateIME", typeof(Delegate_RelocateIME));
+        }
+        if (_Init == null)
+          return false;
+        lpContext = _Init(srcWnd, dstUIWnd, dstRenderWnd, tech);
+        return lpContext != IntPtr.Zero;
+      }
+      catch (Exception e)
+      {
+        Logging.Impl.Error("Exception :" + e.ToString());
+      }
+      return false;
     }
 
     /// <summary>

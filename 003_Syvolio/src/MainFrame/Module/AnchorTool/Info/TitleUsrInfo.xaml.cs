@@ -4,8 +4,6 @@ using Syvolio.MsgMgr;
 using Syvolio.MsgMgr.Info;
 using Syvolio.MsgMgr.Login;
 using BelvaTra.Log;
-using Syvolio.Notice;
-using Syvolio.Notice.Manager;
 using System;
 using System.Diagnostics;
 using System.Windows;

@@ -9,7 +9,6 @@ using System.Diagnostics;
 using System.Threading.Tasks;
 using BelvaTra.Log;
 using BelvaTra.Dispatcher;
-using BelvaTra.Timer;
 using Syvolio.MsgMgr.Info;
 using Syvolio.MainFrame.Module.AnchorPanel.Tools;
 

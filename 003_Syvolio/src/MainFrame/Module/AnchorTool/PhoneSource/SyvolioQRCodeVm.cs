@@ -144,7 +144,9 @@ namespace Syvolio.MainFrame.Module.AnchorTool.PhoneSource
                     }
                     else
                     {
-                        int result = 0;
+                        // The fallback is the local RTMP server: it is there once it has sent its
+                        // address (sRtmpUrl, sRtmpKey).
+                        int result = await SourceServerProcessMgr.Instance.StartProcess() ? 1 : 0;
                         ReportModule.Hillsee.HiiseeEvent("usr/click/projection/stream/obs_create_failed", "创建投屏失败或是超时");
                         if (result == 0)
                         {
@@ -168,8 +170,17 @@ namespace Syvolio.MainFrame.Module.AnchorTool.PhoneSource
             });
             
         }
+        /// <summary>
+        /// From now on the phone sources' connect and address messages reach this view model.
+        /// </summary>
         public void init()
         {
+            try
+            {
+                SourceServerProcessMgr.Instance.init();
+            }
+            catch
+            { }
         }
 
         public void unInit()
