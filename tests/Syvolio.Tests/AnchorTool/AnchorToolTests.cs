@@ -183,11 +183,22 @@ namespace Syvolio.Tests.AnchorTool
                 vm.addPropFeed(Feed(FeedItem.MsgKind.IsProp, "new"));
             }
 
-            vm.bMiniFeed_pause = false;
+            // Read after each batch, on the thread that adds it.
+            FeedItem[] shown = new FeedItem[0];
+            Action onBatch = () => shown = vm.vFeedRecord.ToArray();
+            vm.MiniFeedScrollEnd += onBatch;
+            try
+            {
+                vm.bMiniFeed_pause = false;
+                Assert.True(Wait.Until(() => shown.Count(f => f.sNick == "new") == 6));
+            }
+            finally
+            {
+                vm.MiniFeedScrollEnd -= onBatch;
+            }
 
-            Assert.True(Wait.Until(() => vm.vFeedRecord.Count(f => f.sNick == "new") == 6));
-            Assert.Equal(500, vm.vFeedRecord.Count);
-            Assert.Equal("old4", vm.vFeedRecord[0].sNick);
+            Assert.Equal(500, shown.Length);
+            Assert.Equal("old4", shown[0].sNick);
         }
 
         [Fact]
