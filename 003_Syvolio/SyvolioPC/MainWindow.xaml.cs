@@ -1,4 +1,6 @@
 using System.Windows;
+using Syvolio.MainFrame.Module.Interactive.Chat;
+using Syvolio.MainFrame.Module.Interactive.TopList;
 
 namespace SyvolioPC
 {
@@ -7,6 +9,9 @@ namespace SyvolioPC
         public MainWindow()
         {
             InitializeComponent();
+            // 排行榜和聊天是单例视图，在界面线程上第一次取用
+            TopListHost.Content = TopListView.Instancce;
+            ChatHost.Content = ChatView.Instancce;
         }
     }
 }

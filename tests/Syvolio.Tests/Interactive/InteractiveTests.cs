@@ -6,6 +6,8 @@ using System.Text.Json;
 using BelvaTra.LoginProxy;
 using BelvaTra.NetService;
 using Syvolio.MainFrame.Module.AnchorPanel;
+using Syvolio.MainFrame.Module.AnchorTool;
+using Syvolio.MainFrame.Module.AnchorTool.MiniFeed;
 using Syvolio.MainFrame.Module.Interactive;
 using Syvolio.MainFrame.Module.Interactive.TopList.Model;
 using Syvolio.MsgMgr.Login;
@@ -45,7 +47,7 @@ namespace Syvolio.Tests.Interactive
         }
 
         [Fact]
-        public void GiftPushReachesGiftListWithIconFromPropsList()
+        public void GiftPushReachesGiftListAndMiniFeedWithIconFromPropsList()
         {
             Gateway.On("nimoui", "getPropsList", req => new GetPropsListRsp
             {
@@ -63,9 +65,19 @@ namespace Syvolio.Tests.Interactive
             update.DynamicInvoke(PanelLayoutVM.Instance, true);
             Assert.True(Wait.Until(() => { lock (InteractiveVM.mapLock) { return InteractiveVM.mapPropItem.ContainsKey(12); } }));
 
+            AnchorToolVM feed = AnchorToolVM.Instance;
+            feed.bMiniFeed_pause = false;
+            feed.bMiniFeed_Gift = true;
+            FeedItem[] shown = new FeedItem[0];
+            Action onBatch = () => shown = feed.vFeedRecord.ToArray();
+            feed.MiniFeedScrollEnd += onBatch;
+
             ChatRow gift = PushUntil(EURI.EUriGiftRoomBroadCastNotice,
                 new SendItemSubBroadcastPacket { iItemType = 12, iItemCount = 3, sSenderNick = "Bob", lRoomId = 9001 },
                 r => r.sNick == "Bob");
+            Assert.True(Wait.Until(() => shown.Any(f => (f.kMsgKind, f.sNick, f.iPropId, f.sPropCount, f.sPropIcon)
+                == (FeedItem.MsgKind.IsProp, "Bob", 12, "3", "http://img.example/rose.png"))));
+            feed.MiniFeedScrollEnd -= onBatch;
 
             Assert.Equal((MsgKind.IsProp, 12, "3", "http://img.example/rose.png"), (gift.kMsgKind, gift.iPropId, gift.sPropCount, gift.sPropIcon));
             Assert.Same(gift, Vm.vPropRecord.Last());

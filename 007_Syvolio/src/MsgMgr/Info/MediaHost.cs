@@ -42,7 +42,14 @@ namespace Syvolio.MsgMgr.Info
                 envType = MsgServer.Instance.m_bDevEnv ? ENV_TEST : ENV_OFFICIAL,
                 sUa = MsgServer.Instance.m_sExeUa
             };
-            Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Syvolio.Media.exe"), JceSerializer.ToString(args));
+            try
+            {
+                Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Syvolio.Media.exe"), JceSerializer.ToString(args));
+            }
+            catch (Exception e)
+            {
+                Logging.Impl.Exception($"media process not started: {e.Message}");
+            }
         }
 
         /// <summary>
