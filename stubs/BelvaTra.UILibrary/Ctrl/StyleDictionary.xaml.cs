@@ -1,3 +1,4 @@
+// Part of the stand-in for the maker's UI library (see StyleDictionary.xaml).
 using System.Windows;
 
 namespace BelvaTra.UILibrary.Ctrl
