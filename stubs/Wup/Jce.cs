@@ -163,16 +163,6 @@ namespace Wup.Jce
             WriteHead(JceType.STRUCT_END, 0);
         }
 
-        public void Write<T>(List<T> list, int tag)
-        {
-            Write((object)list, tag);
-        }
-
-        public void Write<K, V>(Dictionary<K, V> map, int tag)
-        {
-            Write((object)map, tag);
-        }
-
         /// <summary>Writes by the runtime type; null writes nothing.</summary>
         public void Write(object o, int tag)
         {
@@ -390,23 +380,12 @@ namespace Wup.Jce
 
         private int ReadCount()
         {
-            int n = (int)ReadNumber(0, true);
+            int n = Read(0, 0, true);
             if (n < 0)
             {
                 throw new JceDecodeException("jce: negative size");
             }
             return n;
-        }
-
-        private long ReadNumber(long n, bool isRequire, int tag = 0)
-        {
-            if (!SkipToTag(tag))
-            {
-                if (isRequire) throw new JceDecodeException("jce: require field not exist, tag=" + tag);
-                return n;
-            }
-            ReadHead(out byte type, out _);
-            return NumberOfType(type);
         }
 
         private long NumberOfType(byte type)
@@ -482,7 +461,7 @@ namespace Wup.Jce
                     bytes = new byte[n];
                     for (int i = 0; i < n; i++)
                     {
-                        bytes[i] = (byte)ReadNumber(0, true);
+                        bytes[i] = Read((byte)0, 0, true);
                     }
                 }
                 else throw new JceDecodeException("jce: type mismatch, bytes expected but got " + type);

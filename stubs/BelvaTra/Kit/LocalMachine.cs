@@ -36,8 +36,15 @@ namespace BelvaTra.Kit
             return Wmi("Win32_VideoController", "Name") ?? "";
         }
 
-        /// <summary>A stable id of this machine: MD5 of its name and network addresses.</summary>
+        private static readonly Lazy<string> _machineString = new Lazy<string>(MachineString);
+
+        /// <summary>A stable id of this machine: MD5 of its name and network addresses, read once.</summary>
         public static string GetMachineString()
+        {
+            return _machineString.Value;
+        }
+
+        private static string MachineString()
         {
             string macs = string.Join(",", NetworkInterface.GetAllNetworkInterfaces()
                 .Select(n => n.GetPhysicalAddress().ToString()).Where(m => m.Length > 0).OrderBy(m => m));

@@ -1,7 +1,8 @@
 // Stand-in for the platform's gateway server, in process. It answers each servant/function and
 // each WebSocket command from the handlers the run registers (a handler returns null to leave the
 // request to an earlier one), and pushes a uri with data to the client. The launch service's
-// guid is computed here; a command with no handler is accepted with an empty answer.
+// guid is computed here and the update check is answered by Upgrade; a command with no handler
+// is accepted with an empty answer.
 using System;
 using System.Collections.Generic;
 using BelvaTra.NetService.Tars;
@@ -22,7 +23,8 @@ namespace BelvaTra.NetService
 
         static Gateway()
         {
-            On("launch", "doLaunch", req => new LaunchAnswer { sGuid = System.Guid.NewGuid().ToString("N") });
+            On("launch", "doLaunch", req => new TextAnswer { sText = System.Guid.NewGuid().ToString("N") });
+            On("nimoui", "httpProxy", Upgrade.Answer);
         }
 
         public static void On(string servant, string func, Func<UniPacket, JceStruct> answer)
@@ -104,18 +106,19 @@ namespace BelvaTra.NetService
             return rsp;
         }
 
-        private sealed class LaunchAnswer : JceStruct
+        /// <summary>An answer of one text at tag 0 (the launch guid, a proxied JSON reply).</summary>
+        internal sealed class TextAnswer : JceStruct
         {
-            public string sGuid = "";
+            public string sText = "";
 
             public override void WriteTo(JceOutputStream _os)
             {
-                _os.Write(sGuid, 0);
+                _os.Write(sText, 0);
             }
 
             public override void ReadFrom(JceInputStream _is)
             {
-                sGuid = _is.Read(sGuid, 0, false);
+                sText = _is.Read(sText, 0, false);
             }
         }
     }

@@ -8,11 +8,10 @@
 //   desc <a line of the description>        (repeatable)
 // A latest version above the one the client sends is offered; otherwise, or with no data, the
 // answer is "no update". The request and answer structs belong to the client, so they are read
-// and written here by their tags.
+// and written here by their tags (the answer, HttpProxyRsp, is one text at tag 0).
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text.Json;
 using Wup;
 using Wup.Jce;
@@ -23,16 +22,8 @@ namespace BelvaTra.NetService
     {
         public const string DataVariable = "SYVOLIO_UPGRADE";
 
-        // Registered when the library loads, so the gateway answers it from the first request on.
-#pragma warning disable CA2255
-        [ModuleInitializer]
-#pragma warning restore CA2255
-        internal static void Register()
-        {
-            Gateway.On("nimoui", "httpProxy", Answer);
-        }
-
-        private static JceStruct Answer(UniPacket req)
+        /// <summary>Registered by the gateway for nimoui/httpProxy; other proxy names pass.</summary>
+        internal static JceStruct Answer(UniPacket req)
         {
             ProxyReq proxy = req.Get<ProxyReq>(WupHelper.RequestName);
             if (proxy == null || proxy.sProxyName != "upgrade")
@@ -54,7 +45,7 @@ namespace BelvaTra.NetService
                 }
                 : new { operationCode = 1, versionName = client, homePageUrl = "", md5 = "", upgradeDesc = (List<string>)null };
             string body = JsonSerializer.Serialize(new { code = 200, message = "", data = new { result = JsonSerializer.Serialize(result), keyType = 0 } });
-            return new ProxyRsp { sRsp = body };
+            return new Gateway.TextAnswer { sText = body };
         }
 
         // The values of each key in the data file, in file order.
@@ -97,22 +88,6 @@ namespace BelvaTra.NetService
             {
                 sProxyName = _is.Read(sProxyName, 0, false);
                 sContent = _is.Read(sContent, 1, false);
-            }
-        }
-
-        // HttpProxyRsp: tag 0 JSON answer.
-        private sealed class ProxyRsp : JceStruct
-        {
-            public string sRsp = "";
-
-            public override void WriteTo(JceOutputStream _os)
-            {
-                _os.Write(sRsp, 0);
-            }
-
-            public override void ReadFrom(JceInputStream _is)
-            {
-                sRsp = _is.Read(sRsp, 0, false);
             }
         }
     }
