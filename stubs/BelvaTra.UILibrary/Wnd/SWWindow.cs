@@ -9,6 +9,7 @@ namespace BelvaTra.UILibrary.Wnd
     {
         public SWWindow()
         {
+            WindowStyle = WindowStyle.None;
             // The window's own resources hold the library's styles, so SWWindowStyle resolves.
             Resources.MergedDictionaries.Add(new StyleDictionary());
             CommandBindings.Add(new CommandBinding(SWWindowHelper.CloseCommand, (s, e) => Close()));
