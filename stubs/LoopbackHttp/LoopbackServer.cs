@@ -1,7 +1,8 @@
 // Stand-in for the HTTP servers the code names (the *.example hosts: API, feedback log, reports,
 // update package). One server on 127.0.0.1 that the code reaches as its HTTP proxy
 // (http_proxy / HttpClient.DefaultProxy), so no host name in the code changes. It answers each
-// host and path from the handlers the run registers and keeps every request it was given.
+// host and path from the handlers registered on it (the platform's in PlatformHosts), a handler
+// for the path before one for the whole host, and keeps every request it was given.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -52,7 +53,7 @@ namespace LoopbackHttp
 
     public sealed class LoopbackServer : IDisposable
     {
-        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly TcpListener _listener;
         private readonly Dictionary<string, Func<HttpRequestData, HttpReply>> _routes =
             new Dictionary<string, Func<HttpRequestData, HttpReply>>(StringComparer.OrdinalIgnoreCase);
 
@@ -70,8 +71,10 @@ namespace LoopbackHttp
             }
         }
 
-        public LoopbackServer()
+        /// <summary>Listens on this port of 127.0.0.1; 0 takes a free one.</summary>
+        public LoopbackServer(int port = 0)
         {
+            _listener = new TcpListener(IPAddress.Loopback, port);
             _listener.Start();
             Task.Run(AcceptLoop);
         }
@@ -79,7 +82,7 @@ namespace LoopbackHttp
         /// <summary>The address to use as the HTTP proxy.</summary>
         public Uri ProxyUri => new Uri("http://127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port + "/");
 
-        /// <summary>Answers requests to this host and path.</summary>
+        /// <summary>Answers requests to this host and path ("" for every path of the host); an answer of null leaves the request to the host's handler.</summary>
         public void On(string host, string path, Func<HttpRequestData, HttpReply> answer)
         {
             lock (_routes)
@@ -123,12 +126,13 @@ namespace LoopbackHttp
                     {
                         _received.Add(req);
                     }
-                    Func<HttpRequestData, HttpReply> answer;
+                    Func<HttpRequestData, HttpReply> answer, hostAnswer;
                     lock (_routes)
                     {
                         _routes.TryGetValue(req.Url.Host + req.Url.AbsolutePath, out answer);
+                        _routes.TryGetValue(req.Url.Host, out hostAnswer);
                     }
-                    reply = answer?.Invoke(req) ?? new HttpReply { Status = 404 };
+                    reply = answer?.Invoke(req) ?? hostAnswer?.Invoke(req) ?? new HttpReply { Status = 404 };
                     string head = $"HTTP/1.1 {reply.Status} {(HttpStatusCode)reply.Status}\r\nContent-Type: {reply.ContentType}\r\n" +
                         $"Content-Length: {reply.Body.Length}\r\nConnection: close\r\n\r\n";
                     byte[] headBytes = Encoding.ASCII.GetBytes(head);

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using System.Text.Json;
+using System.Threading;
 using BelvaTra.LoginProxy;
 using LoopbackHttp;
 using Syvolio.MsgMgr;
@@ -11,17 +13,22 @@ namespace Syvolio.Tests
 {
     /// <summary>
     /// The client as the program starts it (MsgServer.DoStart), once per run, against the
-    /// stand-ins: app data in a temporary folder, HTTP through the loopback server, accounts of
-    /// the sign-in stand-in from a file.
+    /// stand-ins: app data in a temporary folder, HTTP through the loopback server answering as
+    /// the platform's hosts (update packages from Updates, uploaded logs in Uploads), accounts
+    /// of the sign-in stand-in from a file.
     /// </summary>
     public sealed class ClientFixture
     {
         public const string Account = "0086555000";
         public const string Password = "secret";
         public const long Uid = 4200042;
+        public const string SecondAccount = "0086555001";
+        public const long SecondUid = 4200043;
 
         public static LoopbackServer Http { get; }
         public static string Home { get; }
+        public static string Updates => Path.Combine(Home, "updates");
+        public static string Uploads => Path.Combine(Home, "uploads");
 
         static ClientFixture()
         {
@@ -30,9 +37,10 @@ namespace Syvolio.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
             Environment.SetEnvironmentVariable("Temp", Home);
             string accounts = Path.Combine(Home, "accounts.txt");
-            File.WriteAllText(accounts, $"{Account} {Password} {Uid}\n");
+            File.WriteAllText(accounts, $"{Account} {Password} {Uid}\n{SecondAccount} {Password} {SecondUid}\n");
             Environment.SetEnvironmentVariable(LoginProxyService.AccountsVariable, accounts);
             Http = new LoopbackServer();
+            new PlatformHosts(Path.Combine(AppContext.BaseDirectory, "ApiData.json"), Updates, Uploads, TextWriter.Null).Register(Http);
             HttpClient.DefaultProxy = new WebProxy(Http.ProxyUri);
 
             MsgServer.Instance.DoStart();
@@ -42,6 +50,26 @@ namespace Syvolio.Tests
 
         public ClientFixture()
         {
+        }
+
+        /// <summary>
+        /// Answers the next request to this path of the API host with the server's envelope, for a
+        /// branch the stand-in does not give (a refusal, a field it does not send): the result as
+        /// JSON text when the request asks for keyType 2. Later requests go to the stand-in.
+        /// </summary>
+        public static void AnswerOnce(string path, int code, object result)
+        {
+            int answered = 0;
+            Http.On(new Uri(Syvolio.MsgMgr.HttpRequest.HttpHelper.Instance.sHost).Host, path, r =>
+            {
+                if (Interlocked.Exchange(ref answered, 1) == 1)
+                {
+                    return null;
+                }
+                bool asText = r.Query.TryGetValue("keyType", out string keyType) && keyType == "2";
+                var data = new { result = asText ? JsonSerializer.Serialize(result) : result, keyType = asText ? 2 : 0 };
+                return HttpReply.Text(JsonSerializer.Serialize(new { code, message = "", data }));
+            });
         }
     }
 

@@ -108,6 +108,7 @@ namespace BelvaTra.LoginProxy
             OnCallSuccess?.Invoke(sType, uid.ToString());
         }
 
+        /// <summary>Calls back while the token is still held (the logout unverifies it), then forgets it.</summary>
         public void Logout()
         {
             lock (_lock)
@@ -116,10 +117,13 @@ namespace BelvaTra.LoginProxy
                 {
                     return;
                 }
+            }
+            OnCallLogout?.Invoke();
+            lock (_lock)
+            {
                 _uid = 0;
                 _token = "";
             }
-            OnCallLogout?.Invoke();
         }
 
         /// <summary>The token of the signed-in user and its type; empty when signed out.</summary>

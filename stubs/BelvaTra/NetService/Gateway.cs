@@ -1,8 +1,10 @@
 // Stand-in for the platform's gateway server, in process. It answers each servant/function and
 // each WebSocket command from the handlers the run registers (a handler returns null to leave the
 // request to an earlier one), and pushes a uri with data to the client. The launch service's
-// guid is computed here and the update check is answered by Upgrade; a command with no handler
-// is accepted with an empty answer.
+// guid is computed here, the update check is answered by Upgrade and the functions the anchor
+// tools and the interaction area call by Nimoui; a command with no handler is accepted with an
+// empty answer. Pushes that other users cause (chat, gifts, live figures, end of live) are only
+// sent through Push.
 using System;
 using System.Collections.Generic;
 using BelvaTra.NetService.Tars;
@@ -25,6 +27,10 @@ namespace BelvaTra.NetService
         {
             On("launch", "doLaunch", req => new TextAnswer { sText = System.Guid.NewGuid().ToString("N") });
             On("nimoui", "httpProxy", Upgrade.Answer);
+            On("nimoui", "httpProxy", Nimoui.Rank);
+            On("nimoui", "checkBlackWhiteList", Nimoui.CheckBlackWhiteList);
+            On("nimoui", "getThirdPartyRepush", Nimoui.GetThirdPartyRepush);
+            On("nimoui", "getPropsList", Nimoui.GetPropsList);
         }
 
         public static void On(string servant, string func, Func<UniPacket, JceStruct> answer)

@@ -73,7 +73,7 @@ namespace BelvaTra.NetService
         }
 
         // HttpProxyReq: tag 0 proxy name, tag 1 JSON content.
-        private sealed class ProxyReq : JceStruct
+        internal sealed class ProxyReq : JceStruct
         {
             public string sProxyName = "";
             public string sContent = "";

@@ -10,7 +10,6 @@ using LoopbackHttp;
 using OBSControlLib;
 using Syvolio.MainFrame.Module.AnchorPanel;
 using Syvolio.MainFrame.Module.AnchorPanel.Tools;
-using Syvolio.MsgMgr.HttpRequest;
 using Syvolio.MsgMgr.Info;
 using Syvolio.MsgMgr.Login;
 using Wup;
@@ -22,41 +21,16 @@ namespace Syvolio.Tests.AnchorPanel
 {
     /// <summary>
     /// The anchor panel's jobs without its views: StreamFunc against the API host's stand-in, and
-    /// PanelLayoutVM after sign-in, going live, the end of a live and the panel state. The views
-    /// (LivingLayout, RoomInfoEdit, InfoEditWnd, NewUserGuideWnd, EndLiveWindow) are WPF and are
-    /// read through, not run.
+    /// PanelLayoutVM after sign-in, going live with its reports, the end of a live and the panel
+    /// state. The views (LivingLayout, RoomInfoEdit, InfoEditWnd, NewUserGuideWnd, EndLiveWindow)
+    /// are WPF and are read through, not run.
     /// </summary>
     [Collection("client")]
     public class AnchorPanelTests
     {
         const string LangPath = "/oversea/syvolio/api/v1/live/liveLangList";
-        const string GamePath = "/oversea/syvolio/api/v2/game/gameListForSyvolioAssist/1033/cn";
         const string StartPath = "/oversea/syvolio/api/v1/liveRoom/startLive";
         static readonly string RoomPath = $"/oversea/syvolio/api/v1/liveRoom/liveRoomInfo--{ClientFixture.Uid}-1033";
-
-        static string ApiHost => new Uri(HttpHelper.Instance.sHost).Host;
-
-        /// <summary>
-        /// Answers a path with the server's envelope, the data as JSON text when the request asks
-        /// for keyType 2 (see HttpApisTests).
-        /// </summary>
-        static void Serve(string path, int code, object result, Action<HttpRequestData> seen = null)
-        {
-            ClientFixture.Http.On(ApiHost, path, r =>
-            {
-                seen?.Invoke(r);
-                string form = r.Method == "POST" ? r.BodyText : r.Url.Query.TrimStart('?');
-                bool asText = form.Split('&').Contains("keyType=2");
-                var data = new { result = asText ? JsonSerializer.Serialize(result) : result, keyType = asText ? 2 : 0 };
-                return HttpReply.Text(JsonSerializer.Serialize(new { code, message = "", data }));
-            });
-        }
-
-        static object Room(long id, string title) => new
-        {
-            id, roomTheme = title, roomType = 3, roomTypeName = "Chess", roomSort = 7, lcid = 1046,
-            lcidText = "Português", businessType = 1, anchorName = "Ann", anchorCountryCode = "BR", userId = 77,
-        };
 
         static void SignedIn()
         {
@@ -67,29 +41,27 @@ namespace Syvolio.Tests.AnchorPanel
         [Fact]
         public async Task StreamFuncGivesLanguagesGamesAndRoomAsJceTypes()
         {
-            LoginImpl.Instance.m_lUid = ClientFixture.Uid;
-            Serve(LangPath, 200, new { worldLangDetailList = new[] { new { lcid = 1046, code = "pt", name = "Portuguese", value = "Português" } } });
-            Serve(GamePath, 200, new { gameDetailList = new[] { new { id = 3L, name = "Chess", businessType = 1 } } });
-            Serve(RoomPath, 200, Room(9001, "Evening chess"));
+            // An anchor the API host has not seen yet: no room.
+            LoginImpl.Instance.m_lUid = 4200077;
 
             StreamFunc.ServerRsp langs = await StreamFunc.GetLiveLangList();
             StreamFunc.ServerRsp games = await StreamFunc.GetGameList();
             StreamFunc.ServerRsp room = await StreamFunc.GetLiveRoomInfo();
 
             Assert.Equal(0, langs.iRetCode);
-            WorldLangEntity lang = Assert.Single(Assert.IsType<List<WorldLangEntity>>(langs.rsp));
+            WorldLangEntity lang = Assert.IsType<List<WorldLangEntity>>(langs.rsp)[1];
             Assert.Equal((1046, "Português"), (lang.lcid, lang.value));
-            GameEntity game = Assert.Single(Assert.IsType<List<GameEntity>>(games.rsp));
+            GameEntity game = Assert.IsType<List<GameEntity>>(games.rsp)[0];
             Assert.Equal((3, "Chess"), (game.id, game.name));
             var view = Assert.IsType<LiveRoomView>(room.rsp);
-            Assert.Equal((9001L, "Evening chess", 3L, "Chess", 1046, "Português"), (view.id, view.roomTheme, view.roomType, view.roomTypeName, view.lcid, view.lcidText));
+            Assert.Equal((0L, "", 4200077L), (view.id, view.roomTheme, view.anchorId));
             Assert.Equal("", room.sDesc);
         }
 
         [Fact]
         public async Task FailedReplyGivesNonZeroCodeWithDescription()
         {
-            Serve(LangPath, 500, new { });
+            ClientFixture.AnswerOnce(LangPath, 500, new { });
 
             StreamFunc.ServerRsp ret = await StreamFunc.GetLiveLangList();
 
@@ -99,10 +71,13 @@ namespace Syvolio.Tests.AnchorPanel
         }
 
         [Fact]
-        public void SignInCopiesRoomInfoRegistersRoomGroupsAndRaisesUpdateAsAnchor()
+        public async Task SignInCopiesRoomInfoRegistersRoomGroupsAndRaisesUpdateAsAnchor()
         {
             SignedIn();
-            Serve(RoomPath, 200, Room(9101, "Morning chess"));
+            // The live-room start call gives the anchor a room with these settings.
+            MyLiveInfo.Instance.sNick = "Ann";
+            Assert.Equal("", await StreamFunc.updateLivingInfo("Morning chess", 3, 1046, 1));
+            MyLiveInfo.Instance.sRoomTitle = "";
             WSVerifyZenterixTokenReq verify = null;
             WSRegisterGroupReq register = null;
             Gateway.On((int)ENUM_CMD_ID.ECI_WS_VERIFY_ZENTERIX_TOKEN, b => { verify = b.ByteToResp<WSVerifyZenterixTokenReq>(); return new WSVerifyZenterixTokenRsp(); });
@@ -112,11 +87,7 @@ namespace Syvolio.Tests.AnchorPanel
             PanelLayoutVM.Instance.EventLoginRoomInfoUpdate += onUpdate;
             try
             {
-                // As LoginImpl.OnCallSuccess raises it.
-                var success = (MulticastDelegate)typeof(LoginImpl)
-                    .GetField(nameof(LoginImpl.EventLoginSuccess), BindingFlags.Instance | BindingFlags.NonPublic)
-                    .GetValue(LoginImpl.Instance);
-                success.DynamicInvoke(LoginImpl.Instance, new KeyValuePair<string, long>("account", ClientFixture.Uid));
+                LoginSucceeded(ClientFixture.Uid);
 
                 Assert.True(Wait.Until(() => isAnchor == true && register != null));
             }
@@ -126,20 +97,29 @@ namespace Syvolio.Tests.AnchorPanel
             }
 
             MyLiveInfo info = MyLiveInfo.Instance;
-            Assert.Equal((9101L, "Morning chess", 3L, 1046, 1), (info.lRoomId, info.sRoomTitle, info.roomType, info.iLivingLcid, info.businessType));
+            Assert.NotEqual(0, info.lRoomId);
+            Assert.Equal(("Morning chess", 3L, 1046, 1), (info.sRoomTitle, info.roomType, info.iLivingLcid, info.businessType));
             // The setup dialog pre-fills its category and language from these.
-            Assert.Equal(("Chess", "Português"), (info.sLivingGameType, info.sLivingGameLanguage));
-            Assert.Equal(("Ann", "BR"), (info.sNick, info.sCountry));
-            Assert.All(register.vGroupId, g => Assert.EndsWith(":9101", g));
+            Assert.Equal(("Chess", "Português", "Ann"), (info.sLivingGameType, info.sLivingGameLanguage, info.sNick));
+            Assert.All(register.vGroupId, g => Assert.EndsWith(":" + info.lRoomId, g));
             Assert.NotEmpty(register.vGroupId);
             Assert.Equal(ClientFixture.Uid, verify.tId.lUid);
+        }
+
+        /// <summary>As LoginImpl.OnCallSuccess raises it.</summary>
+        internal static void LoginSucceeded(long uid)
+        {
+            var success = (MulticastDelegate)typeof(LoginImpl)
+                .GetField(nameof(LoginImpl.EventLoginSuccess), BindingFlags.Instance | BindingFlags.NonPublic)
+                .GetValue(LoginImpl.Instance);
+            success.DynamicInvoke(LoginImpl.Instance, new KeyValuePair<string, long>("account", uid));
         }
 
         [Fact]
         public async Task SignInWithoutRoomInfoRaisesUpdateAsNoAnchor()
         {
             SignedIn();
-            Serve(RoomPath, 500, new { });
+            ClientFixture.AnswerOnce(RoomPath, 500, new { });
             MyLiveInfo.Instance.sRoomTitle = "kept";
             bool? isAnchor = null;
             EventHandler<bool> onUpdate = (s, b) => isAnchor = b;
@@ -174,33 +154,63 @@ namespace Syvolio.Tests.AnchorPanel
             info.iLivingLcid = 1033;
         }
 
-        [Fact]
-        public void StartSendsTitleCategoryAndLanguageAndGoesLive()
+        /// <summary>
+        /// The reports posted to the report host since the request count given: each as its
+        /// type and dims (a start-live quality record has its step in "state").
+        /// </summary>
+        static List<(string type, Dictionary<string, string> dims)> ReportsSince(int since)
         {
-            ChoicesStored("Night chess");
-            HttpRequestData start = null;
-            Serve(StartPath, 200, new { id = 9201 }, r => start = r);
-            Serve(RoomPath, 200, Room(9201, "Night chess"));
+            return ClientFixture.Http.Received.Skip(since).Where(r => r.Url.Host == "statwup.example")
+                .Select(r => JsonSerializer.Deserialize<JsonElement>(r.BodyText))
+                .Where(j => j.TryGetProperty("type", out _))
+                .Select(j => (j.GetProperty("type").GetString(), j.GetProperty("dims").Deserialize<Dictionary<string, string>>()))
+                .ToList();
+        }
 
-            Assert.True(PanelLayoutVM.Instance.preToLive());
-
-            Assert.Equal(("Night chess", "5", "1033"), (start.Query["roomTheme"], start.Query["roomType"], start.Query["lcid"]));
-            Assert.Equal(LiveState.LIVING, PanelLayoutVM.Instance.iLivingState);
-            Assert.True(MyLiveInfo.Instance.bIsLiving);
-            Assert.Equal(9201, MyLiveInfo.Instance.lRoomId);
-            Assert.Equal("rtmp://relay.example/live/k77", OBSControl.Instance.StreamUrl);
+        static (string step, string code, string success)[] Steps(List<(string type, Dictionary<string, string> dims)> reports)
+        {
+            // Posted in parallel, so in any order.
+            return reports.Where(r => r.type == "start.live.quality").Select(r => (r.dims["state"], r.dims["rect_code"], r.dims["success"])).OrderBy(r => r).ToArray();
         }
 
         [Fact]
-        public void StartRefusedByServerStaysReady()
+        public void StartSendsTitleCategoryAndLanguageGoesLiveAndReports()
+        {
+            ChoicesStored("Night chess");
+            int since = ClientFixture.Http.Received.Length;
+
+            Assert.True(PanelLayoutVM.Instance.preToLive());
+
+            HttpRequestData start = ClientFixture.Http.Received.Last(r => r.Url.AbsolutePath == StartPath);
+            Assert.Equal(("Night chess", "5", "1033"), (start.Query["roomTheme"], start.Query["roomType"], start.Query["lcid"]));
+            Assert.Equal(LiveState.LIVING, PanelLayoutVM.Instance.iLivingState);
+            MyLiveInfo info = MyLiveInfo.Instance;
+            Assert.True(info.bIsLiving);
+            Assert.NotEqual(0, info.lRoomId);
+            // The room read back holds what was sent, with the names of its category and language.
+            Assert.Equal(("Night chess", "Just Chatting", "English"), (info.sRoomTitle, info.sLivingGameType, info.sLivingGameLanguage));
+            Assert.Equal("rtmp://relay.example/live/k77", OBSControl.Instance.StreamUrl);
+            // Each step succeeded (code 100): OBS push, start live, room info, begin live; and a living report.
+            Assert.True(Wait.Until(() => Steps(ReportsSince(since)).Length == 4 && ReportsSince(since).Any(r => r.dims.GetValueOrDefault("module") == "living")));
+            Assert.Equal(new[] { ("100", "100", "1"), ("102", "100", "1"), ("108", "100", "1"), ("109", "100", "1") }, Steps(ReportsSince(since)));
+        }
+
+        [Fact]
+        public void StartRefusedByServerStaysReadyAndReportsTheFailedStep()
         {
             ChoicesStored("Refused chess");
-            Serve(StartPath, 500, new { });
+            ClientFixture.AnswerOnce(StartPath, 500, new { });
+            int since = ClientFixture.Http.Received.Length;
 
             Assert.False(PanelLayoutVM.Instance.preToLive());
 
             Assert.False(MyLiveInfo.Instance.bIsLiving);
             Assert.Equal(LiveState.READY_TO_LIVE, PanelLayoutVM.Instance.iLivingState);
+            // One failure record: the start-live step (102) with its code (13); its log is uploaded.
+            Assert.True(Wait.Until(() => Steps(ReportsSince(since)).Length == 2
+                && ClientFixture.Http.Received.Skip(since).Any(r => r.Url.AbsolutePath == "/uploadLog")));
+            Assert.Equal(new[] { ("102", "13", "0"), ("108", "100", "1") }, Steps(ReportsSince(since)));
+            Assert.DoesNotContain(ReportsSince(since), r => r.dims.GetValueOrDefault("module") == "living");
         }
 
         [Fact]

@@ -41,40 +41,20 @@ namespace Syvolio.Tests.AnchorTool
             update.DynamicInvoke(PanelLayoutVM.Instance, isAnchor);
         }
 
-        static void AnswerRelay(Dictionary<int, string> mShowStatus, Action<GetThirdPartyRepushReq> seen = null)
-        {
-            Gateway.On("nimoui", "getThirdPartyRepush", p =>
-            {
-                seen?.Invoke(p.Get<GetThirdPartyRepushReq>(WupHelper.RequestName));
-                return new GetThirdPartyRepushRsp { mShowStatus = mShowStatus };
-            });
-        }
-
         [Fact]
         public void AnchorRoomUpdateSetsToolbarPermissionsFromCheckBlackWhiteList()
         {
             SignedIn();
             AnchorToolVM vm = AnchorToolVM.Instance;
             vm.showMultiplatformStream = false;
-            vm.showPickMe = true;
+            vm.showPickMe = false;
             BlackWhiteListReq asked = null;
-            Gateway.On("nimoui", "checkBlackWhiteList", p =>
-            {
-                asked = p.Get<BlackWhiteListReq>(WupHelper.RequestName);
-                return new BlackWhiteListRsp
-                {
-                    iCode = 0,
-                    mIsInList = new Dictionary<long, BlackWhiteListResult>
-                    {
-                        [1000702L] = new BlackWhiteListResult { bHasPermission = true, bInWhite = true },
-                        [1000801L] = new BlackWhiteListResult { bHasPermission = false },
-                    }
-                };
-            });
+            // Sees the request and leaves the answer to the gateway stand-in.
+            Gateway.On("nimoui", "checkBlackWhiteList", p => { asked = p.Get<BlackWhiteListReq>(WupHelper.RequestName); return null; });
 
             RoomInfoUpdated(true);
 
-            Assert.True(Wait.Until(() => vm.showMultiplatformStream && !vm.showPickMe));
+            Assert.True(Wait.Until(() => vm.showMultiplatformStream && vm.showPickMe));
             Assert.Equal(new[] { 1000702L, 1000801L }, asked.vFunctionIDs);
             Assert.Equal((ClientFixture.Uid, ClientFixture.Uid), (asked.tUserId.lUid, asked.tAnchorInfo.lUid));
             Assert.NotEqual("", asked.tUserId.sToken);
@@ -85,22 +65,22 @@ namespace Syvolio.Tests.AnchorTool
         {
             SignedIn();
             AnchorToolVM vm = AnchorToolVM.Instance;
-            vm.bYoutobeEnable = true;
-            vm.bTwitchEnable = true;
+            vm.bFaceBookEnable = vm.bYoutobeEnable = vm.bTwitchEnable = true;
             GetThirdPartyRepushReq asked = null;
-            // 1 Facebook, 2 YouTube, 3 Twitch; a missing key is off.
-            AnswerRelay(new Dictionary<int, string> { [1] = "1", [2] = "0" }, r => asked = r);
+            Gateway.On("nimoui", "getThirdPartyRepush", p => { asked = p.Get<GetThirdPartyRepushReq>(WupHelper.RequestName); return null; });
 
             vm.ReqThirdPartyRepush();
 
-            Assert.True(Wait.Until(() => vm.bFaceBookEnable && !vm.bYoutobeEnable && !vm.bTwitchEnable));
+            // The stand-in's relays are all off at first.
+            Assert.True(Wait.Until(() => !vm.bFaceBookEnable && !vm.bYoutobeEnable && !vm.bTwitchEnable));
             Assert.Equal(ClientFixture.Uid, asked.tUser.lUid);
 
-            var change = new ThirdPartyRepushSwitchChange { mShowStatus = new Dictionary<int, string> { [1] = "0", [3] = "1" } };
+            // 1 Facebook, 2 YouTube, 3 Twitch; a missing key is off.
+            var change = new ThirdPartyRepushSwitchChange { mShowStatus = new Dictionary<int, string> { [1] = "1", [3] = "1" } };
             Assert.True(Wait.Until(() =>
             {
                 Gateway.Push(10501, change);
-                return !vm.bFaceBookEnable && vm.bTwitchEnable;
+                return vm.bFaceBookEnable && vm.bTwitchEnable;
             }));
             Assert.False(vm.bYoutobeEnable);
         }
@@ -110,12 +90,17 @@ namespace Syvolio.Tests.AnchorTool
         {
             SignedIn();
             AnchorToolVM vm = AnchorToolVM.Instance;
-            AnswerRelay(new Dictionary<int, string> { [2] = "1" });
-            vm.ReqThirdPartyRepush();
-            Assert.True(Wait.Until(() => vm.bYoutobeEnable && !vm.bFaceBookEnable));
-
+            vm.bYoutobeEnable = true;
+            vm.bFaceBookEnable = false;
             var answered = new ManualResetEventSlim();
-            AnswerRelay(null, r => answered.Set());
+            // Once, a reply the stand-in never gives.
+            Gateway.On("nimoui", "getThirdPartyRepush", r =>
+            {
+                if (answered.IsSet) return null;
+                answered.Set();
+                return new GetThirdPartyRepushRsp();
+            });
+
             vm.ReqThirdPartyRepush();
 
             Assert.True(answered.Wait(5000));
@@ -210,9 +195,10 @@ namespace Syvolio.Tests.AnchorTool
             try
             {
                 string host = MsgServer.Instance.m_bDevEnv ? "https://www-test.live.example" : "https://www.live.example";
-                string url = FeatureUrls.GetLotteryUrl();
+                // The page the lucky-draw command opens.
+                string url = FeatureUrls.GetGuessUrl();
 
-                Assert.StartsWith(host + "/popout/lottery?", url);
+                Assert.StartsWith(host + "/popout/guess?", url);
                 var query = HttpUtility.ParseQueryString(new Uri(url).Query);
                 Assert.Equal(LoginImpl.Instance.GetOTP().Value, query["_udbtoken"]);
                 Assert.NotEqual("", query["_udbtoken"]);

@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text.Json;
+using System.Threading.Tasks;
 using BelvaTra.LoginProxy;
 using BelvaTra.NetService;
+using BelvaTra.NetService.Net;
+using Wup;
 using Syvolio.MainFrame.Module.AnchorPanel;
 using Syvolio.MainFrame.Module.AnchorTool;
 using Syvolio.MainFrame.Module.AnchorTool.MiniFeed;
@@ -49,13 +52,8 @@ namespace Syvolio.Tests.Interactive
         [Fact]
         public void GiftPushReachesGiftListAndMiniFeedWithIconFromPropsList()
         {
-            Gateway.On("nimoui", "getPropsList", req => new GetPropsListRsp
-            {
-                vPropsItemList = new List<PropsItem>
-                {
-                    new PropsItem { iPropsId = 12, tWebResource = new PropsResource { sIcon = "http://img.example/rose.png" } },
-                },
-            });
+            // Prop 12 of the gateway stand-in's props list.
+            const string icon = "http://img.example/props/trophy.png";
             bool scrolled = false;
             Vm.ActPropScrollToEnd = () => scrolled = true;
             // As PanelLayoutVM raises it once the signed-in anchor's room info is in.
@@ -76,10 +74,10 @@ namespace Syvolio.Tests.Interactive
                 new SendItemSubBroadcastPacket { iItemType = 12, iItemCount = 3, sSenderNick = "Bob", lRoomId = 9001 },
                 r => r.sNick == "Bob");
             Assert.True(Wait.Until(() => shown.Any(f => (f.kMsgKind, f.sNick, f.iPropId, f.sPropCount, f.sPropIcon)
-                == (FeedItem.MsgKind.IsProp, "Bob", 12, "3", "http://img.example/rose.png"))));
+                == (FeedItem.MsgKind.IsProp, "Bob", 12, "3", icon))));
             feed.MiniFeedScrollEnd -= onBatch;
 
-            Assert.Equal((MsgKind.IsProp, 12, "3", "http://img.example/rose.png"), (gift.kMsgKind, gift.iPropId, gift.sPropCount, gift.sPropIcon));
+            Assert.Equal((MsgKind.IsProp, 12, "3", icon), (gift.kMsgKind, gift.iPropId, gift.sPropCount, gift.sPropIcon));
             Assert.Same(gift, Vm.vPropRecord.Last());
             Assert.True(scrolled);
         }
@@ -136,43 +134,32 @@ namespace Syvolio.Tests.Interactive
         }
 
         /// <summary>
-        /// The JSON the rank views put in HttpProxyReq.sContent and read from HttpProxyRsp.sRsp,
-        /// with System.Text.Json as they do.
+        /// Both rank lists as the rank views ask for them (nimoui/httpProxy with the RankReq JSON)
+        /// and read them, with System.Text.Json, from the gateway stand-in's answer.
         /// </summary>
-        [Fact]
-        public void RankRequestAndReplyCarryTheServersKeys()
+        [Theory]
+        [InlineData("v2_consume_rank", "Gus", null)]
+        [InlineData("fans_rank", "Ivy", "Owl")]
+        public async Task RankListsComeInTheJsonTheRankViewsRead(string proxyName, string first, string badge)
         {
-            string req = JsonSerializer.Serialize(new RankReq { userId = 9001, udbUserId = 42, roomId = 9001, deviceType = 9, anchorId = 42 });
-            string reply = JsonSerializer.Serialize(new
+            var req = new HttpProxyReq
             {
-                code = 200,
-                message = "",
-                data = new
-                {
-                    keyType = 0,
-                    result = new
-                    {
-                        size = 2,
-                        more = false,
-                        ranks = new object[]
-                        {
-                            new { rank = 1, userId = 7L, nickName = "Gus", avatarUrl = "http://img.example/g.png", consumption = 500L, royalLevel = 3 },
-                            new { rank = 4, userId = 8L, nickName = "Hal", consumption = 90L, fanCard = new { badgeName = "Kn", level = 9 } },
-                        },
-                    },
-                },
-            });
+                sProxyName = proxyName,
+                sContent = JsonSerializer.Serialize(new RankReq { userId = 9001, udbUserId = 42, roomId = 9001, deviceType = 9, anchorId = 42 }),
+            };
 
-            RankRsp rsp = JsonSerializer.Deserialize<RankRsp>(reply);
+            TafRsp rsp = await NetService.Instance.ReqAsync(new TafReq { reqPack = WupHelper.MakeupPacket(req, "nimoui", "httpProxy") });
 
-            using (JsonDocument doc = JsonDocument.Parse(req))
+            Assert.Equal((0, 0), (rsp.iSuccess, rsp.retCode));
+            RankRsp ranks = JsonSerializer.Deserialize<RankRsp>(WupHelper.PacketToResp<HttpProxyRsp>(rsp.retPack).sRsp);
+            RankItem top = ranks.data.result.ranks[0];
+            Assert.Equal((200, 1, first), (ranks.code, top.rank, top.nickName));
+            Assert.True(top.consumption > 0);
+            Assert.Equal(badge, top.fanCard?.badgeName);
+            using (JsonDocument doc = JsonDocument.Parse(req.sContent))
             {
                 Assert.Equal(new[] { "userId", "udbUserId", "roomId", "deviceType", "anchorId" }, doc.RootElement.EnumerateObject().Select(p => p.Name));
             }
-            List<RankItem> ranks = rsp.data.result.ranks;
-            Assert.Equal((1, "Gus", 500L, 3), (ranks[0].rank, ranks[0].nickName, ranks[0].consumption, ranks[0].royalLevel));
-            Assert.Null(ranks[0].fanCard);
-            Assert.Equal((4, "Kn", 9), (ranks[1].rank, ranks[1].fanCard.badgeName, ranks[1].fanCard.level));
         }
     }
 }

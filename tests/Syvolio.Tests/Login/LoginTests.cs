@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
 using BelvaTra.LoginProxy;
+using BelvaTra.NetService;
 using Syvolio.MsgMgr.Login;
+using Wup;
 using Xunit;
 
 namespace Syvolio.Tests.Login
@@ -27,12 +29,17 @@ namespace Syvolio.Tests.Login
             Assert.NotEqual("", otp.Value);
 
             long loggedOut = -1;
+            ZENTERIX.WSUNVerifyReq unverify = null;
+            Gateway.On((int)ZENTERIX.ENUM_CMD_ID.ECI_WS_UNVERIFY_TOKEN, b => { unverify = b.ByteToResp<ZENTERIX.WSUNVerifyReq>(); return null; });
             System.EventHandler<long> onLogout = (s, uid) => loggedOut = uid;
             LoginImpl.Instance.EventLogout += onLogout;
             try { LoginImpl.Instance.Logout(); }
             finally { LoginImpl.Instance.EventLogout -= onLogout; }
 
             Assert.Equal(ClientFixture.Uid, loggedOut);
+            // The gateway is told to forget the token the user signed in with.
+            Assert.True(Wait.Until(() => unverify != null));
+            Assert.Equal((ClientFixture.Uid, otp.Value), (unverify.tId.lUid, unverify.tId.sToken));
             Assert.False(LoginImpl.Instance.IsLogined());
             Assert.Equal("", LoginImpl.Instance.GetOTP().Value);
             // The settings file as the next start reads it: no auto-login after a logout.

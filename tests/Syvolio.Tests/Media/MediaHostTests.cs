@@ -1,8 +1,18 @@
 using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using System.Threading.Tasks;
 using Base;
+using BelvaTra.LoginProxy;
+using Syvolio.IPC;
 using Syvolio.IPC.Taf.MediaSdk;
+using Syvolio.MainFrame.Module.AnchorPanel.Tools;
 using Syvolio.Media;
 using Syvolio.MsgMgr.Info;
+using Syvolio.MsgMgr.Login;
+using Syvolio.Tests.AnchorPanel;
 using Xunit;
 
 namespace Syvolio.Tests.Media
@@ -29,6 +39,66 @@ namespace Syvolio.Tests.Media
             host.EnablePushStream(true);
             Assert.True(Wait.Until(() => MyLiveInfo.Instance.iStreamState == 1));
             host.Stop();
+        }
+
+        static void SignIn(string account, long uid)
+        {
+            LoginImpl.Instance.Logout();
+            try { LoginProxyService.Instance.LoginAsync(account, ClientFixture.Password).Wait(); } catch { }
+            LoginImpl.Instance.m_lUid = uid;
+        }
+
+        /// <summary>The room the live-room start call gives the anchor.</summary>
+        static async Task<long> RoomOf(string account, long uid)
+        {
+            SignIn(account, uid);
+            Assert.Equal("", await StreamFunc.updateLivingInfo("Room of " + uid, 3, 1033, 1));
+            return ((LiveRoomView)(await StreamFunc.GetLiveRoomInfo()).rsp).id;
+        }
+
+        /// <summary>
+        /// Anchors signing in one after the other once the helper is ready: the user info the
+        /// helper gets carries the anchor's own room, never the one before it. The test is the
+        /// helper's end of the pipe.
+        /// </summary>
+        [Fact]
+        public async Task EachSignedInAnchorGivesTheHelperItsOwnRoom()
+        {
+            long roomA = await RoomOf(ClientFixture.Account, ClientFixture.Uid);
+            long roomB = await RoomOf(ClientFixture.SecondAccount, ClientFixture.SecondUid);
+            Assert.NotEqual(roomA, roomB);
+            string pipeName = "host" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            MediaHost.Instance.Serve(pipeName);
+            var helper = new JsonPipeClient();
+            var got = new ConcurrentQueue<PipeProtocal.Ptil_ExeSetUserInfo>();
+            bool connected = false;
+            helper.EventConnected += (s, e) => connected = true;
+            helper.EventBusiness += (s, bytes) =>
+            {
+                var msg = JsonSerializer.Deserialize<PipeProtocal.Protocol_ProxyMsg>(Encoding.UTF8.GetString(bytes).Trim('\0'));
+                if (msg.sUri == PipeProtocal.kExe_SetUserInfo)
+                {
+                    got.Enqueue(JsonSerializer.Deserialize<PipeProtocal.Ptil_ExeSetUserInfo>(msg.objData.ToString()));
+                }
+            };
+            helper.Connect(pipeName);
+            Assert.True(Wait.Until(() => connected));
+            LoginImpl.Instance.Logout();
+            var ready = new PipeProtocal.Prtl_ProxyPushUri { iResult = 1, sPushUri = "rtmp://helper.example/live", sPushKey = "k1" };
+            helper.Send(Encoding.UTF8.GetBytes(JsonSerializer.Serialize(new PipeProtocal.Protocol_ProxyMsg { sUri = PipeProtocal.kProxy_PushUri, objData = ready })));
+            Assert.True(Wait.Until(() => MyLiveInfo.Instance.sPushKey == "k1"));
+
+            foreach (var (account, uid, room) in new[] { (ClientFixture.Account, ClientFixture.Uid, roomA), (ClientFixture.SecondAccount, ClientFixture.SecondUid, roomB) })
+            {
+                SignIn(account, uid);
+                AnchorPanelTests.LoginSucceeded(uid);
+
+                Assert.True(Wait.Until(() => got.Any(u => u.lUid == uid)));
+                Assert.All(got, u => Assert.Equal((uid, room), (u.lUid, u.lRoomId)));
+                Assert.All(got, u => Assert.Equal(LoginImpl.Instance.GetOTP().Value, u.sToken));
+                while (got.TryDequeue(out _)) { }
+            }
+            helper.close();
         }
     }
 }

@@ -76,21 +76,20 @@ namespace Syvolio.Tests.MsgMgr
         [Fact]
         public async Task ReportLogPostsFeedbackAndUploadsLogsUnderItsId()
         {
-            ClientFixture.Http.On("filelog.example", "/addFeedBack", r => HttpReply.Text("{\"code\":200,\"fbId\":\"fb77\"}"));
-            ClientFixture.Http.On("filelog.example", "/uploadLog", r => HttpReply.Text("{}"));
-
             await MsgServer.Instance.ReportLog("detail", MsgServer.step_type.exit);
 
             var feedback = ClientFixture.Http.Received.Last(r => r.Url.AbsolutePath == "/addFeedBack");
             Assert.Equal("other", feedback.Query["fbType"]);
-            Assert.Contains(ClientFixture.Http.Received, r => r.Url.AbsolutePath == "/uploadLog" && r.Query.TryGetValue("fbId", out var id) && id == "fb77" && r.Body.Length > 0);
+            var upload = ClientFixture.Http.Received.Last(r => r.Url.AbsolutePath == "/uploadLog" && r.Query.ContainsKey("fbId"));
+            // The log server stand-in keeps the files under the feedback id it gave.
+            string kept = Path.Combine(ClientFixture.Uploads, upload.Query["fbId"], upload.Query["name"]);
+            Assert.True(File.Exists(kept) && new FileInfo(kept).Length > 0);
             Assert.Equal("", Tools.getConfigValue("updatelog_feedback_id"));
         }
 
         [Fact]
         public void CollectLogPushUploadsLogs()
         {
-            ClientFixture.Http.On("filelog.example", "/uploadLog", r => HttpReply.Text("{}"));
             string request = "{\"msgType\":\"collectLog\",\"details\":{\"appId\":8000,\"deviceType\":8}}";
 
             Gateway.Push(10220051, new ZenteRixUdbNotify { sMsg = request });
@@ -101,8 +100,6 @@ namespace Syvolio.Tests.MsgMgr
         [Fact]
         public void QuotaReportCarriesItsDimensionsAndFields()
         {
-            ClientFixture.Http.On("statwup.example", "/nimopc.api.info", r => HttpReply.Text("{}"));
-
             ReportModule.ReportNomal("test.type", "tests", "7", "quota", new Dictionary<string, string> { ["extra"] = "x" });
 
             HttpRequestData sent = null;

@@ -2,7 +2,6 @@ extern alias updater;
 using System;
 using System.IO;
 using System.Linq;
-using LoopbackHttp;
 using updater::Syvolio.UpdatePlugin;
 using Xunit;
 
@@ -38,7 +37,9 @@ namespace Syvolio.Tests.Update
         [Fact]
         public void PackageIsDownloadedCheckedUnpackedAndCopiedOverTheClient()
         {
-            ClientFixture.Http.On("update.example", "/pc_5.1.7z", r => new HttpReply { ContentType = "application/x-7z-compressed", Body = Convert.FromBase64String(Package) });
+            // The update server stand-in serves the packages in its folder.
+            Directory.CreateDirectory(ClientFixture.Updates);
+            File.WriteAllBytes(Path.Combine(ClientFixture.Updates, "pc_5.1.7z"), Convert.FromBase64String(Package));
             string root = NewFolder();
             string client = Path.Combine(root, "client");
             Directory.CreateDirectory(client);

@@ -13,7 +13,7 @@ using System.Text.Json;
 namespace Syvolio.MsgMgr.Info
 {
     /// <summary>
-    /// 媒体进程（Syvolio.Media）的主程序一侧：启动进程并服务它的 JSON 管道，登录后下发用户信息，
+    /// 媒体进程（Syvolio.Media）的主程序一侧：启动进程并服务它的 JSON 管道，登录后拿到房间时下发用户信息，
     /// 把它上报的推流地址和推流状态记在 MyLiveInfo 里。
     /// </summary>
     public class MediaHost
@@ -53,14 +53,13 @@ namespace Syvolio.MsgMgr.Info
         }
 
         /// <summary>
-        /// 创建管道等媒体进程连接；登录成功后下发用户信息
+        /// 创建管道等媒体进程连接
         /// </summary>
         public void Serve(string sPipeName)
         {
             m_pipe = new JsonPipeServer();
             m_pipe.EventBusiness += (s, bytes) => OnMessage(Encoding.UTF8.GetString(bytes).Trim('\0'));
             m_pipe.CreatePipe(sPipeName);
-            LoginImpl.Instance.EventLoginSuccess += (s, e) => SendUserInfo();
         }
 
         public void Stop()
@@ -101,9 +100,9 @@ namespace Syvolio.MsgMgr.Info
         }
 
         /// <summary>
-        /// 媒体 SDK 就绪前不发送，就绪时再补发
+        /// 登录后拿到房间信息时由面板调用，带上本次登录主播自己的房间；媒体 SDK 就绪前不发送，就绪时再补发
         /// </summary>
-        private void SendUserInfo()
+        public void SendUserInfo()
         {
             if (!m_bSdkReady)
             {

@@ -7,12 +7,14 @@ using Syvolio.MainFrame.Module.AnchorPanel.View.Live;
 using Syvolio.MsgMgr;
 using Syvolio.MsgMgr.Info;
 using Syvolio.MsgMgr.Login;
+using Syvolio.MsgMgr.Report;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Wup;
 using static Syvolio.MainFrame.Module.ModuleProtocal.ThUpdateLivingState;
+using static Syvolio.MsgMgr.Report.StartLiveQualityReport;
 
 namespace Syvolio.MainFrame.Module.AnchorPanel
 {
@@ -99,7 +101,8 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
 
         /// <summary>
         /// After sign-in: verifies the token on the push link, copies the room info into
-        /// MyLiveInfo, registers the room's push groups, then raises EventLoginRoomInfoUpdate.
+        /// MyLiveInfo, registers the room's push groups, gives the media helper the user and the
+        /// room, then raises EventLoginRoomInfoUpdate.
         /// </summary>
         public async Task UpdateLoginRoomInfo(long uid)
         {
@@ -109,6 +112,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
             if (room != null)
             {
                 UpdateRoomInfo(room);
+                MediaHost.Instance.SendUserInfo();
             }
             else
             {
@@ -172,7 +176,9 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
         /// The Start callback of the room setup dialog, run off the UI thread once the dialog has
         /// stored the title, category and language in MyLiveInfo: has OBS stream to the push
         /// address, sends the room's settings with the live-room start call, takes the room back
-        /// and marks the panel live. False leaves the panel as it was.
+        /// and marks the panel live. Each step goes into the attempt's start-live quality record,
+        /// with the failure code of the step that failed; going live starts the living reports.
+        /// False leaves the panel as it was.
         /// </summary>
         public bool preToLive()
         {
@@ -184,36 +190,55 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
             {
                 Logging.Impl.Exception($"Exception: {e}");
             }
+            finally
+            {
+                EndToStartLiveReport();
+            }
             return false;
         }
 
         private async Task<bool> ToLive()
         {
             MyLiveInfo info = LiveInfo;
+            BeginToStartLive();
             if (!ObsManager.Instance.StartStream(info.sPushUri, info.sPushKey))
             {
-                Logging.Impl.Error($"obs cannot stream to [{info.sPushUri}]");
-                return false;
+                return StepFailed(STARTLIVE_STEP.LIVE_OBS_START_PUSH_STREAM, SUCCESS_FAILT_CODE.ERR_OBS_ERROR, $"obs cannot stream to [{info.sPushUri}]");
             }
+            StepDone(STARTLIVE_STEP.LIVE_OBS_START_PUSH_STREAM);
             string sErr = await StreamFunc.updateLivingInfo(info.sRoomTitle, info.roomType, info.iLivingLcid, info.businessType);
             if (sErr != "")
             {
-                Logging.Impl.Error(sErr);
-                return false;
+                return StepFailed(STARTLIVE_STEP.LIVE_START_LIVE, SUCCESS_FAILT_CODE.ERR_START_LIVE_FAIL, sErr);
             }
+            StepDone(STARTLIVE_STEP.LIVE_START_LIVE);
             StreamFunc.ServerRsp ret = await StreamFunc.GetLiveRoomInfo();
             if (!(ret.rsp is LiveRoomView room))
             {
-                Logging.Impl.Error(ret.sDesc);
-                return false;
+                return StepFailed(STARTLIVE_STEP.LIVE_GET_ROOM_INFO, SUCCESS_FAILT_CODE.ERR_ROOM_INFO_FAIL, ret.sDesc);
             }
+            StepDone(STARTLIVE_STEP.LIVE_GET_ROOM_INFO);
             UpdateRoomInfo(room);
             MediaHost.Instance.EnablePushStream(true);
             _panelInfo = null;
             info.bIsLiving = true;
             isPrepareToLive = false;
             UpdateLivingState();
+            StepDone(STARTLIVE_STEP.LIVE_BEGIN_LIVE);
+            ReportModule.startKeepLiving();
             return true;
+        }
+
+        private static void StepDone(STARTLIVE_STEP step)
+        {
+            ReportStartLiveQuality(step, SUCCESS_FAILT_CODE.SUCCESS, "", 0, "", 1);
+        }
+
+        private static bool StepFailed(STARTLIVE_STEP step, SUCCESS_FAILT_CODE code, string sErr)
+        {
+            Logging.Impl.Error(sErr);
+            ReportStartLiveQuality(step, code, sErr, 0, "", 0);
+            return false;
         }
 
         /// <summary>

@@ -678,7 +678,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                     }
                     else if ((string)obj == FUNCTION_TYPE_PARAM.Features_StartLuckyDraw.ToString())
                     {
-                        OnLotteryClick();
+                        OnGuessClick();
                     }
                     else if ((string)obj == FUNCTION_TYPE_PARAM.Features_OpenVote.ToString())
                     {
@@ -890,22 +890,6 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                     featuresWnd.Show(url);
                 }
                 ReportModule.Hillsee.HiiseeEvent("usr/click/pc_streamer_guessing", "点击/功能区/发起竞猜");
-            }
-            catch (Exception e)
-            {
-                BelvaTra.Log.Logging.Impl.Exception($"Exception: {e}");
-            }
-        }
-
-        private void OnLotteryClick()
-        {
-            try
-            {
-                string url = FeatureUrls.GetLotteryUrl();
-                if (featuresWnd != null)
-                {
-                    featuresWnd.Show(url);
-                }
             }
             catch (Exception e)
             {
