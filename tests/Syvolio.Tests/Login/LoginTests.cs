@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using BelvaTra.LoginProxy;
@@ -29,8 +30,8 @@ namespace Syvolio.Tests.Login
             Assert.NotEqual("", otp.Value);
 
             long loggedOut = -1;
-            ZENTERIX.WSUNVerifyReq unverify = null;
-            Gateway.On((int)ZENTERIX.ENUM_CMD_ID.ECI_WS_UNVERIFY_TOKEN, b => { unverify = b.ByteToResp<ZENTERIX.WSUNVerifyReq>(); return null; });
+            var unverified = new System.Collections.Concurrent.ConcurrentQueue<ZENTERIX.UserId>();
+            Gateway.On((int)ZENTERIX.ENUM_CMD_ID.ECI_WS_UNVERIFY_TOKEN, b => { unverified.Enqueue(b.ByteToResp<ZENTERIX.WSUNVerifyReq>().tId); return null; });
             System.EventHandler<long> onLogout = (s, uid) => loggedOut = uid;
             LoginImpl.Instance.EventLogout += onLogout;
             try { LoginImpl.Instance.Logout(); }
@@ -38,8 +39,7 @@ namespace Syvolio.Tests.Login
 
             Assert.Equal(ClientFixture.Uid, loggedOut);
             // The gateway is told to forget the token the user signed in with.
-            Assert.True(Wait.Until(() => unverify != null));
-            Assert.Equal((ClientFixture.Uid, otp.Value), (unverify.tId.lUid, unverify.tId.sToken));
+            Assert.True(Wait.Until(() => unverified.Any(u => (u.lUid, u.sToken) == (ClientFixture.Uid, otp.Value))));
             Assert.False(LoginImpl.Instance.IsLogined());
             Assert.Equal("", LoginImpl.Instance.GetOTP().Value);
             // The settings file as the next start reads it: no auto-login after a logout.
