@@ -29,6 +29,10 @@ namespace Syvolio.MsgMgr.Info
 
         private JsonPipeServer m_pipe;
         private bool m_bSdkReady;
+        /// <summary>
+        /// 房间已知的登录用户：就绪时只给他补发，不带上一位主播的房间
+        /// </summary>
+        private long m_lRoomUid;
 
         public void Start()
         {
@@ -79,7 +83,7 @@ namespace Syvolio.MsgMgr.Info
                     MyLiveInfo.Instance.sPushUri = uri.sPushUri;
                     MyLiveInfo.Instance.sPushKey = uri.sPushKey;
                     m_bSdkReady = uri.iResult == 1;
-                    if (LoginImpl.Instance.IsLogined())
+                    if (LoginImpl.Instance.IsLogined() && m_lRoomUid == LoginImpl.Instance.m_lUid)
                     {
                         SendUserInfo();
                     }
@@ -104,6 +108,7 @@ namespace Syvolio.MsgMgr.Info
         /// </summary>
         public void SendUserInfo()
         {
+            m_lRoomUid = LoginImpl.Instance.m_lUid;
             if (!m_bSdkReady)
             {
                 return;
