@@ -71,11 +71,11 @@ namespace LoopbackHttp
             string path = req.Url.AbsolutePath;
             if (path == Api + "/v1/live/liveLangList")
             {
-                return Ok(req, new { worldLangDetailList = _langs });
+                return Envelope(req, 200, new { worldLangDetailList = _langs });
             }
             if (path.StartsWith(Api + "/v2/game/gameListForSyvolioAssist/"))
             {
-                return Ok(req, new { gameDetailList = _games });
+                return Envelope(req, 200, new { gameDetailList = _games });
             }
             if (path.StartsWith(Api + "/v1/liveRoom/liveRoomInfo--"))
             {
@@ -84,7 +84,7 @@ namespace LoopbackHttp
                 lock (_rooms)
                 {
                     long uid = long.Parse(uidLcid[0]);
-                    return Ok(req, RoomInfo(uid, _rooms.TryGetValue(uid, out Room room) ? room : new Room()));
+                    return Envelope(req, 200, RoomInfo(uid, _rooms.TryGetValue(uid, out Room room) ? room : new Room()));
                 }
             }
             if (path == Api + "/v1/liveRoom/startLive")
@@ -119,7 +119,7 @@ namespace LoopbackHttp
                 room.businessType = int.Parse(q["businessType"]);
                 room.anchorName = q["anchorName"];
                 room.live = true;
-                return Ok(req, RoomInfo(uid, room));
+                return Envelope(req, 200, RoomInfo(uid, room));
             }
         }
 
@@ -153,11 +153,11 @@ namespace LoopbackHttp
         /// The API's envelope {code, message, data:{result, keyType}}: with keyType 2 in the request
         /// the result is the JSON text of the data, otherwise the data itself.
         /// </summary>
-        private static HttpReply Ok(HttpRequestData req, object result)
+        public static HttpReply Envelope(HttpRequestData req, int code, object result)
         {
             bool asText = req.Query.TryGetValue("keyType", out string keyType) && keyType == "2";
             var data = new { result = asText ? JsonSerializer.Serialize(result) : result, keyType = asText ? 2 : 0 };
-            return HttpReply.Text(JsonSerializer.Serialize(new { code = 200, message = "", data }));
+            return HttpReply.Text(JsonSerializer.Serialize(new { code, message = "", data }));
         }
 
         private HttpReply AddFeedBack(HttpRequestData req)

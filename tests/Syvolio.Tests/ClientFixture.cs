@@ -1,12 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
-using System.Text.Json;
+using System.Reflection;
 using System.Threading;
 using BelvaTra.LoginProxy;
 using LoopbackHttp;
+using Syvolio.MainFrame.Module.AnchorPanel;
 using Syvolio.MsgMgr;
+using Syvolio.MsgMgr.Login;
 using Xunit;
 
 namespace Syvolio.Tests
@@ -53,23 +56,43 @@ namespace Syvolio.Tests
         }
 
         /// <summary>
+        /// Signed in through the sign-in stand-in, with the uid set as LoginImpl.OnCallSuccess
+        /// (which names WPF and cannot be compiled here) sets it.
+        /// </summary>
+        public static void SignIn(string account = Account, long uid = Uid)
+        {
+            try { LoginProxyService.Instance.LoginAsync(account, Password).Wait(); } catch { }
+            LoginImpl.Instance.m_lUid = uid;
+        }
+
+        /// <summary>As LoginImpl.OnCallSuccess raises it.</summary>
+        public static void LoginSucceeded(long uid)
+        {
+            var success = (MulticastDelegate)typeof(LoginImpl)
+                .GetField(nameof(LoginImpl.EventLoginSuccess), BindingFlags.Instance | BindingFlags.NonPublic)
+                .GetValue(LoginImpl.Instance);
+            success.DynamicInvoke(LoginImpl.Instance, new KeyValuePair<string, long>("account", uid));
+        }
+
+        /// <summary>As PanelLayoutVM raises it once the room info after sign-in has answered.</summary>
+        public static void RoomInfoUpdated(bool isAnchor)
+        {
+            var update = (MulticastDelegate)typeof(PanelLayoutVM)
+                .GetField(nameof(PanelLayoutVM.EventLoginRoomInfoUpdate), BindingFlags.Instance | BindingFlags.NonPublic)
+                .GetValue(PanelLayoutVM.Instance);
+            update.DynamicInvoke(PanelLayoutVM.Instance, isAnchor);
+        }
+
+        /// <summary>
         /// Answers the next request to this path of the API host with the server's envelope, for a
-        /// branch the stand-in does not give (a refusal, a field it does not send): the result as
-        /// JSON text when the request asks for keyType 2. Later requests go to the stand-in.
+        /// branch the stand-in does not give (a refusal, a field it does not send). Later requests
+        /// go to the stand-in.
         /// </summary>
         public static void AnswerOnce(string path, int code, object result)
         {
             int answered = 0;
-            Http.On(new Uri(Syvolio.MsgMgr.HttpRequest.HttpHelper.Instance.sHost).Host, path, r =>
-            {
-                if (Interlocked.Exchange(ref answered, 1) == 1)
-                {
-                    return null;
-                }
-                bool asText = r.Query.TryGetValue("keyType", out string keyType) && keyType == "2";
-                var data = new { result = asText ? JsonSerializer.Serialize(result) : result, keyType = asText ? 2 : 0 };
-                return HttpReply.Text(JsonSerializer.Serialize(new { code, message = "", data }));
-            });
+            Http.On(new Uri(Syvolio.MsgMgr.HttpRequest.HttpHelper.Instance.sHost).Host, path,
+                r => Interlocked.Exchange(ref answered, 1) == 1 ? null : PlatformHosts.Envelope(r, code, result));
         }
     }
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json;
 using System.Threading.Tasks;
-using BelvaTra.LoginProxy;
 using BelvaTra.NetService;
 using LoopbackHttp;
 using OBSControlLib;
@@ -31,12 +29,6 @@ namespace Syvolio.Tests.AnchorPanel
         const string LangPath = "/oversea/syvolio/api/v1/live/liveLangList";
         const string StartPath = "/oversea/syvolio/api/v1/liveRoom/startLive";
         static readonly string RoomPath = $"/oversea/syvolio/api/v1/liveRoom/liveRoomInfo--{ClientFixture.Uid}-1033";
-
-        static void SignedIn()
-        {
-            try { LoginProxyService.Instance.LoginAsync(ClientFixture.Account, ClientFixture.Password).Wait(); } catch { }
-            LoginImpl.Instance.m_lUid = ClientFixture.Uid;
-        }
 
         [Fact]
         public async Task StreamFuncGivesLanguagesGamesAndRoomAsJceTypes()
@@ -73,7 +65,7 @@ namespace Syvolio.Tests.AnchorPanel
         [Fact]
         public async Task SignInCopiesRoomInfoRegistersRoomGroupsAndRaisesUpdateAsAnchor()
         {
-            SignedIn();
+            ClientFixture.SignIn();
             // The live-room start call gives the anchor a room with these settings.
             MyLiveInfo.Instance.sNick = "Ann";
             Assert.Equal("", await StreamFunc.updateLivingInfo("Morning chess", 3, 1046, 1));
@@ -87,7 +79,7 @@ namespace Syvolio.Tests.AnchorPanel
             PanelLayoutVM.Instance.EventLoginRoomInfoUpdate += onUpdate;
             try
             {
-                LoginSucceeded(ClientFixture.Uid);
+                ClientFixture.LoginSucceeded(ClientFixture.Uid);
 
                 Assert.True(Wait.Until(() => isAnchor == true && register != null));
             }
@@ -106,19 +98,10 @@ namespace Syvolio.Tests.AnchorPanel
             Assert.Equal(ClientFixture.Uid, verify.tId.lUid);
         }
 
-        /// <summary>As LoginImpl.OnCallSuccess raises it.</summary>
-        internal static void LoginSucceeded(long uid)
-        {
-            var success = (MulticastDelegate)typeof(LoginImpl)
-                .GetField(nameof(LoginImpl.EventLoginSuccess), BindingFlags.Instance | BindingFlags.NonPublic)
-                .GetValue(LoginImpl.Instance);
-            success.DynamicInvoke(LoginImpl.Instance, new KeyValuePair<string, long>("account", uid));
-        }
-
         [Fact]
         public async Task SignInWithoutRoomInfoRaisesUpdateAsNoAnchor()
         {
-            SignedIn();
+            ClientFixture.SignIn();
             ClientFixture.AnswerOnce(RoomPath, 500, new { });
             MyLiveInfo.Instance.sRoomTitle = "kept";
             bool? isAnchor = null;
@@ -143,7 +126,7 @@ namespace Syvolio.Tests.AnchorPanel
         /// </summary>
         static void ChoicesStored(string title)
         {
-            SignedIn();
+            ClientFixture.SignIn();
             MyLiveInfo info = MyLiveInfo.Instance;
             info.bIsLiving = false;
             ObsManager.Instance.StartObs();

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Web;
-using BelvaTra.LoginProxy;
 using BelvaTra.NetService;
-using Syvolio.MainFrame.Module.AnchorPanel;
 using Syvolio.MainFrame.Module.AnchorTool;
 using Syvolio.MainFrame.Module.AnchorTool.Features;
 using Syvolio.MainFrame.Module.AnchorTool.MiniFeed;
@@ -26,25 +23,10 @@ namespace Syvolio.Tests.AnchorTool
     [Collection("client")]
     public class AnchorToolTests
     {
-        static void SignedIn()
-        {
-            try { LoginProxyService.Instance.LoginAsync(ClientFixture.Account, ClientFixture.Password).Wait(); } catch { }
-            LoginImpl.Instance.m_lUid = ClientFixture.Uid;
-        }
-
-        /// <summary>As PanelLayoutVM raises it once the room info after sign-in has answered.</summary>
-        static void RoomInfoUpdated(bool isAnchor)
-        {
-            var update = (MulticastDelegate)typeof(PanelLayoutVM)
-                .GetField(nameof(PanelLayoutVM.EventLoginRoomInfoUpdate), BindingFlags.Instance | BindingFlags.NonPublic)
-                .GetValue(PanelLayoutVM.Instance);
-            update.DynamicInvoke(PanelLayoutVM.Instance, isAnchor);
-        }
-
         [Fact]
         public void AnchorRoomUpdateSetsToolbarPermissionsFromCheckBlackWhiteList()
         {
-            SignedIn();
+            ClientFixture.SignIn();
             AnchorToolVM vm = AnchorToolVM.Instance;
             vm.showMultiplatformStream = false;
             vm.showPickMe = false;
@@ -52,7 +34,7 @@ namespace Syvolio.Tests.AnchorTool
             // Sees the request and leaves the answer to the gateway stand-in.
             Gateway.On("nimoui", "checkBlackWhiteList", p => { asked = p.Get<BlackWhiteListReq>(WupHelper.RequestName); return null; });
 
-            RoomInfoUpdated(true);
+            ClientFixture.RoomInfoUpdated(true);
 
             Assert.True(Wait.Until(() => vm.showMultiplatformStream && vm.showPickMe));
             Assert.Equal(new[] { 1000702L, 1000801L }, asked.vFunctionIDs);
@@ -63,7 +45,7 @@ namespace Syvolio.Tests.AnchorTool
         [Fact]
         public void RelayStateComesFromGetThirdPartyRepushAndFollowsPush10501()
         {
-            SignedIn();
+            ClientFixture.SignIn();
             AnchorToolVM vm = AnchorToolVM.Instance;
             vm.bFaceBookEnable = vm.bYoutobeEnable = vm.bTwitchEnable = true;
             GetThirdPartyRepushReq asked = null;
@@ -88,7 +70,7 @@ namespace Syvolio.Tests.AnchorTool
         [Fact]
         public void RelayReplyWithoutStatusMapKeepsTheFlags()
         {
-            SignedIn();
+            ClientFixture.SignIn();
             AnchorToolVM vm = AnchorToolVM.Instance;
             vm.bYoutobeEnable = true;
             vm.bFaceBookEnable = false;
@@ -189,7 +171,7 @@ namespace Syvolio.Tests.AnchorTool
         [Fact]
         public void FeaturePageUrlsCarryTokenUidAndLanguage()
         {
-            SignedIn();
+            ClientFixture.SignIn();
             string sUILcid = DataCenter.Instance.sUILcid;
             DataCenter.Instance.sUILcid = "1046";
             try

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json;
 using System.Threading.Tasks;
 using BelvaTra.LoginProxy;
 using BelvaTra.NetService;
 using BelvaTra.NetService.Net;
 using Wup;
-using Syvolio.MainFrame.Module.AnchorPanel;
 using Syvolio.MainFrame.Module.AnchorTool;
 using Syvolio.MainFrame.Module.AnchorTool.MiniFeed;
 using Syvolio.MainFrame.Module.Interactive;
@@ -56,11 +54,7 @@ namespace Syvolio.Tests.Interactive
             const string icon = "http://img.example/props/trophy.png";
             bool scrolled = false;
             Vm.ActPropScrollToEnd = () => scrolled = true;
-            // As PanelLayoutVM raises it once the signed-in anchor's room info is in.
-            var update = (MulticastDelegate)typeof(PanelLayoutVM)
-                .GetField(nameof(PanelLayoutVM.EventLoginRoomInfoUpdate), BindingFlags.Instance | BindingFlags.NonPublic)
-                .GetValue(PanelLayoutVM.Instance);
-            update.DynamicInvoke(PanelLayoutVM.Instance, true);
+            ClientFixture.RoomInfoUpdated(true);
             Assert.True(Wait.Until(() => { lock (InteractiveVM.mapLock) { return InteractiveVM.mapPropItem.ContainsKey(12); } }));
 
             AnchorToolVM feed = AnchorToolVM.Instance;

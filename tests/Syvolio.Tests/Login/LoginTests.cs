@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using BelvaTra.LoginProxy;
 using BelvaTra.NetService;
@@ -63,10 +62,7 @@ namespace Syvolio.Tests.Login
         public void RememberedAccountReadsBackAfterRestart()
         {
             _ = LoginVM.Instance;
-            var success = (System.MulticastDelegate)typeof(LoginImpl)
-                .GetField(nameof(LoginImpl.EventLoginSuccess), BindingFlags.Instance | BindingFlags.NonPublic)
-                .GetValue(LoginImpl.Instance);
-            success.DynamicInvoke(LoginImpl.Instance, new KeyValuePair<string, long>("account", ClientFixture.Uid));
+            ClientFixture.LoginSucceeded(ClientFixture.Uid);
 
             var config = new LoginVM().loginConfig;
             Assert.Equal((ulong)ClientFixture.Uid, config.AutoLoginUid);

@@ -5,14 +5,12 @@ using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Base;
-using BelvaTra.LoginProxy;
 using Syvolio.IPC;
 using Syvolio.IPC.Taf.MediaSdk;
 using Syvolio.MainFrame.Module.AnchorPanel.Tools;
 using Syvolio.Media;
 using Syvolio.MsgMgr.Info;
 using Syvolio.MsgMgr.Login;
-using Syvolio.Tests.AnchorPanel;
 using Xunit;
 
 namespace Syvolio.Tests.Media
@@ -44,8 +42,7 @@ namespace Syvolio.Tests.Media
         static void SignIn(string account, long uid)
         {
             LoginImpl.Instance.Logout();
-            try { LoginProxyService.Instance.LoginAsync(account, ClientFixture.Password).Wait(); } catch { }
-            LoginImpl.Instance.m_lUid = uid;
+            ClientFixture.SignIn(account, uid);
         }
 
         /// <summary>The room the live-room start call gives the anchor.</summary>
@@ -91,7 +88,7 @@ namespace Syvolio.Tests.Media
             foreach (var (account, uid, room) in new[] { (ClientFixture.Account, ClientFixture.Uid, roomA), (ClientFixture.SecondAccount, ClientFixture.SecondUid, roomB) })
             {
                 SignIn(account, uid);
-                AnchorPanelTests.LoginSucceeded(uid);
+                ClientFixture.LoginSucceeded(uid);
 
                 Assert.True(Wait.Until(() => got.Any(u => u.lUid == uid)));
                 Assert.All(got, u => Assert.Equal((uid, room), (u.lUid, u.lRoomId)));
