@@ -25,8 +25,6 @@ namespace Syvolio.Tests
         public const string Account = "0086555000";
         public const string Password = "secret";
         public const long Uid = 4200042;
-        public const string SecondAccount = "0086555001";
-        public const long SecondUid = 4200043;
 
         public static LoopbackServer Http { get; }
         public static string Home { get; }
@@ -40,7 +38,7 @@ namespace Syvolio.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
             Environment.SetEnvironmentVariable("Temp", Home);
             string accounts = Path.Combine(Home, "accounts.txt");
-            File.WriteAllText(accounts, $"{Account} {Password} {Uid}\n{SecondAccount} {Password} {SecondUid}\n");
+            File.WriteAllText(accounts, $"{Account} {Password} {Uid}\n");
             Environment.SetEnvironmentVariable(LoginProxyService.AccountsVariable, accounts);
             Http = new LoopbackServer();
             new PlatformHosts(Path.Combine(AppContext.BaseDirectory, "ApiData.json"), Updates, Uploads, TextWriter.Null).Register(Http);
@@ -49,6 +47,8 @@ namespace Syvolio.Tests
             MsgServer.Instance.DoStart();
             // The start's background part ends with the launch guid from the gateway.
             Wait.Until(() => MsgServer.Instance.m_sExeGuid.Length > 0);
+            // The main frame's panel, as MainFrameLayout takes it when the main window opens.
+            _ = PanelLayoutVM.Instance;
         }
 
         public ClientFixture()

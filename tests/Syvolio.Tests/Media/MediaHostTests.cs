@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.Json;
-using System.Threading.Tasks;
 using Base;
+using BelvaTra.LoginProxy;
 using Syvolio.IPC;
 using Syvolio.IPC.Taf.MediaSdk;
+using Syvolio.MainFrame.Module.AnchorPanel;
 using Syvolio.MainFrame.Module.AnchorPanel.Tools;
 using Syvolio.Media;
 using Syvolio.MsgMgr.Info;
@@ -43,41 +46,36 @@ namespace Syvolio.Tests.Media
         {
             LoginImpl.Instance.Logout();
             ClientFixture.SignIn(account, uid);
+            ClientFixture.LoginSucceeded(uid);
         }
 
-        /// <summary>The room the live-room start call gives the anchor.</summary>
-        static async Task<long> RoomOf(string account, long uid)
+        /// <summary>An account of the sign-in stand-in whose uid has no room yet.</summary>
+        static (string account, long uid) NewAnchor()
         {
-            SignIn(account, uid);
-            Assert.Equal("", await StreamFunc.updateLivingInfo("Room of " + uid, 3, 1033, 1));
-            return ((LiveRoomView)(await StreamFunc.GetLiveRoomInfo()).rsp).id;
+            long uid = 5000000 + Random.Shared.Next(1000000);
+            File.AppendAllText(Environment.GetEnvironmentVariable(LoginProxyService.AccountsVariable), $"a{uid} {ClientFixture.Password} {uid}\n");
+            return ("a" + uid, uid);
         }
 
         /// <summary>
-        /// Anchors signing in one after the other once the helper is ready: the user info the
-        /// helper gets carries the anchor's own room, never the one before it. The test is the
+        /// New anchors one after the other, the helper ready: signed in with no room yet, each
+        /// going live from the setup dialog gives the helper its new room before the push is
+        /// switched on; signed in again, the anchor gets its room at sign-in. The test is the
         /// helper's end of the pipe.
         /// </summary>
         [Fact]
-        public async Task EachSignedInAnchorGivesTheHelperItsOwnRoom()
+        public void EachAnchorGivesTheHelperItsOwnRoom()
         {
-            long roomA = await RoomOf(ClientFixture.Account, ClientFixture.Uid);
-            long roomB = await RoomOf(ClientFixture.SecondAccount, ClientFixture.SecondUid);
-            Assert.NotEqual(roomA, roomB);
             string pipeName = "host" + Guid.NewGuid().ToString("N").Substring(0, 12);
             MediaHost.Instance.Serve(pipeName);
             var helper = new JsonPipeClient();
-            var got = new ConcurrentQueue<PipeProtocal.Ptil_ExeSetUserInfo>();
+            var got = new ConcurrentQueue<PipeProtocal.Protocol_ProxyMsg>();
             bool connected = false;
             helper.EventConnected += (s, e) => connected = true;
-            helper.EventBusiness += (s, bytes) =>
-            {
-                var msg = JsonSerializer.Deserialize<PipeProtocal.Protocol_ProxyMsg>(Encoding.UTF8.GetString(bytes).Trim('\0'));
-                if (msg.sUri == PipeProtocal.kExe_SetUserInfo)
-                {
-                    got.Enqueue(JsonSerializer.Deserialize<PipeProtocal.Ptil_ExeSetUserInfo>(msg.objData.ToString()));
-                }
-            };
+            helper.EventBusiness += (s, bytes) => got.Enqueue(JsonSerializer.Deserialize<PipeProtocal.Protocol_ProxyMsg>(Encoding.UTF8.GetString(bytes).Trim('\0')));
+            (long uid, long room, string token)[] UserInfos() => got.Where(m => m.sUri == PipeProtocal.kExe_SetUserInfo)
+                .Select(m => JsonSerializer.Deserialize<PipeProtocal.Ptil_ExeSetUserInfo>(m.objData.ToString()))
+                .Select(u => (u.lUid, u.lRoomId, u.sToken)).ToArray();
             helper.Connect(pipeName);
             Assert.True(Wait.Until(() => connected));
             LoginImpl.Instance.Logout();
@@ -85,16 +83,33 @@ namespace Syvolio.Tests.Media
             helper.Send(Encoding.UTF8.GetBytes(JsonSerializer.Serialize(new PipeProtocal.Protocol_ProxyMsg { sUri = PipeProtocal.kProxy_PushUri, objData = ready })));
             Assert.True(Wait.Until(() => MyLiveInfo.Instance.sPushKey == "k1"));
 
-            foreach (var (account, uid, room) in new[] { (ClientFixture.Account, ClientFixture.Uid, roomA), (ClientFixture.SecondAccount, ClientFixture.SecondUid, roomB) })
+            var anchors = new[] { NewAnchor(), NewAnchor() };
+            var rooms = new List<long>();
+            foreach (var (account, uid) in anchors)
             {
                 SignIn(account, uid);
-                ClientFixture.LoginSucceeded(uid);
+                Assert.True(Wait.Until(() => UserInfos().Contains((uid, 0L, LoginImpl.Instance.GetOTP().Value))));
+                got.Clear();
+                MyLiveInfo info = MyLiveInfo.Instance;
+                (info.bIsLiving, info.sRoomTitle, info.roomType, info.iLivingLcid) = (false, "First live", 3, 1033);
+                ObsManager.Instance.StartObs();
 
-                Assert.True(Wait.Until(() => got.Any(u => u.lUid == uid)));
-                Assert.All(got, u => Assert.Equal((uid, room), (u.lUid, u.lRoomId)));
-                Assert.All(got, u => Assert.Equal(LoginImpl.Instance.GetOTP().Value, u.sToken));
-                while (got.TryDequeue(out _)) { }
+                Assert.True(PanelLayoutVM.Instance.preToLive());
+
+                rooms.Add(info.lRoomId);
+                Assert.True(Wait.Until(() => got.Any(m => m.sUri == PipeProtocal.kExe_SetEnablePushStream)));
+                Assert.Equal(new[] { (uid, info.lRoomId, LoginImpl.Instance.GetOTP().Value) }, UserInfos());
+                List<string> sent = got.Select(m => m.sUri).ToList();
+                Assert.True(sent.IndexOf(PipeProtocal.kExe_SetUserInfo) < sent.IndexOf(PipeProtocal.kExe_SetEnablePushStream));
             }
+            Assert.NotEqual(0, rooms[0]);
+            Assert.NotEqual(rooms[0], rooms[1]);
+
+            got.Clear();
+            SignIn(anchors[0].account, anchors[0].uid);
+            var signedIn = (anchors[0].uid, rooms[0], LoginImpl.Instance.GetOTP().Value);
+            Assert.True(Wait.Until(() => UserInfos().Contains(signedIn)));
+            Assert.All(UserInfos(), u => Assert.Equal(signedIn, u));
             helper.close();
         }
     }

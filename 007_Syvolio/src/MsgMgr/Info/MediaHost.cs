@@ -104,7 +104,7 @@ namespace Syvolio.MsgMgr.Info
         }
 
         /// <summary>
-        /// 登录后拿到房间信息时由面板调用，带上本次登录主播自己的房间；媒体 SDK 就绪前不发送，就绪时再补发
+        /// 登录后或开播时拿到房间信息时由面板调用，带上本次登录主播自己的房间；媒体 SDK 就绪前不发送，就绪时再补发
         /// </summary>
         public void SendUserInfo()
         {

@@ -175,9 +175,10 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
         /// <summary>
         /// The Start callback of the room setup dialog, run off the UI thread once the dialog has
         /// stored the title, category and language in MyLiveInfo: has OBS stream to the push
-        /// address, sends the room's settings with the live-room start call, takes the room back
-        /// and marks the panel live. Each step goes into the attempt's start-live quality record,
-        /// with the failure code of the step that failed; going live starts the living reports.
+        /// address, sends the room's settings with the live-room start call, takes the room back,
+        /// gives it to the media helper before the push is switched on and marks the panel live.
+        /// Each step goes into the attempt's start-live quality record, with the failure code of
+        /// the step that failed; going live starts the living reports.
         /// False leaves the panel as it was.
         /// </summary>
         public bool preToLive()
@@ -219,6 +220,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
             }
             StepDone(STARTLIVE_STEP.LIVE_GET_ROOM_INFO);
             UpdateRoomInfo(room);
+            MediaHost.Instance.SendUserInfo();
             MediaHost.Instance.EnablePushStream(true);
             _panelInfo = null;
             info.bIsLiving = true;
