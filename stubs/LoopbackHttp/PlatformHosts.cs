@@ -151,11 +151,13 @@ namespace LoopbackHttp
 
         /// <summary>
         /// The API's envelope {code, message, data:{result, keyType}}: with keyType 2 in the request
-        /// the result is the JSON text of the data, otherwise the data itself.
+        /// (its query, or its form when posted) the result is the JSON text of the data, otherwise
+        /// the data itself.
         /// </summary>
         public static HttpReply Envelope(HttpRequestData req, int code, object result)
         {
-            bool asText = req.Query.TryGetValue("keyType", out string keyType) && keyType == "2";
+            string form = req.Method == "POST" ? req.BodyText : req.Url.Query.TrimStart('?');
+            bool asText = form.Split('&').Contains("keyType=2");
             var data = new { result = asText ? JsonSerializer.Serialize(result) : result, keyType = asText ? 2 : 0 };
             return HttpReply.Text(JsonSerializer.Serialize(new { code, message = "", data }));
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
-using BelvaTra.LoginProxy;
 using BelvaTra.NetService;
 using BelvaTra.NetService.Net;
 using Wup;
@@ -99,7 +98,7 @@ namespace Syvolio.Tests.Interactive
         public void LogoutEmptiesChatAndGifts()
         {
             PushUntil(EURI.EUriGiftRoomBroadCastNotice, new SendItemSubBroadcastPacket { iItemType = 5, iItemCount = 1, sSenderNick = "Fay" }, r => r.sNick == "Fay");
-            try { LoginProxyService.Instance.LoginAsync(ClientFixture.Account, ClientFixture.Password).Wait(); } catch { }
+            ClientFixture.SignIn();
 
             LoginImpl.Instance.Logout();
 
