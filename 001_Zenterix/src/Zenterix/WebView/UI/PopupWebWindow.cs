@@ -2,6 +2,7 @@ using Zenterix.WebView.Core;
 using Zenterix.WebView.Util;
 using BelvaTra.Log;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 
@@ -9,14 +10,16 @@ namespace Zenterix.WebView.UI
 {
     /// <summary>
     /// Native browser window opened for a pop-up; it is never attached to a parent window, and
-    /// nothing here keeps a reference to it after Create returns.
+    /// OpenWindows keeps it until its native window is destroyed.
     /// </summary>
     class PopupWebWindow
     {
+        private static readonly List<PopupWebWindow> OpenWindows = new List<PopupWebWindow>();
         public IntPtr _wkeView;
         private static readonly string CookieJarPath = GetCookieJarFullPath();
         private wkeTitleChangedCallback _wkeTitleChangedCallback;
         private wkeCreateViewCallback _wkeCreateViewCallback;
+        private wkeWindowDestroyCallback _wkeWindowDestroyCallback;
 
         public PopupWebWindow()
         {
@@ -53,8 +56,16 @@ namespace Zenterix.WebView.UI
 
         private void SetEventHandlers()
         { 
-            // The delegate sits in a field so the garbage collector cannot reclaim it while native
-            // code holds it.
+            // The delegates sit in fields of this window, which OpenWindows holds, so the garbage
+            // collector cannot reclaim them while native code holds them.
+            OpenWindows.Add(this);
+            _wkeWindowDestroyCallback = (webWindow, param) =>
+            {
+                OpenWindows.Remove(this);
+                return true;
+            };
+            MBApi.wkeOnWindowDestroy(_wkeView, _wkeWindowDestroyCallback, IntPtr.Zero);
+
             _wkeTitleChangedCallback = (webWindow, callbackParams, title) =>
             {
                 MBApi.wkeSetWindowTitle(webWindow, Marshal.PtrToStringUni(MBApi.wkeGetStringW(title)));

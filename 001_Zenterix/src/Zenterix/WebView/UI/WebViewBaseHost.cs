@@ -253,11 +253,13 @@ namespace Zenterix.WebView.UI
 
 		public JsObjectPropertyInfo OnScriptGetProperty(GetJsObjectPropertyArgs args)
 		{
-			// Stays UndefinedProperty unless the reply callback sets it before SendEvent returns.
+			// Stays UndefinedProperty unless the reply callback sets it before SendEvent returns; a
+			// null reply leaves it.
 			var propertyInfo = JsObjectPropertyInfo.UndefinedProperty;
 			_messenger.SendEvent(MessageType.C_SCRIPT_GET_PROPERTY, args, delegate (GetJsObjectPropertyArgs b)
 			{
-				propertyInfo = b.PropertyInfo;
+				if (b != null)
+					propertyInfo = b.PropertyInfo;
 			});
 			return propertyInfo;
 		}

@@ -273,8 +273,8 @@ namespace Zenterix.WebView.UI
 					MBApi.wkeSetHandle(intPtr, handle);
 					// Transparent rendering keeps per-pixel alpha in the off-screen frames.
 					MBApi.wkeSetTransparent(intPtr, true);
-					MBApi.wkeSetDragEnable(_wkeWebView, false);
-					MBApi.wkeSetDragDropEnable(_wkeWebView, false);
+					MBApi.wkeSetDragEnable(intPtr, false);
+					MBApi.wkeSetDragDropEnable(intPtr, false);
 					Logging.Impl.Warning(string.Format("wkeResize width={0} height={1}", width, height), null);
 					MBApi.wkeResize(intPtr, width, height);
 					_debugConfigSetter.SetWebView(intPtr);

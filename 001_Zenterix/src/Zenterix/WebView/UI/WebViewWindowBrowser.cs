@@ -61,14 +61,14 @@ namespace Zenterix.WebView.UI
 		{
 			base.InitBrowserEventCallback();
 			// The host decides whether the close proceeds. The window is destroyed here only when
-			// allowed, and true is returned in every case.
+			// allowed, and a refused close returns false so the engine keeps the window.
 			_wkeWindowClosingCallback = (IntPtr webWindow, IntPtr args) =>
 			{
 				var args2 = new WindowClosingEventArgs();
 				_browserWindowHost.OnHandleWindowClosingEvent(args2);
 				if (args2.WindowCloseAllowed)
 					Help.DestroyWindow(_wkeWindow);
-				return true;
+				return args2.WindowCloseAllowed;
 			};
 			MBApi.wkeOnWindowClosing(_wkeWebView, _wkeWindowClosingCallback, IntPtr.Zero);
 		}
