@@ -32,9 +32,16 @@ namespace Zenterix.WebView
 
         private void CheckHostProcess()
         {
-            // Throws if no process has this id, for example when the main client has already
-            // exited. The exception is logged and the event is not raised.
-            var process = Process.GetProcessById(hostProcessId);
+            Process process;
+            try
+            {
+                process = Process.GetProcessById(hostProcessId);
+            }
+            catch (ArgumentException)
+            {
+                // No process has this id: the main client has already exited.
+                return;
+            }
             process.WaitForExit();
             // The exit event follows 2 seconds after the main process ends.
             Thread.Sleep(2000);

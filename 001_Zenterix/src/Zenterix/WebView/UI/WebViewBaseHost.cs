@@ -54,6 +54,9 @@ namespace Zenterix.WebView.UI
 			{
 				_communicatorId = communicatorId;
 				InitMessenger();
+				// Connects only once every handler, a subclass's too, is registered, so no message
+				// arrives before its handler.
+				_pipe.Connect();
 				// Returns true only when the pipe and handlers are set up; any exception is logged
 				// and gives false.
 				return true;
@@ -79,9 +82,6 @@ namespace Zenterix.WebView.UI
 			_pipe.EventPipeConnect += OnHandlePipeConnected;
 			_pipe.EventPipeClosed += OnHandlePipeClosed;
 			_messenger.Pipe = _pipe;
-			// Handlers are registered after Connect, so messages arriving in that short window may
-			// find no handler.
-			_pipe.Connect();
 			_messenger.Handler
 				.OnHandle(MessageType.C_GO_TO, new Syvolio.IPC.WebView.Rpc.EventHandlers.EventHandler<NavigateToUrlArgs>(OnHandleNavigate))
 				.OnHandle(MessageType.E_CLOSE, new Action(OnHandleClose))
