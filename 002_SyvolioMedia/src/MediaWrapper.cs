@@ -64,8 +64,13 @@ namespace Syvolio.Media
         /// dropped until then.
         /// </summary>
         bool m_bInitPushUri = false;
+        /// <summary>
+        /// Set by every PostPushUri, so one made before the pipe was up is sent when it connects.
+        /// </summary>
+        bool m_bHasPushUri = false;
         string m_sLocalServerUrl = "";
         string m_sLocalServerKey = "";
+        readonly object m_pushUriLock = new object();
 
         /// <summary>
         /// 推流地址锁 
@@ -93,6 +98,15 @@ namespace Syvolio.Media
                         {
                             m_bPipeConnected = true;
                             m_pipeConnectedEvent.Set();
+                            // A push address (or an init failure) reported while the pipe was
+                            // down is sent now.
+                            lock (m_pushUriLock)
+                            {
+                                if (m_bHasPushUri)
+                                {
+                                    PostPushUri(m_sLocalServerUrl, m_sLocalServerKey, m_sLocalServerUrl.Length > 0 ? 1 : 0);
+                                }
+                            }
                         }
                         catch (Exception)
                         {
@@ -201,9 +215,19 @@ namespace Syvolio.Media
                             }
                             else if (msg.sUri == PipeProtocal.kExe_GetEnablePushStream)
                             {
-                                //回发为解析出来的值
-                                bool bEnable = m_rtmpSercerProxy.GetPushEnable();
-                                PostEnablePushStream(bEnable);
+                                Task.Factory.StartNew(() =>
+                                {
+                                    try
+                                    {
+                                        //回发为解析出来的值
+                                        bool bEnable = m_rtmpSercerProxy.GetPushEnable();
+                                        PostEnablePushStream(bEnable);
+                                    }
+                                    catch (Exception)
+                                    {
+
+                                    }
+                                }, CancellationToken.None, TaskCreationOptions.None, m_baseProxyTask);
                             }
                         }
                         catch (Exception)
@@ -309,9 +333,10 @@ namespace Syvolio.Media
                         PostPushUri("", "", 0);
                     }
                 }
-                catch
+                catch (Exception e)
                 {
-
+                    Logging.Impl.Exception("SDK init exception : " + e.Message);
+                    PostPushUri("", "", 0);
                 }
 
                 return false;
@@ -415,14 +440,19 @@ namespace Syvolio.Media
         {
             Logging.Impl.Info("Enter");
 
-            // The push address is sent at most once per process; later calls are ignored.
-            if (!m_bPipeConnected || m_bInitPushUri)
+            lock (m_pushUriLock)
             {
-                return;
-            }
+                // The push address is sent at most once per process; later calls are ignored. One
+                // made before the pipe is up is sent when it connects.
+                m_bHasPushUri = true;
+                if (!m_bPipeConnected || m_bInitPushUri)
+                {
+                    return;
+                }
 
-            // Marked before the send is queued, so a send that fails later is not retried.
-            m_bInitPushUri = true;
+                // Marked before the send is queued, so a send that fails later is not retried.
+                m_bInitPushUri = true;
+            }
 
             PipeProtocal.Prtl_ProxyPushUri data = new PipeProtocal.Prtl_ProxyPushUri();
             data.sPushKey = key;

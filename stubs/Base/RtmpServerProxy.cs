@@ -1,8 +1,8 @@
 // Stand-in for the media SDK's RtmpServerProxy (native, not served by any registry): the local
 // RTMP relay that the encoder pushes into. It opens no socket; it keeps the state the media helper
 // sets and raises the SDK's events from it: Init reports a local push URL with a key made for this
-// session, and each change of the push switch is reported as a stream state whose data is the
-// living context in hex.
+// session (an app id that is not positive fails Init, which then reports nothing), and each change
+// of the push switch is reported as a stream state whose data is the living context in hex.
 using System;
 using System.Text;
 
@@ -33,6 +33,10 @@ namespace Base
 
         public bool Init(int appId, int envType, string ua, string logDir, string cacheDir)
         {
+            if (appId <= 0)
+            {
+                return false;
+            }
             m_bInit = true;
             OnRtmpPushUrlEvent?.Invoke(LocalServerUrl, Guid.NewGuid().ToString("N"));
             return true;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Text;
 using System.Text.Json;
+using System.Threading;
 using Base;
 using Syvolio.IPC;
 using Syvolio.IPC.Taf.MediaSdk;
@@ -29,18 +30,27 @@ namespace Syvolio.Tests.Media
                     m_got.Enqueue(JsonSerializer.Deserialize<PipeProtocal.Protocol_ProxyMsg>(Encoding.UTF8.GetString(bytes).Trim('\0')));
             }
 
-            public PipeProtocal.Prtl_ProxyPushUri Start()
+            /// <summary>Serves the pipe, then starts the helper; or, serving late, the other way round.</summary>
+            public PipeProtocal.Prtl_ProxyPushUri Start(int appId = 1005, bool bServeLate = false)
             {
                 string pipeName = "media" + Guid.NewGuid().ToString("N").Substring(0, 12);
-                Server.CreatePipe(pipeName);
+                if (!bServeLate)
+                {
+                    Server.CreatePipe(pipeName);
+                }
                 new MediaWrapper().InitAsync(new MediaProcessLaunchArgs
                 {
                     pipeName = pipeName,
                     hostProcessId = Environment.ProcessId,
-                    appId = 1005,
+                    appId = appId,
                     envType = 2,
                     sUa = "test&1.0.0",
                 });
+                if (bServeLate)
+                {
+                    Thread.Sleep(300);
+                    Server.CreatePipe(pipeName);
+                }
                 PipeProtocal.Prtl_ProxyPushUri pushUri = Next<PipeProtocal.Prtl_ProxyPushUri>(PipeProtocal.kProxy_PushUri);
                 Assert.True(Wait.Until(() => Server.bWriteConnected));
                 return pushUri;
@@ -71,6 +81,18 @@ namespace Syvolio.Tests.Media
             Assert.Equal(1, pushUri.iResult);
             Assert.Equal(RtmpServerProxy.LocalServerUrl, pushUri.sPushUri);
             Assert.NotEmpty(pushUri.sPushKey);
+            host.Server.ClosePipe();
+        }
+
+        [Fact]
+        public void InitFailureBeforeThePipeIsUpIsReportedOnceItIs()
+        {
+            var host = new Host();
+
+            PipeProtocal.Prtl_ProxyPushUri pushUri = host.Start(appId: 0, bServeLate: true);
+
+            Assert.Equal(0, pushUri.iResult);
+            Assert.Equal("", pushUri.sPushUri);
             host.Server.ClosePipe();
         }
 
