@@ -1,9 +1,15 @@
 extern alias update;
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
 using BelvaTra.NetService;
 using Syvolio.MsgMgr;
 using update::Syvolio.Update;
+using update::Syvolio.Update.ViewModel;
+using Wup;
 using Xunit;
 
 namespace Syvolio.Tests.Update
@@ -30,6 +36,31 @@ namespace Syvolio.Tests.Update
             MainUP.Instance.ShowUpdate(false);
             Assert.True(Wait.Until(() => MainUP.Instance.sTargetVersion == current));
             Assert.Equal(0, MainUP.Instance.iUpdateType);
+        }
+
+        [Fact]
+        public void UpdateAskedForWithNoDescriptionInTheReplyStartsNoUpdater()
+        {
+            // Nothing checked yet, and the update window showing a newer version.
+            typeof(MainUP).GetField("_updateInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(MainUP.Instance, null);
+            UpdateViewModel.Instance.UpdateVersion = "99.0.0.0";
+            var answered = new ManualResetEventSlim();
+            // Once, an offer with no description, which the client takes as "no update".
+            Gateway.On("nimoui", "httpProxy", r =>
+            {
+                if (answered.IsSet || r.Get<update::Syvolio.HttpProxyReq>(WupHelper.RequestName)?.sProxyName != "upgrade") return null;
+                answered.Set();
+                string result = "{\"operationCode\":2,\"versionName\":\"99.0.0.0\",\"homePageUrl\":\"http://update.example/pc.7z\"}";
+                return new update::Syvolio.HttpProxyRsp { sRsp = System.Text.Json.JsonSerializer.Serialize(new { code = 200, data = new { result } }) };
+            });
+            int since = ClientFixture.Http.Received.Length;
+
+            MainUP.Instance.ExecUpdate();
+
+            Assert.True(answered.Wait(5000));
+            // Reported as asked for with no update to take (result -1) instead of starting the updater.
+            Assert.True(Wait.Until(() => ClientFixture.Http.Received.Skip(since)
+                .Any(r => r.Query.GetValueOrDefault("eid") == "usr/show/update" && r.Query.GetValueOrDefault("result") == "-1")));
         }
     }
 }

@@ -113,7 +113,7 @@ namespace Syvolio.Update
                             }
 
                             // httpRsp.data is not checked. A null data or result throws here and
-                            // is swallowed by the catch, and act never runs.
+                            // is logged by the catch, and act never runs.
                             UpdateInfoRsp updateInfoRsp = JsonSerializer.Deserialize<UpdateInfoRsp>(httpRsp.data.result);
                             
 
@@ -126,11 +126,13 @@ namespace Syvolio.Update
                             int updateType = 0;
                             // With no description and an operationCode other than 1, the reply is
                             // forced to "no update". In that branch _updateInfo, iUpdateType and
-                            // sTargetVersion are left as they were, and rsp.sNewVersion stays "".
+                            // sTargetVersion are left as they were, and rsp.sNewVersion is the
+                            // current version.
                             if (updateInfoRsp.upgradeDesc == null && updateInfoRsp.operationCode != 1)
                             {
                                 updateInfoRsp.operationCode = 1; // 如果服务器没有返回更新说明，修改操作码为无需更新
                                 updateInfoRsp.versionName = MsgServer.Instance.m_sAppVersion; // 当前版本
+                                rsp.sNewVersion = updateInfoRsp.versionName;
                                 bHasNewVersion = false;
                             }
                             else
@@ -194,7 +196,7 @@ namespace Syvolio.Update
                         }
                         catch (Exception ex)
                         {
-
+                            Logging.Impl.Exception("getAppUpdateInfo failed: " + ex.Message);
                         }
                     };
 
@@ -272,8 +274,8 @@ namespace Syvolio.Update
             {
                 _reqUpdateInfo(new Action<ZENTERIX.GetMobileUpdateInfoRsp, bool>((rsp, bHasNewVersion) =>
                 {
-                    // sNewVersion is "" in the forced no-update branch, so it differs from
-                    // _srcVersion and _update still runs.
+                    // sNewVersion is the current version in the forced no-update branch, so
+                    // _update does not run.
                     if (rsp != null && rsp.sNewVersion != _srcVersion)
                     {
                         _update(rsp, iUpdateType);
@@ -347,7 +349,7 @@ namespace Syvolio.Update
                 startInfo.Arguments = "Syvolio.UpdatePlugin.dll " +
                                       this._getUpdateInfoBase64(args) + " " +
                                       this._srcVersion;
-                Process proc = Process.Start(startInfo);
+                using Process proc = Process.Start(startInfo);
                 // A null return happens when no new process was started. HasExited catches a tool
                 // that ended immediately.
                 if (proc == null || proc.HasExited)
@@ -358,7 +360,7 @@ namespace Syvolio.Update
             }
             catch (Exception e)
             {
-                Console.WriteLine(e);
+                Logging.Impl.Exception("start update tool failed: " + e.Message);
             }
 
         }

@@ -78,9 +78,8 @@ namespace Syvolio.Update.ViewModel
             
             try
             {
-                // This compares against UpdateVersion as it stands before this call assigns
-                // sVersion.
-                if (CurrentVersion != UpdateVersion)
+                // This compares against the version this call shows.
+                if (CurrentVersion != sVersion)
                     ReportModule.Hillsee.HiiseeEventWithPropParam("usr/show/update", "有新版本显示升级", new List<Tuple<string, string>> {
                     new ("oldversion",CurrentVersion),
                     new ("newversion",sVersion) });
