@@ -172,7 +172,10 @@ namespace Syvolio.UpdatePlugin
                             new Tuple<string, string>("oldversion", this._sourceVersion?? ""),
                             new Tuple<string, string>("result", "3"),
                         });
-                        Environment.Exit(0);
+                        // The client was closed for the update; it is started again.
+                        if (_updateArgs.iUpdateType != 4)
+                            _upHelper.StartProcess("SyvolioPC");
+                        Environment.Exit(1);
                         return;
                     }
                 }
@@ -195,7 +198,7 @@ namespace Syvolio.UpdatePlugin
                 if (extension == ".exe")
                 {
                     _reportUpdateResultAsync(2);
-                    Process process_obj = Process.Start(cachePath);
+                    using Process process_obj = Process.Start(cachePath);
                     process_obj.WaitForExit();
                     if (process_obj.ExitCode == 0)
                     {

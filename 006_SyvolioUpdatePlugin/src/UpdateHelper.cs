@@ -201,7 +201,7 @@ namespace Syvolio.UpdatePlugin
                     Directory.Delete(save_path, true);
                 }
 
-                SevenZipExtractor tmp = new SevenZipExtractor(file_path);
+                using SevenZipExtractor tmp = new SevenZipExtractor(file_path);
                 tmp.Extracting += (object done, ProgressEventArgs delta) =>
                 {
                     OnUncompressProgressChangedEventHandler(
@@ -278,10 +278,16 @@ namespace Syvolio.UpdatePlugin
                 var process = Process.GetProcesses();
                 foreach (var p in process)
                 {
-                    if (p.MainModule.FileName.ToLower().Contains(path.ToLower()))
+                    try
                     {
-                        p.Kill();
-                        p.WaitForExit(1000);
+                        if (p.MainModule.FileName.ToLower().Contains(path.ToLower()))
+                        {
+                            p.Kill();
+                            p.WaitForExit(1000);
+                        }
+                    }
+                    catch (Exception e)
+                    {
                     }
                 }
             }

@@ -34,7 +34,7 @@ namespace Syvolio.UpdatePlugin.Report
             sSessionID = System.Guid.NewGuid().ToString() + System.DateTime.Now.Ticks.ToString();
             // The session id is added to the base URL once, here, so every event from this
             // instance carries it.
-            _reporthuyapc = _reporthuyapc + "&session_id =" + sSessionID;
+            _reporthuyapc = _reporthuyapc + "&session_id=" + sSessionID;
         }
         /// <summary>
         /// This method fills the static hardware strings. One try block covers every query, so the
@@ -137,14 +137,14 @@ namespace Syvolio.UpdatePlugin.Report
         {
             try
             {
-                // The event key comes first, and each parameter is added as "&name=value" with no
-                // escaping. A null list sends the key alone.
+                // The event key comes first, and each parameter is added as "&name=value" with the
+                // value escaped. A null list sends the key alone.
                 string sParams = sEventKey;
                 if (param != null)
                 {
                     foreach (var kvp in param)
                     {
-                        sParams = sParams + "&" + kvp.Item1 + "=" + kvp.Item2;
+                        sParams = sParams + "&" + kvp.Item1 + "=" + Uri.EscapeDataString(kvp.Item2);
                     }
                 }
 
@@ -153,7 +153,7 @@ namespace Syvolio.UpdatePlugin.Report
                 string sLog = string.Format("{0}&mid={1}&eid={2}&ati={3:yyyyMMddHHmmss}", _reporthuyapc, sMachineId, sParams, DateTime.Now);
                 if (!string.IsNullOrEmpty(sDesc))
                 {
-                    sLog += "&eid_desc=" + sDesc;
+                    sLog += "&eid_desc=" + Uri.EscapeDataString(sDesc);
                 }
                 HttpReport(sLog);
             }
@@ -172,8 +172,8 @@ namespace Syvolio.UpdatePlugin.Report
                 // The timeout is 3000 ms, so a slow server blocks the caller for at most about
                 // three seconds before the failure is ignored.
                 request.Timeout = 3000; 
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream());
+                using HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using StreamReader sr = new StreamReader(response.GetResponseStream());
                 // The body is read only to finish the exchange. Its content is discarded.
                 sr.ReadToEnd(); 
                 response.Close();

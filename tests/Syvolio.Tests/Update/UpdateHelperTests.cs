@@ -1,5 +1,6 @@
 extern alias updater;
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using updater::Syvolio.UpdatePlugin;
@@ -74,6 +75,26 @@ namespace Syvolio.Tests.Update
 
             Assert.True(helper.IsNeedDownloadFile(cache, "0123456789abcdef0123456789abcdef"));
             Assert.Equal(UpdateHelper.ErrorType.FAILED_DOWNLOAD_EXCEPTION, helper.DownloadFile("http://update.example/none.7z", Path.Combine(root, "none.7z")));
+        }
+
+        [Fact]
+        public void ProcessesRunningFromTheClientFolderAreKilledPastOnesWhoseModuleCannotBeRead()
+        {
+            // The system's own processes come first in the list; their main module cannot be read here.
+            string client = NewFolder();
+            string exe = Path.Combine(client, "sleep");
+            File.Copy("/bin/sleep", exe);
+            using var running = Process.Start(exe, "60");
+            try
+            {
+                new UpdateHelper().KillAllProcess(client);
+
+                Assert.True(running.WaitForExit(5000));
+            }
+            finally
+            {
+                if (!running.HasExited) running.Kill();
+            }
         }
     }
 }
