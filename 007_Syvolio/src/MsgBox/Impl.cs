@@ -84,10 +84,8 @@ namespace Syvolio.MsgBox
                 {
                     _msgBox = new NormalWnd();
                     bool Re = _msgBox.ShowWndNormal(opt);
-                    // The callback runs before the slot is cleared, so a box requested from inside
-                    // the callback is refused.
-                    opt.act?.Invoke(Re);
                     _msgBox = null;
+                    opt.act?.Invoke(Re);
                     bret = Re;
                     // Toggling Topmost on then off brings the main window to the front without
                     // leaving it topmost.
@@ -137,8 +135,8 @@ namespace Syvolio.MsgBox
                 {
                     _msgBox = new NormalWnd();
                     bool bRe = _msgBox.ShowWndWithOnce(opt);
-                    opt.act?.Invoke(bRe);
                     _msgBox = null;
+                    opt.act?.Invoke(bRe);
                     System.Windows.Application.Current.MainWindow.ShowActivated = true;
                     System.Windows.Application.Current.MainWindow.Topmost = true;
                     System.Windows.Application.Current.MainWindow.Topmost = false;
@@ -170,11 +168,11 @@ namespace Syvolio.MsgBox
                 {
                     _msgBox = new NormalWnd();
                     int iRe = _msgBox.ShowWndWithOnceEx(opt);
+                    _msgBox = null;
                     opt.act?.Invoke(iRe);
                     System.Windows.Application.Current.MainWindow.ShowActivated = true;
                     System.Windows.Application.Current.MainWindow.Topmost = true;
                     System.Windows.Application.Current.MainWindow.Topmost = false;
-                    _msgBox = null;
                     return iRe;
                 }
             }
