@@ -100,7 +100,7 @@ namespace Syvolio.MsgMgr
                         UsingConfig();
 
                         // 启动网络服务
-                        UsingNetService(m_sAppVersion, m_sDeviceId, m_sExeUa, m_sExeGuid);
+                        UsingNetService(m_sAppVersion, m_sDeviceId, m_sExeUa, m_sExeGuid).Wait();
 
                         // 向launch服务请求guid
                         UsingReport();
@@ -493,7 +493,7 @@ namespace Syvolio.MsgMgr
         #region 网络服务
         bool m_bWSConnected;
         private List<string> m_oldRegGroup;
-        private async void UsingNetService(string sVer, string sDevice, string sExeUa, string sExeGuid)
+        private async Task UsingNetService(string sVer, string sDevice, string sExeUa, string sExeGuid)
         {
             try
             {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml;
 using BelvaTra.LoginProxy;
@@ -31,6 +32,29 @@ namespace Syvolio.Tests.MsgMgr
             Assert.True(Wait.Until(() => SavedGuid().Length == 32));
             Assert.Equal(SavedGuid(), MsgServer.Instance.m_sExeGuid);
             Assert.Equal(SavedGuid(), MsgServer.Instance.m_UserId.sGuid);
+        }
+
+        [Fact]
+        public void StartLoadsBothGuidAndDeviceAsSaved()
+        {
+            Assert.True(Wait.Until(() => SavedGuid().Length == 32));
+            string saved = File.ReadAllText(MsgServer.g_sConfigPath);
+            var doc = new XmlDocument();
+            doc.Load(MsgServer.g_sConfigPath);
+            // As SaveLocalConfig writes it: Guid, then Device.
+            doc.DocumentElement["Device"].InnerText = "device-1";
+            doc.Save(MsgServer.g_sConfigPath);
+            try
+            {
+                typeof(MsgServer).GetMethod("UsingConfig", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(MsgServer.Instance, null);
+                Assert.Equal(SavedGuid(), MsgServer.Instance.m_sExeGuid);
+                Assert.Equal("device-1", MsgServer.Instance.m_sDeviceId);
+            }
+            finally
+            {
+                File.WriteAllText(MsgServer.g_sConfigPath, saved);
+                MsgServer.Instance.m_sDeviceId = "";
+            }
         }
 
         [Fact]
