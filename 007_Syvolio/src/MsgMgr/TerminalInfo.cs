@@ -139,9 +139,9 @@ namespace Syvolio.MsgMgr
         {
 
             long availablebytes = 0;
-            ManagementClass mos = new ManagementClass("Win32_OperatingSystem");
-
-            foreach (ManagementObject mo in mos.GetInstances())
+            using ManagementClass mos = new ManagementClass("Win32_OperatingSystem");
+            using ManagementObjectCollection moc = mos.GetInstances();
+            foreach (ManagementObject mo in moc)
             {
 
                 if (mo["FreePhysicalMemory"] != null)
@@ -184,9 +184,9 @@ namespace Syvolio.MsgMgr
             {
 
 
-                ManagementClass mos = new ManagementClass("Win32_ComputerSystem");
-
-                foreach (ManagementObject mo in mos.GetInstances())
+                using ManagementClass mos = new ManagementClass("Win32_ComputerSystem");
+                using ManagementObjectCollection moc = mos.GetInstances();
+                foreach (ManagementObject mo in moc)
                 {
 
                     if (mo["TotalPhysicalMemory"] != null)

@@ -77,7 +77,7 @@ namespace Syvolio.MsgMgr.Report
                 // The uid is sent as both uid and anchorId. With no entry assembly, the version
                 // formats as empty.
                 string sReq = string.Format(_feedbackUrl + "fbType=other&fbDetails={0}&uid={1}&appVersion={2}&deviceType=8&appId=8000&anchorId={3}&ssid={4}",
-                    sDetail,
+                    Uri.EscapeDataString(sDetail),
                     LoginImpl.Instance.m_lUid,
                     System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version,
                     LoginImpl.Instance.m_lUid,

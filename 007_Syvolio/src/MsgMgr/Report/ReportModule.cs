@@ -109,7 +109,7 @@ namespace Syvolio.MsgMgr.Report
                     // SchedulerHelper.Current.
                     var t = Task.Factory.StartNew(async () =>
                     {
-                        await Hillsee.HiiseeInit("pc_exepush", sVersion, sSourceFrom, "outlive");
+                        await Hillsee.HiiseeInit("pc_exepush", _sVersion, sSourceFrom, "outlive");
 
                         //AutoLogin
                         if (MsgMgr.Login.LoginVM.Instance.loginConfig.AutoLoginUid != 0)
