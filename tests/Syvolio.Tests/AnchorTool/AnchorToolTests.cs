@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Web;
 using BelvaTra.NetService;
+using Syvolio.MainFrame.Module.AnchorPanel.Tools;
 using Syvolio.MainFrame.Module.AnchorTool;
 using Syvolio.MainFrame.Module.AnchorTool.Features;
 using Syvolio.MainFrame.Module.AnchorTool.MiniFeed;
+using Syvolio.MainFrame.Module.AnchorTool.PhoneSource;
 using Syvolio.MsgMgr;
 using Syvolio.MsgMgr.Info;
 using Syvolio.MsgMgr.Login;
@@ -88,6 +92,28 @@ namespace Syvolio.Tests.AnchorTool
             Assert.True(answered.Wait(5000));
             Thread.Sleep(300);
             Assert.True(vm.bYoutobeEnable);
+        }
+
+        [Fact]
+        public void PhoneConnectReachesTheQrStateAfterTheSourceServerIsStartedAgain()
+        {
+            ObsManager.Instance.StartObs();
+            SourceServerProcessMgr mgr = SourceServerProcessMgr.Instance;
+            mgr.init();
+            mgr.unInit();
+            // No local server here: StartProcess subscribes again, then gives false.
+            Assert.False(mgr.StartProcess().Result);
+            MyLiveInfo.Instance.iPhoneSourceConnect = -1;
+            var source = new Uri(ObsManager.Instance.AddRtspPhoneSource());
+
+            using (var phone = new TcpClient())
+            {
+                phone.Connect(IPAddress.Loopback, source.Port);
+                bool connected = Wait.Until(() => MyLiveInfo.Instance.iPhoneSourceConnect == 1);
+                // Off before the phone leaves, which would show the QR window again.
+                mgr.unInit();
+                Assert.True(connected);
+            }
         }
 
         static FeedItem Feed(FeedItem.MsgKind kind, string nick) => new FeedItem { kMsgKind = kind, sNick = nick };

@@ -60,6 +60,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool.PhoneSource
             try
             {
                 ObsManager.Instance.wndMsgAction -= doWndProc;
+                bInit = false;
                 bExit = true;
                 if (process != null && process.HasExited == true)
                 {
@@ -106,9 +107,9 @@ namespace Syvolio.MainFrame.Module.AnchorTool.PhoneSource
         }
 
         /// <summary>
-        /// Returns true at once if the process is running and unInit has not been called. Otherwise
-        /// it launches the process and returns false if no RTMP URL arrives within 5 seconds; the
-        /// process keeps running in that case.
+        /// Returns true at once if the process is running and unInit has not been called since it
+        /// was launched. Otherwise it launches the process and returns false if no RTMP URL arrives
+        /// within 5 seconds; the process keeps running in that case.
         /// </summary>
         public async Task<bool> StartProcess()
         {
@@ -144,6 +145,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool.PhoneSource
                 // Reset before the launch so a signal left from an earlier run cannot satisfy the
                 // wait.
                 m_RtmpPhoneSourceIsBackEvent.Reset();
+                bExit = false;
                 process = Process.Start(psInfo);
                 if (process == null || process.HasExited == true)
                 {
@@ -161,6 +163,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool.PhoneSource
                     // a null sender to mean the process has stopped.
                     process = null;
                     processStateEvent?.Invoke(process, null);
+                    ((Process)s).Dispose();
                 };
                 if (m_RtmpPhoneSourceIsBackEvent.WaitOne(5000) == false)
                 {
