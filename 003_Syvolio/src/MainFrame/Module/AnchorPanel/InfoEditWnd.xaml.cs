@@ -75,9 +75,9 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
 
             bool bRet = false;
 
-            // The window is built on the UI thread. When the user is not logged in, nothing is
-            // shown.
-            DispatcherHelper.InvokeOnUIAsync(() =>
+            // The window is built on the UI thread; a modal call waits there until the dialog
+            // closes. When the user is not logged in, nothing is shown.
+            Action show = () =>
             {
                 try
                 {
@@ -113,7 +113,15 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
                        null);
                 }
 
-            });
+            };
+            if (bModal)
+            {
+                DispatcherHelper.InvokeOnUI(show);
+            }
+            else
+            {
+                DispatcherHelper.InvokeOnUIAsync(show);
+            }
             // Returns true for every non-modal call. A modal call returns true only when bRet is
             // true.
             return (bModal == false || bRet != false);
@@ -325,8 +333,9 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
                     // not refused.
                     InfoEditWnd.Instance = null;
                     _isClickOk = true;
-                    // The callback runs on the background task's thread, not the UI thread.
-                    if (!_act() )  //回调函数包含了preToLive
+                    // The callback runs on the background task's thread, not the UI thread. Without
+                    // one nothing goes live, so the preparing state is hidden again.
+                    if (_act == null || !_act() )  //回调函数包含了preToLive
                     {
                        // 失败隐藏直播预备提示
                        _vm.isPrepareToLive = false; 
