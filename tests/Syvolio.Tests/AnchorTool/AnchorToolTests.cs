@@ -219,5 +219,24 @@ namespace Syvolio.Tests.AnchorTool
                 DataCenter.Instance.sUILcid = sUILcid;
             }
         }
+
+        [Fact]
+        public void FeaturePageUrlKeepsANicknameWithReservedCharactersInItsOwnParameter()
+        {
+            ClientFixture.SignIn();
+            string sNick = MyLiveInfo.Instance.sNick;
+            MyLiveInfo.Instance.sNick = "Ann & Bo #1=2";
+            try
+            {
+                var query = HttpUtility.ParseQueryString(new Uri(FeatureUrls.GetVoteUrl()).Query);
+
+                Assert.Equal("Ann & Bo #1=2", query["_nickname"]);
+                Assert.Equal(MyLiveInfo.Instance.nimouid.ToString(), query["_userid"]);
+            }
+            finally
+            {
+                MyLiveInfo.Instance.sNick = sNick;
+            }
+        }
     }
 }

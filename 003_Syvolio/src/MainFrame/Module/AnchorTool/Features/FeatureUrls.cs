@@ -55,7 +55,11 @@ namespace Syvolio.MainFrame.Module.AnchorTool.Features
             string url = GenerateUrl(baseUrl);
 
             // GenerateUrl already opened the query string, so this parameter is joined with '&'.
-            url += string.Format("&_businessType={0}", MyLiveInfo.Instance.roomType);
+            // Its empty string on failure stays empty.
+            if (url.Length > 0)
+            {
+                url += string.Format("&_businessType={0}", MyLiveInfo.Instance.roomType);
+            }
             // Only the base URL is logged, so the token and other query values stay out of the
             // log.
             Logging.Impl.Info(string.Format("url={0} _businessType={1}", baseUrl, MyLiveInfo.Instance.roomType)); 
@@ -142,15 +146,15 @@ namespace Syvolio.MainFrame.Module.AnchorTool.Features
             try
             {
                 string lang = Tools.getLanguange("lcid", "1033");
-                // The one-time token is URL-encoded so reserved characters in it cannot break the
-                // query string.
+                // The one-time token, the nickname and the avatar URL are URL-encoded so reserved
+                // characters in them cannot break the query string.
                 string _udbtoken = HttpUtility.UrlEncode(LoginImpl.Instance.GetOTP().Value);
                 string avatarUrl = "";
                 // A missing or malformed avatar URL is sent as an empty _avatarUrl, so the
                 // parameter is still present.
                 if (Uri.IsWellFormedUriString(MyLiveInfo.Instance.anchorAvatarUrl, UriKind.Absolute))
                 {
-                    avatarUrl = MyLiveInfo.Instance.anchorAvatarUrl;
+                    avatarUrl = HttpUtility.UrlEncode(MyLiveInfo.Instance.anchorAvatarUrl);
                 }
                 // The twelve placeholders match the arguments below in order; when adding a
                 // parameter, keep the indices and the argument order in step.
@@ -162,7 +166,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool.Features
                     1.0,//udbver
                     lang,//language
                     2,//theme
-                    MyLiveInfo.Instance.sNick,//nickname 昵称
+                    HttpUtility.UrlEncode(MyLiveInfo.Instance.sNick),//nickname 昵称
                     avatarUrl,//avatarUrl 头像地址
                     MyLiveInfo.Instance.nimouid,//userid
                     LocalMachine.GetMachineString(),//guid  设备guid
