@@ -97,8 +97,9 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
                 try
                 {
                     // Stopping during the tick keeps ticks from overlapping. The Start at the end
-                    // puts the next check 500 ms after this one. ReqContributorRank is async void,
-                    // so the tick does not wait for the reply.
+                    // puts the next check 500 ms after this one, while the contributor tab is
+                    // selected. ReqContributorRank is async void, so the tick does not wait for the
+                    // reply.
                     _pushUpdateTimer.Stop();
                     bool needReq;
                     lock (_pushUpdateLock)
@@ -108,7 +109,8 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
                     }
                     if (needReq)
                         ReqContributorRank();
-                    _pushUpdateTimer.Start();
+                    if (m_vm.iSelectedTab == InteractiveVM.EnumTopListSelectedTab.CONTRIBUTOR_RANK)
+                        _pushUpdateTimer.Start();
                 }
                 catch { }
             };
@@ -298,14 +300,14 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
             {
                 // A notice that arrives while polling is stopped stays flagged. It triggers a
                 // request on the first tick after this tab is selected again.
-                if (!_pushUpdateTimer.Enabled)
+                if (_pushUpdateTimer?.Enabled == false)
                 {
                     _pushUpdateTimer.Start();
                 }
             }
             else
             {
-                if (_pushUpdateTimer.Enabled)
+                if (_pushUpdateTimer?.Enabled == true)
                 {
                     _pushUpdateTimer.Stop();
                 }

@@ -22,8 +22,8 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
     public partial class FansRankView : UserControl
     {
         /// <summary>
-        /// Null until RunPushUpdateTimer runs on its thread. The timer is never started there, so
-        /// polling begins only when the fans tab is selected.
+        /// Null until RunPushUpdateTimer runs on its thread. The timer is started there only when
+        /// the fans tab is already selected; otherwise polling begins when the fans tab is selected.
         /// </summary>
         private Timer _pushUpdateTimer = null;
         private readonly object _pushUpdateLock = new object();
@@ -63,12 +63,12 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
             {
                 // A notice that arrives while polling is stopped stays flagged. It triggers a
                 // request on the first tick after this tab is selected again.
-                if (!_pushUpdateTimer.Enabled)
+                if (_pushUpdateTimer?.Enabled == false)
                     _pushUpdateTimer.Start();
             }
             else
             {
-                if (_pushUpdateTimer.Enabled)
+                if (_pushUpdateTimer?.Enabled == true)
                     _pushUpdateTimer.Stop();
             }
         }
@@ -122,8 +122,8 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
                 try
                 {
                     // Stopping during the tick keeps ticks from overlapping. The Start at the end
-                    // puts the next check 500 ms after this one. ReqFanRank is async void, so the
-                    // tick does not wait for the reply.
+                    // puts the next check 500 ms after this one, while the fans tab is selected.
+                    // ReqFanRank is async void, so the tick does not wait for the reply.
                     if (_pushUpdateTimer.Enabled)
                     {
                         _pushUpdateTimer.Stop();
@@ -137,10 +137,13 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
                     }
                     if (needReq)
                         ReqFanRank();
-                    _pushUpdateTimer.Start();
+                    if (m_vm.iSelectedTab == InteractiveVM.EnumTopListSelectedTab.FANS_RANK)
+                        _pushUpdateTimer.Start();
                 }
                 catch { }
             };
+            if (m_vm.iSelectedTab == InteractiveVM.EnumTopListSelectedTab.FANS_RANK)
+                _pushUpdateTimer.Start();
         }
 
         // 请求粉丝榜信息
