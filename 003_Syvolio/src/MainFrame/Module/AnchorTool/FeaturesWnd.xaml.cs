@@ -19,7 +19,8 @@ namespace Syvolio.MainFrame.Module.AnchorTool
         private const int SC_CLOSE = 0xF060;
         private FeaturesWebInterface _webInterface = new FeaturesWebInterface();
         /// <summary>
-        /// Starts as the blank page, so a first Navigate to that page does not load anything.
+        /// Starts as the blank page, so a first Navigate to that page does not load anything, and is
+        /// the blank page again once the web view is destroyed.
         /// </summary>
         private string _curUrl = "https://article.example/manifest/blank-black.html";
         public event EventHandler<string> OnBrowserNavigate;
@@ -73,6 +74,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
         public void DestroyWeb()
         {
             webview.Destroy();
+            _curUrl = "https://article.example/manifest/blank-black.html";
         }
 
         private void OnLoaded(object sender, RoutedEventArgs e)

@@ -15,7 +15,9 @@ namespace Syvolio.MainFrame.Module.AnchorTool.Features
         {
             InitializeComponent();
             DataContext = AnchorToolVM.Instance;
-            // Each FeaturesLayout built replaces the window held by the singleton.
+            // Each FeaturesLayout built replaces the window held by the singleton, and closes the
+            // one it held (through Window.Close, as FeaturesWnd.Close only hides).
+            ((Window)AnchorToolVM.Instance.featuresWnd)?.Close();
             AnchorToolVM.Instance.featuresWnd = new FeaturesWnd();
             AnchorToolVM.Instance.featuresWnd.Owner = Window.GetWindow(this);
             AnchorToolVM.Instance.featuresWnd.Hide();
