@@ -20,14 +20,16 @@ namespace Syvolio.MainFrame.Module.Interactive.Chat
 
         public DataTemplate SubcriptionTemplate { get; set; }
 
+        public DataTemplate SubscripLevelChangeTemplate { get; set; }
+
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
             try
             {
                 if (item is Model.MsgItem)
                 {
-                    // IsSubscripLevelChangeNotice has no case here. Like any item that is not a
-                    // MsgItem, it gets the base selector's null.
+                    // A kind without a case, like any item that is not a MsgItem, gets the base
+                    // selector's null.
                     switch (((Model.MsgItem)item).kMsgKind)
                     {
                         case Model.MsgItem.MsgKind.IsTalk:
@@ -42,6 +44,8 @@ namespace Syvolio.MainFrame.Module.Interactive.Chat
                             return FansNoticeTemplate;
                         case Model.MsgItem.MsgKind.IsSubscrip:
                             return SubcriptionTemplate;
+                        case Model.MsgItem.MsgKind.IsSubscripLevelChangeNotice:
+                            return SubscripLevelChangeTemplate;
                     }
                 }
             }
