@@ -594,7 +594,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                     return;
                 }
                 BlackWhiteListRsp rsp = WupHelper.PacketToResp<BlackWhiteListRsp>(result.retPack);
-                if (rsp.iCode == 0)
+                if (rsp != null && rsp.iCode == 0)
                 {
                     {
                         string s = "checkBlackWhiteList";
@@ -616,7 +616,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                 }
                 else
                 {
-                    BelvaTra.Log.Logging.Impl.Error(string.Format("checkBlackWhiteList BlackWhiteListRsp failed rsp.iCode={0}", rsp.iCode));
+                    BelvaTra.Log.Logging.Impl.Error(string.Format("checkBlackWhiteList BlackWhiteListRsp failed rsp.iCode={0}", rsp?.iCode));
                 }
             }
             catch { }

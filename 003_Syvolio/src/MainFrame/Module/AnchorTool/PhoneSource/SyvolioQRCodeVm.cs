@@ -128,8 +128,8 @@ namespace Syvolio.MainFrame.Module.AnchorTool.PhoneSource
         }
         public void ShowQRWindow()
         {
-            // Runs on a pool thread. Nothing awaits this task, and failures end in the empty
-            // catch.
+            // Runs on a pool thread. Nothing awaits this task, and failures end in the catch,
+            // which logs them.
             Task.Factory.StartNew(async () =>
             {
                 try
@@ -165,8 +165,10 @@ namespace Syvolio.MainFrame.Module.AnchorTool.PhoneSource
                         }
                     }
                 }
-                catch
-                { }
+                catch (Exception e)
+                {
+                    Logging.Impl.Exception($"Exception: {e}");
+                }
             });
             
         }
