@@ -157,7 +157,17 @@ namespace Syvolio.IPC
 				ThreadPool.QueueUserWorkItem(state =>
 				{
 					Trace.WriteLine("jdoe: 开始连 ...");
-					readPipe.Connect();
+					try
+					{
+						readPipe.Connect();
+					}
+					catch
+					{
+						//已关闭或连接失败
+						if (!bClose)
+							EventError?.Invoke(this, new ErrorArgs());
+						return;
+					}
 					Trace.WriteLine("jdoe: 连接管道Connect OK..... ");
 					while (!bClose)
 					{

@@ -37,6 +37,18 @@ namespace Syvolio.Tests.Ipc
         }
 
         [Fact]
+        public void ClientClosedWhileWaitingForItsServerLeavesTheProcessRunning()
+        {
+            var client = new PipeClient();
+            bool error = false;
+            client.EventError += (s, e) => error = true;
+            client.Connect(NewName());
+            client.close();
+            System.Threading.Thread.Sleep(500);
+            Assert.False(error);
+        }
+
+        [Fact]
         public void TafRequestFromClientIsAnsweredThroughGatewayWithItsRequestId()
         {
             Gateway.On("pipetest", "upper", req =>
