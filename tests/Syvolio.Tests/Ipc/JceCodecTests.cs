@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Syvolio.IPC.WebView.Jce;
 using Syvolio.IPC.WebView.Js;
 using Wup.Jce;
@@ -105,6 +106,21 @@ namespace Syvolio.Tests.Ipc
             Assert.Equal(true, values[3]);
             Assert.Equal(77, ((JsFunction)values[4]).InternalFunctionId);
             Assert.Equal(2.5, System.Convert.ToDouble(values[5]));
+        }
+
+        [Fact]
+        public void FunctionCodeWritesFractionalNumbersWithAPointInEveryCulture()
+        {
+            CultureInfo before = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("return f(1.5,'a')", new RpcCall { Name = "f", Args = new object[] { 1.5, "a" } }.GetFunctionCode());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = before;
+            }
         }
     }
 }

@@ -83,7 +83,8 @@ namespace Syvolio.IPC.WebView.Js
                 case string stringValue:
                     return "'" + EscapeString(stringValue) + "'";
                 default:
-                    return $"{arg}";
+                    // Script numbers always take a point, whatever the current culture.
+                    return FormattableString.Invariant($"{arg}");
             }
         }
 
