@@ -566,9 +566,12 @@ namespace Syvolio.IPC
 						var dataLen = BitConverter.GetBytes(tempbytes.Length + 4);
 						Array.Copy(dataLen, 0, sendbuff, 0, dataLen.Length);
 						Array.Copy(tempbytes, 0, sendbuff, 4, tempbytes.Length);
-						//发送数据
-						if (this.pipeWriteServer != null && this.pipeWriteServer.IsConnected)
-							this.pipeWriteServer?.Write(sendbuff, 0, sendbuff.Length);
+						//锁定后发送数据，心跳与回包不交错
+						lock (this.pipeWriteServer)
+						{
+							if (this.pipeWriteServer != null && this.pipeWriteServer.IsConnected)
+								this.pipeWriteServer?.Write(sendbuff, 0, sendbuff.Length);
+						}
 					}
 					catch (Exception e)
 					{

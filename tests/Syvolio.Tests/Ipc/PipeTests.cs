@@ -37,6 +37,30 @@ namespace Syvolio.Tests.Ipc
         }
 
         [Fact]
+        public void ServerMessagesSentAtOnceArriveWhole()
+        {
+            string name = NewName();
+            var server = new PipeServer();
+            server.CreatePipe(name);
+            var client = new PipeClient();
+            var got = new System.Collections.Concurrent.ConcurrentBag<long>();
+            client.EventBusiness += (s, e) =>
+            {
+                var b = e.vData.ByteToResp<SecBusiness>();
+                if (b.vData.All(x => x == (byte)b.lUri)) got.Add(b.lUri);
+            };
+            client.Connect(name);
+            Assert.True(Wait.Until(() => server.bWriteConnected));
+
+            for (int i = 1; i <= 20; i++)
+                server.Send(new SecBusiness { lUri = i, vData = Enumerable.Repeat((byte)i, 300000).ToList() });
+
+            Assert.True(Wait.Until(() => got.Count == 20, 10000));
+            client.close();
+            server.ClosePipe();
+        }
+
+        [Fact]
         public void ClientClosedWhileWaitingForItsServerLeavesTheProcessRunning()
         {
             var client = new PipeClient();
