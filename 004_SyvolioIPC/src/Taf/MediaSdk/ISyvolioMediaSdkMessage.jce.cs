@@ -29,13 +29,13 @@ namespace Syvolio.IPC.Taf.MediaSdk
 
         override public void ReadFrom(JceInputStream inputStream) 
         {
-            // Every field is read as required, so a sender that leaves out any tag from 0 to 4
-            // cannot be decoded here.
-            this.pipeName = (System.String) inputStream.Read(this.pipeName, 0, true);
+            // The strings are read as optional, as WriteTo marks them, so a sender that leaves out
+            // the pipe name or user agent is still decoded.
+            this.pipeName = (System.String) inputStream.Read(this.pipeName, 0, false);
             this.hostProcessId = (int) inputStream.Read(this.hostProcessId, 1, true);
             this.appId = (int) inputStream.Read(this.appId, 2, true);
             this.envType = (int) inputStream.Read(this.envType, 3, true);
-            this.sUa = (System.String) inputStream.Read(this.sUa, 4, true);
+            this.sUa = (System.String) inputStream.Read(this.sUa, 4, false);
         }
         /// <summary>
         /// Only the pipe name and host process id are printed.
