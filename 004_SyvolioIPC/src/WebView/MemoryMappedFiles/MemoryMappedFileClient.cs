@@ -215,6 +215,14 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
                             }
                         }
 
+                        // A frame larger than the section cannot be written; it is dropped so the
+                        // worker keeps running. The fields around the pixels take 36 bytes.
+                        if (task != null && task.Buffer.Length + 36 > capacity)
+                        {
+                            Logging.Impl.Error($"MMFClient frame too large: {task.Buffer.Length}");
+                            task = null;
+                        }
+
                         if (task != null)
                         {
                             // Layout: width, height, buffer length, pixels, dirty x, y, w, h, then
@@ -247,9 +255,17 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
             }
             catch (Exception ex)
             {
-                if (mutex != null)
+                try
                 {
-                    mutex.ReleaseMutex();
+                    // The mutex may not be held here, or Stop may have disposed it; releasing
+                    // then throws.
+                    if (mutex != null)
+                    {
+                        mutex.ReleaseMutex();
+                    }
+                }
+                catch
+                {
                 }
 
                 Logging.Impl.Exception("MMFClient writeThread exception : " + ex.Message);
