@@ -78,8 +78,7 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
         {
             try
             {
-                // The section must already exist; on failure the fields stay null and the worker
-                // loop never enters its body.
+                // The section must already exist; on failure Start throws and starts no worker.
                 mmf = MemoryMappedFile.OpenExisting(name, MemoryMappedFileRights.ReadWrite);
                 mmfAccessor = mmf.CreateViewAccessor(0, capacity);
                 mmfstream = mmf.CreateViewStream(0, capacity);
@@ -99,6 +98,7 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
             {
                 Trace.WriteLine($"[Kov] Error:创建文件映射client失败：{ex.Message}");
                 Logging.Impl.Exception("创建文件映射client失败 exception : " + ex.Message);
+                throw;
             }
         }
 
@@ -109,6 +109,10 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
                 if (connectEvent != null)
                 {
                     connectEvent.Dispose();
+                }
+                if (workThreadEvent != null)
+                {
+                    workThreadEvent.Dispose();
                 }
                 if (mutex != null)
                 {

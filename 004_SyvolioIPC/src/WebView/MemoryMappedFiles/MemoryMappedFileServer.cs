@@ -81,14 +81,15 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
             catch (Exception e)
             {
                 Trace.WriteLine(string.Format("[Rvk] Error:创建文件映射server失败：{0}", e.Message));
+                throw;
             }
         }
 
         void Uninit()
         {
             Log.Impl.Info("Enter");
-            // Called only from the read thread after the loop ends, so the handles are released on
-            // the thread that used them.
+            // Called only from the read thread when it ends, normally or on an exception, so the
+            // handles are released on the thread that used them.
             if (connectEvent != null) connectEvent.Dispose();
 
             if (mutex != null) mutex.Dispose();
@@ -183,6 +184,7 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
 
                 Log.Impl.Exception("MMFServer readThread exception : " + e.Message);
                 Trace.WriteLine("[Rvk] Error:文件映射内存读取数据异常：" + e.Message);
+                Uninit();
             }
         }
     }
