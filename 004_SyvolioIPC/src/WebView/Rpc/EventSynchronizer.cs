@@ -129,17 +129,19 @@ namespace Syvolio.IPC.WebView.Rpc
         }
 
         /// <summary>
-        /// Runs without syncLock, so it must not overlap SyncEventResult or OnSyncEvent; parked
-        /// early replies are kept.
+        /// Takes syncLock like SyncEventResult and OnSyncEvent; parked early replies are kept.
         /// </summary>
         public void ShutDown()
         {
-            foreach (var kvp in _eventSyncHandlers)
+            lock (syncLock)
             {
-                kvp.Value.StopSync(true);
-            }
+                foreach (var kvp in _eventSyncHandlers)
+                {
+                    kvp.Value.StopSync(true);
+                }
 
-            _eventSyncHandlers.Clear();
+                _eventSyncHandlers.Clear();
+            }
         }
     }
 }

@@ -69,14 +69,22 @@ namespace Syvolio.IPC.WebView.Rpc
         {
             set
             {
+                // The earlier pipe's subscription is removed first, so each message is handled once.
+                if (_mPipe != null)
+                {
+                    _mPipe.EventReadData -= OnPipeReadData;
+                }
                 _mPipe = value;
                 if (_mPipe != null)
                 {
-                    // Each assignment adds a subscription; assigning the same pipe twice delivers
-                    // every message twice.
-                    _mPipe.EventReadData += (_, args) => { OnHandleEventMessage(args.DataBytes); };
+                    _mPipe.EventReadData += OnPipeReadData;
                 }
             }
+        }
+
+        private void OnPipeReadData(object sender, BasicPipe.PipeDataReadEventArgs args)
+        {
+            OnHandleEventMessage(args.DataBytes);
         }
 
         public bool IsConnected => _mPipe != null && _mPipe.IsConnected;
