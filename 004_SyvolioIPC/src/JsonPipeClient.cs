@@ -34,7 +34,7 @@ namespace Syvolio.IPC
 			}
 			catch (Exception e)
 			{
-				Trace.WriteLine("jdoe: 管道Connect ...{0}", e.Message);
+				Trace.WriteLine($"jdoe: 管道Connect ...{e.Message}");
 			}
 		}
 
@@ -54,7 +54,9 @@ namespace Syvolio.IPC
 					}
 					catch
 					{
-
+						// 写失败即管道已断开
+						if (!bClose)
+							EventError?.Invoke(this, new ErrorArgs());
 					}
 				}, System.Threading.CancellationToken.None, TaskCreationOptions.None, m_pipeTask);
 			}

@@ -71,7 +71,7 @@ namespace Syvolio.IPC
 			}
 			catch (Exception e)
 			{
-				Trace.WriteLine("jdoe: 管道Connect ...{0}", e.Message);
+				Trace.WriteLine($"jdoe: 管道Connect ...{e.Message}");
 			}
 		}
 
@@ -232,7 +232,7 @@ namespace Syvolio.IPC
 							}
 							catch (Exception e)
 							{
-								Trace.WriteLine("jdoe: 开始连 error...{0}", e.Message);
+								Trace.WriteLine($"jdoe: 开始连 error...{e.Message}");
 							}
 						}, stPack);
 					}
@@ -269,7 +269,9 @@ namespace Syvolio.IPC
 					}
 					catch
 					{
-
+						//连接写管道失败
+						if (!bClose)
+							EventError?.Invoke(this, new ErrorArgs());
 					}
 				});
 			}
@@ -303,6 +305,10 @@ namespace Syvolio.IPC
 			{
 				this.timeoutTimer.Stop();
 			}
+
+			//释放心跳，重连时再建
+			this.heartbeatTimer?.Dispose();
+			this.heartbeatTimer = null;
 		}
 	}
 
@@ -382,6 +388,10 @@ namespace Syvolio.IPC
 				{
 					this.timeoutTimer.Stop();
 				}
+
+				//释放心跳，重建管道时再建
+				this.heartbeatTimer?.Dispose();
+				this.heartbeatTimer = null;
 			}
 			catch { }
 		}
