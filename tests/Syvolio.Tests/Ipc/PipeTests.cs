@@ -107,12 +107,12 @@ namespace Syvolio.Tests.Ipc
             string name = NewName();
             var server = new JsonPipeServer();
             string atServer = null;
-            server.EventBusiness += (s, b) => atServer = Encoding.UTF8.GetString(b).TrimEnd('\0');
+            server.EventBusiness += (s, b) => atServer = Encoding.UTF8.GetString(b);
             server.CreatePipe(name);
             var client = new JsonPipeClient();
             string atClient = null;
             bool connected = false, error = false;
-            client.EventBusiness += (s, b) => atClient = Encoding.UTF8.GetString(b).TrimEnd('\0');
+            client.EventBusiness += (s, b) => atClient = Encoding.UTF8.GetString(b);
             client.EventConnected += (s, e) => connected = true;
             client.EventError += (s, e) => error = true;
             client.Connect(name);
