@@ -71,7 +71,7 @@ namespace Syvolio.IPC
 			}
 			catch (Exception e)
 			{
-				Trace.WriteLine("jdoe: 管道Connect ...{0}", e.Message);
+				Trace.WriteLine($"jdoe: 管道Connect ...{e.Message}");
 			}
 		}
 
@@ -157,7 +157,17 @@ namespace Syvolio.IPC
 				ThreadPool.QueueUserWorkItem(state =>
 				{
 					Trace.WriteLine("jdoe: 开始连 ...");
-					readPipe.Connect();
+					try
+					{
+						readPipe.Connect();
+					}
+					catch
+					{
+						//已关闭或连接失败
+						if (!bClose)
+							EventError?.Invoke(this, new ErrorArgs());
+						return;
+					}
 					Trace.WriteLine("jdoe: 连接管道Connect OK..... ");
 					while (!bClose)
 					{
@@ -222,7 +232,7 @@ namespace Syvolio.IPC
 							}
 							catch (Exception e)
 							{
-								Trace.WriteLine("jdoe: 开始连 error...{0}", e.Message);
+								Trace.WriteLine($"jdoe: 开始连 error...{e.Message}");
 							}
 						}, stPack);
 					}
@@ -259,7 +269,9 @@ namespace Syvolio.IPC
 					}
 					catch
 					{
-
+						//连接写管道失败
+						if (!bClose)
+							EventError?.Invoke(this, new ErrorArgs());
 					}
 				});
 			}
@@ -293,6 +305,10 @@ namespace Syvolio.IPC
 			{
 				this.timeoutTimer.Stop();
 			}
+
+			//释放心跳，重连时再建
+			this.heartbeatTimer?.Dispose();
+			this.heartbeatTimer = null;
 		}
 	}
 
@@ -372,6 +388,10 @@ namespace Syvolio.IPC
 				{
 					this.timeoutTimer.Stop();
 				}
+
+				//释放心跳，重建管道时再建
+				this.heartbeatTimer?.Dispose();
+				this.heartbeatTimer = null;
 			}
 			catch { }
 		}
@@ -556,9 +576,12 @@ namespace Syvolio.IPC
 						var dataLen = BitConverter.GetBytes(tempbytes.Length + 4);
 						Array.Copy(dataLen, 0, sendbuff, 0, dataLen.Length);
 						Array.Copy(tempbytes, 0, sendbuff, 4, tempbytes.Length);
-						//发送数据
-						if (this.pipeWriteServer != null && this.pipeWriteServer.IsConnected)
-							this.pipeWriteServer?.Write(sendbuff, 0, sendbuff.Length);
+						//锁定后发送数据，心跳与回包不交错
+						lock (this.pipeWriteServer)
+						{
+							if (this.pipeWriteServer != null && this.pipeWriteServer.IsConnected)
+								this.pipeWriteServer?.Write(sendbuff, 0, sendbuff.Length);
+						}
 					}
 					catch (Exception e)
 					{

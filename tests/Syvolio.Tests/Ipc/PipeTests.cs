@@ -37,6 +37,42 @@ namespace Syvolio.Tests.Ipc
         }
 
         [Fact]
+        public void ServerMessagesSentAtOnceArriveWhole()
+        {
+            string name = NewName();
+            var server = new PipeServer();
+            server.CreatePipe(name);
+            var client = new PipeClient();
+            var got = new System.Collections.Concurrent.ConcurrentBag<long>();
+            client.EventBusiness += (s, e) =>
+            {
+                var b = e.vData.ByteToResp<SecBusiness>();
+                if (b.vData.All(x => x == (byte)b.lUri)) got.Add(b.lUri);
+            };
+            client.Connect(name);
+            Assert.True(Wait.Until(() => server.bWriteConnected));
+
+            for (int i = 1; i <= 20; i++)
+                server.Send(new SecBusiness { lUri = i, vData = Enumerable.Repeat((byte)i, 300000).ToList() });
+
+            Assert.True(Wait.Until(() => got.Count == 20, 10000));
+            client.close();
+            server.ClosePipe();
+        }
+
+        [Fact]
+        public void ClientClosedWhileWaitingForItsServerLeavesTheProcessRunning()
+        {
+            var client = new PipeClient();
+            bool error = false;
+            client.EventError += (s, e) => error = true;
+            client.Connect(NewName());
+            client.close();
+            System.Threading.Thread.Sleep(500);
+            Assert.False(error);
+        }
+
+        [Fact]
         public void TafRequestFromClientIsAnsweredThroughGatewayWithItsRequestId()
         {
             Gateway.On("pipetest", "upper", req =>
@@ -71,12 +107,12 @@ namespace Syvolio.Tests.Ipc
             string name = NewName();
             var server = new JsonPipeServer();
             string atServer = null;
-            server.EventBusiness += (s, b) => atServer = Encoding.UTF8.GetString(b).TrimEnd('\0');
+            server.EventBusiness += (s, b) => atServer = Encoding.UTF8.GetString(b);
             server.CreatePipe(name);
             var client = new JsonPipeClient();
             string atClient = null;
             bool connected = false, error = false;
-            client.EventBusiness += (s, b) => atClient = Encoding.UTF8.GetString(b).TrimEnd('\0');
+            client.EventBusiness += (s, b) => atClient = Encoding.UTF8.GetString(b);
             client.EventConnected += (s, e) => connected = true;
             client.EventError += (s, e) => error = true;
             client.Connect(name);

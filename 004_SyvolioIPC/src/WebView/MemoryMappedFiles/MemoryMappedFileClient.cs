@@ -78,8 +78,7 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
         {
             try
             {
-                // The section must already exist; on failure the fields stay null and the worker
-                // loop never enters its body.
+                // The section must already exist; on failure Start throws and starts no worker.
                 mmf = MemoryMappedFile.OpenExisting(name, MemoryMappedFileRights.ReadWrite);
                 mmfAccessor = mmf.CreateViewAccessor(0, capacity);
                 mmfstream = mmf.CreateViewStream(0, capacity);
@@ -99,6 +98,7 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
             {
                 Trace.WriteLine($"[Kov] Error:创建文件映射client失败：{ex.Message}");
                 Logging.Impl.Exception("创建文件映射client失败 exception : " + ex.Message);
+                throw;
             }
         }
 
@@ -109,6 +109,10 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
                 if (connectEvent != null)
                 {
                     connectEvent.Dispose();
+                }
+                if (workThreadEvent != null)
+                {
+                    workThreadEvent.Dispose();
                 }
                 if (mutex != null)
                 {
@@ -215,6 +219,14 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
                             }
                         }
 
+                        // A frame larger than the section cannot be written; it is dropped so the
+                        // worker keeps running. The fields around the pixels take 36 bytes.
+                        if (task != null && task.Buffer.Length + 36 > capacity)
+                        {
+                            Logging.Impl.Error($"MMFClient frame too large: {task.Buffer.Length}");
+                            task = null;
+                        }
+
                         if (task != null)
                         {
                             // Layout: width, height, buffer length, pixels, dirty x, y, w, h, then
@@ -247,9 +259,17 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
             }
             catch (Exception ex)
             {
-                if (mutex != null)
+                try
                 {
-                    mutex.ReleaseMutex();
+                    // The mutex may not be held here, or Stop may have disposed it; releasing
+                    // then throws.
+                    if (mutex != null)
+                    {
+                        mutex.ReleaseMutex();
+                    }
+                }
+                catch
+                {
                 }
 
                 Logging.Impl.Exception("MMFClient writeThread exception : " + ex.Message);
