@@ -116,8 +116,8 @@ namespace Syvolio.Tests.Media
 
             host.Send(PipeProtocal.kExe_SetEnablePushStream, new PipeProtocal.Ptil_ExeEnablePushStream { bEnable = true });
 
-            // The state is also the sign that the switch was taken: the pipe has no framing, so
-            // the host sends the query only after it.
+            // The state is also the sign that the switch was taken, so the host sends the query
+            // only after it.
             Assert.Equal(1, host.Next<PipeProtocal.Pts_ProxySetCallBackData>(PipeProtocal.kProxy_StateCallBack).iUri);
             host.Send(PipeProtocal.kExe_GetEnablePushStream, new object());
             Assert.True(host.Next<PipeProtocal.Ptil_ExeEnablePushStream>(PipeProtocal.kExe_GetEnablePushStream).bEnable);
