@@ -82,11 +82,11 @@ namespace Syvolio.MsgMgr.Report
             item.sReportType = "start.live.quality";
 
             //成功还是失败 success 1 是 0 否
-            item.DimsKeyValue.Add("state", ((int)0).ToString()); //apply to every reporting
+            item.DimsKeyValue.Add("state", 0.ToString()); //apply to every reporting
             item.DimsKeyValue.Add("success","0");
             item.DimsKeyValue.Add("rect_code","0");
             item.DimsKeyValue.Add("msg",""); //append
-            item.DimsKeyValue.Add("second_code", ((int)0).ToString());
+            item.DimsKeyValue.Add("second_code", 0.ToString());
             item.DimsKeyValue.Add("biz_msg","");//append
 
             item.DimsKeyValue.Add("push_type", MyLiveInfo.Instance.iStreamUpType.ToString());

@@ -36,11 +36,11 @@ namespace Syvolio.MsgMgr.Report
 
             // These header dimensions are fixed so the record matches the shared
             // start.live.quality schema.
-            item.DimsKeyValue.Add("state", ((int)0).ToString()); //apply to every reporting
+            item.DimsKeyValue.Add("state", 0.ToString()); //apply to every reporting
             item.DimsKeyValue.Add("success","0");
             item.DimsKeyValue.Add("rect_code","0");
             item.DimsKeyValue.Add("msg",""); //append
-            item.DimsKeyValue.Add("second_code", ((int)0).ToString());
+            item.DimsKeyValue.Add("second_code", 0.ToString());
             item.DimsKeyValue.Add("biz_msg","");//append
 
             item.DimsKeyValue.Add("push_type", MyLiveInfo.Instance.iStreamUpType.ToString());

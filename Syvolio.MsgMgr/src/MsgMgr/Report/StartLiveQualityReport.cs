@@ -122,9 +122,8 @@ namespace Syvolio.MsgMgr.Report
 
             //成功还是失败 success 1 是 0 否
             item.DimsKeyValue.Add("rect_code", ((int)rect_code).ToString());
-            // second_code is already an int, so the cast does nothing. Add throws if a key is
-            // added twice, so each key may appear only once.
-            item.DimsKeyValue.Add("second_code", ((int)second_code).ToString());
+            // Add throws if a key is added twice, so each key may appear only once.
+            item.DimsKeyValue.Add("second_code", second_code.ToString());
             item.DimsKeyValue.Add("success", success.ToString());
             item.DimsKeyValue.Add("push_type", MyLiveInfo.Instance.iStreamUpType.ToString());
             item.DimsKeyValue.Add("state",((int)iStep).ToString());

@@ -50,9 +50,9 @@ namespace Syvolio.MsgMgr.Report
             }
             
             // state, second_code and cost_time are fixed at 0 for switch records.
-            item.DimsKeyValue.Add("state", ((int)0).ToString());//stateType
+            item.DimsKeyValue.Add("state", 0.ToString());//stateType
             item.DimsKeyValue.Add("rect_code",((int)iType).ToString());
-            item.DimsKeyValue.Add("second_code", ((int)0).ToString());
+            item.DimsKeyValue.Add("second_code", 0.ToString());
             item.DimsKeyValue.Add("push_type", MyLiveInfo.Instance.iStreamUpType.ToString());
             item.DimsKeyValue.Add("cdn_flag", MyLiveInfo.Instance.iCdn_Flag.ToString()); //SyvolioCdnType
             item.DimsKeyValue.Add("game_id",MyLiveInfo.Instance.roomType.ToString());
