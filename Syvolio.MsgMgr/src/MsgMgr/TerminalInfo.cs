@@ -90,7 +90,7 @@ namespace Syvolio.MsgMgr
 
                     // The private working set is read in bytes and converted to MB, e.g. 209715200
                     // / 1048576 = 200.
-                    iMemValue = (float)pCountMem.NextValue() / (1048576);
+                    iMemValue = (float)pCountMem.NextValue() / MbDiv;
                     // Process CPU time can exceed 100 on multi-core machines, so it is scaled to
                     // 0-100 by core count, e.g. 150 on 4 cores gives 37.5.
                     iCpuValue = (float)pCountCpu.NextValue() / Environment.ProcessorCount;
@@ -147,14 +147,14 @@ namespace Syvolio.MsgMgr
                 if (mo["FreePhysicalMemory"] != null)
                 {
 
-                    availablebytes = 1024 * long.Parse(mo["FreePhysicalMemory"].ToString());
+                    availablebytes = KbDiv * long.Parse(mo["FreePhysicalMemory"].ToString());
 
                 }
 
             }
 
 
-            return availablebytes / 1048576;
+            return availablebytes / MbDiv;
 
         }
         double GetMemoryUsed()
@@ -192,7 +192,7 @@ namespace Syvolio.MsgMgr
                     if (mo["TotalPhysicalMemory"] != null)
                     {
 
-                        PhysicalMemory = long.Parse(mo["TotalPhysicalMemory"].ToString()) / 1048576;
+                        PhysicalMemory = long.Parse(mo["TotalPhysicalMemory"].ToString()) / MbDiv;
                         break;
                     }
                 }
