@@ -90,10 +90,10 @@ namespace Syvolio.MsgMgr
 
                     // The private working set is read in bytes and converted to MB, e.g. 209715200
                     // / 1048576 = 200.
-                    iMemValue = (float)pCountMem.NextValue() / MbDiv;
+                    iMemValue = pCountMem.NextValue() / MbDiv;
                     // Process CPU time can exceed 100 on multi-core machines, so it is scaled to
                     // 0-100 by core count, e.g. 150 on 4 cores gives 37.5.
-                    iCpuValue = (float)pCountCpu.NextValue() / Environment.ProcessorCount;
+                    iCpuValue = pCountCpu.NextValue() / Environment.ProcessorCount;
                 }
                 catch
                 {
