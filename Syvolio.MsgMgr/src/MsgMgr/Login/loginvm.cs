@@ -68,7 +68,7 @@ namespace Syvolio.MsgMgr.Login
         {
             // Saves only uid and login type; the third-party fields are overwritten with empty
             // strings.
-            this.SaveAutoLoginInfo((long)args.Value, args.Key, "", "", "");
+            this.SaveAutoLoginInfo(args.Value, args.Key, "", "", "");
         }
 
         private void OnLoginFailed(object sender, string sDesc)
