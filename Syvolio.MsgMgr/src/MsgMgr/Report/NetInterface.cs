@@ -28,7 +28,7 @@ namespace Syvolio.MsgMgr.Report
 
                 foreach (NetworkInterface item in nets)
                 {
-                    if (item.GetIPStatistics().BytesSent > RecBase && item.GetIPStatistics().BytesReceived > SentBase)
+                    if (item.GetIPStatistics().BytesSent > SentBase && item.GetIPStatistics().BytesReceived > RecBase)
                     {
                         netIfer = item;
                     }
