@@ -596,8 +596,8 @@ namespace Syvolio.MsgMgr
                         if (cmd.iSuccess == (int)QGeneralReply.GR_OK)
                         {
                             JceInputStream istream = new JceInputStream(cmd.retCmd.vData.ToArray());
-                            ZENTERIX.WSVerifyZenterixTokenRsp u = new ZENTERIX.WSVerifyZenterixTokenRsp();
-                            u.ReadFrom(istream);
+                            ZENTERIX.WSVerifyZenterixTokenRsp rsp = new ZENTERIX.WSVerifyZenterixTokenRsp();
+                            rsp.ReadFrom(istream);
                         }
 
                         BelvaTra.NetService.Utils.FileLogFunc.Log(String.Format("VerifyToken --- iSuccess={0} reqid={1}",
@@ -639,8 +639,8 @@ namespace Syvolio.MsgMgr
                         if (cmd.iSuccess == (int)QGeneralReply.GR_OK)
                         {
                             JceInputStream istream = new JceInputStream(cmd.retCmd.vData.ToArray());
-                            ZENTERIX.WSUNVerifyRsp u = new ZENTERIX.WSUNVerifyRsp();
-                            u.ReadFrom(istream);
+                            ZENTERIX.WSUNVerifyRsp rsp = new ZENTERIX.WSUNVerifyRsp();
+                            rsp.ReadFrom(istream);
                         }
                     }
                     catch (Exception)
@@ -677,8 +677,8 @@ namespace Syvolio.MsgMgr
                         if (cmd.iSuccess == (int)QGeneralReply.GR_OK)
                         {
                             JceInputStream istream = new JceInputStream(cmd.retCmd.vData.ToArray());
-                            ZENTERIX.WSRegisterGroupRsp u = new ZENTERIX.WSRegisterGroupRsp();
-                            u.ReadFrom(istream);
+                            ZENTERIX.WSRegisterGroupRsp rsp = new ZENTERIX.WSRegisterGroupRsp();
+                            rsp.ReadFrom(istream);
 
                             lock (m_wsGroups)
                             {
