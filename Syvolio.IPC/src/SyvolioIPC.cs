@@ -98,19 +98,19 @@ namespace Syvolio.IPC
 
 						if (state is SecHeartBeat)
 						{
-							pipePack.lUri = 4;
+							pipePack.lUri = (long)kPipeProtocol.kPackTypeHeartBeat;
 							pipePack.vData = (state as SecHeartBeat).RespToBytes().ToList();
 							needSend = true;
 						}
 						else if (state is SecTafReq)
 						{
-							pipePack.lUri = 0;
+							pipePack.lUri = (long)kPipeProtocol.kPackTypeTafReq;
 							pipePack.vData = (state as SecTafReq).RespToBytes().ToList();
 							needSend = true;
 						}
 						else if (state is SecBusiness)
 						{
-							pipePack.lUri = 3;
+							pipePack.lUri = (long)kPipeProtocol.kPackTypeBusiness;
 							pipePack.vData = (state as SecBusiness).RespToBytes().ToList();
 							needSend = true;
 						}
@@ -546,27 +546,27 @@ namespace Syvolio.IPC
 						//如果是心跳回包
 						if (state is SecHeartBeat)
 						{
-							pipePack.lUri = 4;
+							pipePack.lUri = (long)kPipeProtocol.kPackTypeHeartBeat;
 							pipePack.vData = (state as SecHeartBeat).RespToBytes().ToList();
 						}
 						else if (state is SecTafRsp)
 						{
-							pipePack.lUri = 1;
+							pipePack.lUri = (long)kPipeProtocol.kPackTypeTafRsp;
 							pipePack.vData = (state as SecTafRsp).RespToBytes().ToList();
 						}
 						else if (state is SecTafPush)
 						{
-							pipePack.lUri = 2;
+							pipePack.lUri = (long)kPipeProtocol.kPackTypeTafPush;
 							pipePack.vData = (state as SecTafPush).RespToBytes().ToList();
 						}
 						else if (state is SecBusiness)
 						{
-							pipePack.lUri = 3;
+							pipePack.lUri = (long)kPipeProtocol.kPackTypeBusiness;
 							pipePack.vData = (state as SecBusiness).RespToBytes().ToList();
 						}
 						else if (state is SecTafReq)
 						{
-							pipePack.lUri = 0;
+							pipePack.lUri = (long)kPipeProtocol.kPackTypeTafReq;
 							pipePack.vData = (state as SecTafReq).RespToBytes().ToList();
 						}
 
