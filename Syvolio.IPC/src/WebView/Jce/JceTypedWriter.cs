@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Syvolio.IPC.WebView.Enums;
 using Syvolio.IPC.WebView.Js;
 using Syvolio.IPC.WebView.Util;
 using Wup.Jce;
@@ -25,27 +26,27 @@ namespace Syvolio.IPC.WebView.Jce
             switch (obj)
             {
                 case null:
-                    _mOutputStream.Write(0, _mIndex++);
+                    _mOutputStream.Write((int) JsExecuteRetType.Null, _mIndex++);
                     return;
                 case int intValue:
-                    _mOutputStream.Write(1, _mIndex++);
+                    _mOutputStream.Write((int) JsExecuteRetType.Number, _mIndex++);
                     _mOutputStream.Write(intValue, _mIndex++);
                     return;
                 case string stringValue:
-                    _mOutputStream.Write(2, _mIndex++);
+                    _mOutputStream.Write((int) JsExecuteRetType.String, _mIndex++);
                     _mOutputStream.Write(stringValue, _mIndex++, false);
                     return;
                 case bool boolValue:
-                    _mOutputStream.Write(3, _mIndex++);
+                    _mOutputStream.Write((int) JsExecuteRetType.Boolean, _mIndex++);
                     _mOutputStream.Write(boolValue, _mIndex++);
                     return;
                 case JsFunction function:
-                    _mOutputStream.Write(5, _mIndex++);
+                    _mOutputStream.Write((int) JsExecuteRetType.JsFunction, _mIndex++);
                     _mOutputStream.Write(function.InternalFunctionId, _mIndex++);
                     return;
                 default:
                     // Anything not matched above, including long and double, is sent as JSON text.
-                    _mOutputStream.Write(6, _mIndex++);
+                    _mOutputStream.Write((int) JsExecuteRetType.JsonObject, _mIndex++);
                     _mOutputStream.Write(JsonConvert.SerializeObject(obj, Formatting.None, WebViewJson.Settings), _mIndex++, false);
                     return;
             }
@@ -54,7 +55,7 @@ namespace Syvolio.IPC.WebView.Jce
         public void WriteAll(object[] objects)
         {
             // A null array is written as an empty one, so the reader gets zero items, not null.
-            _mOutputStream.Write(4, _mIndex++);
+            _mOutputStream.Write((int) JsExecuteRetType.Array, _mIndex++);
             if (objects == null)
             {
                 _mOutputStream.Write(0, _mIndex++);
