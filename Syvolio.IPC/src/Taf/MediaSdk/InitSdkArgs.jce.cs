@@ -45,17 +45,17 @@ namespace Syvolio.IPC.Taf.MediaSdk
         {
             // All eleven tags are read as required. A message from a peer that writes fewer fields
             // fails to decode and is not filled with defaults.
-            this.sdkAppId = (int) inputStream.Read(this.sdkAppId, 0, true);
-            this.uid = (long) inputStream.Read(this.uid, 1, true);
-            this.ua = (System.String) inputStream.Read(this.ua, 2, true);
-            this.mediaSdkToken = (System.String) inputStream.Read(this.mediaSdkToken, 3, true);
-            this.pushCode = (System.String) inputStream.Read(this.pushCode, 4, true);
-            this.guid = (System.String) inputStream.Read(this.guid, 5, true);
-            this.roomId = (long) inputStream.Read(this.roomId, 6, true);
-            this.logDir = (string) inputStream.Read(this.logDir, 7, true);
-            this.cacheDir = (string) inputStream.Read(this.cacheDir, 8, true);
-            this.envType = (int) inputStream.Read(this.envType, 9, true);
-            this.reportUrl = (string) inputStream.Read(this.reportUrl, 10, true);
+            this.sdkAppId = inputStream.Read(this.sdkAppId, 0, true);
+            this.uid = inputStream.Read(this.uid, 1, true);
+            this.ua = inputStream.Read(this.ua, 2, true);
+            this.mediaSdkToken = inputStream.Read(this.mediaSdkToken, 3, true);
+            this.pushCode = inputStream.Read(this.pushCode, 4, true);
+            this.guid = inputStream.Read(this.guid, 5, true);
+            this.roomId = inputStream.Read(this.roomId, 6, true);
+            this.logDir = inputStream.Read(this.logDir, 7, true);
+            this.cacheDir = inputStream.Read(this.cacheDir, 8, true);
+            this.envType = inputStream.Read(this.envType, 9, true);
+            this.reportUrl = inputStream.Read(this.reportUrl, 10, true);
             
         }
         override public string ToString()

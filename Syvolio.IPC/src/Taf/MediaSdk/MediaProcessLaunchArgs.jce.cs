@@ -31,11 +31,11 @@ namespace Syvolio.IPC.Taf.MediaSdk
         {
             // The strings are read as optional, as WriteTo marks them, so a sender that leaves out
             // the pipe name or user agent is still decoded.
-            this.pipeName = (System.String) inputStream.Read(this.pipeName, 0, false);
-            this.hostProcessId = (int) inputStream.Read(this.hostProcessId, 1, true);
-            this.appId = (int) inputStream.Read(this.appId, 2, true);
-            this.envType = (int) inputStream.Read(this.envType, 3, true);
-            this.sUa = (System.String) inputStream.Read(this.sUa, 4, false);
+            this.pipeName = inputStream.Read(this.pipeName, 0, false);
+            this.hostProcessId = inputStream.Read(this.hostProcessId, 1, true);
+            this.appId = inputStream.Read(this.appId, 2, true);
+            this.envType = inputStream.Read(this.envType, 3, true);
+            this.sUa = inputStream.Read(this.sUa, 4, false);
         }
         /// <summary>
         /// Only the pipe name and host process id are printed.

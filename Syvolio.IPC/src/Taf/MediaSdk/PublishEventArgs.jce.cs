@@ -22,8 +22,8 @@ namespace Syvolio.IPC.Taf.MediaSdk
 
         override public void ReadFrom(JceInputStream inputStream) 
         {
-            this.app = (System.String) inputStream.Read(this.app, 0, true);
-            this.playPath = (System.String) inputStream.Read(this.playPath, 1, true);
+            this.app = inputStream.Read(this.app, 0, true);
+            this.playPath = inputStream.Read(this.playPath, 1, true);
         }
         override public string ToString()
         {

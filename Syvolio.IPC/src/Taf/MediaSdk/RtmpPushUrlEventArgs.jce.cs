@@ -22,8 +22,8 @@ namespace Syvolio.IPC.Taf.MediaSdk
 
         override public void ReadFrom(JceInputStream inputStream) 
         {
-            this.pushUrl = (System.String) inputStream.Read(this.pushUrl, 0, true);
-            this.pushKey = (System.String) inputStream.Read(this.pushKey, 1, true);
+            this.pushUrl = inputStream.Read(this.pushUrl, 0, true);
+            this.pushKey = inputStream.Read(this.pushKey, 1, true);
         }
         override public string ToString()
         {
