@@ -141,7 +141,7 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
                     var dirtyY = buffer_reader.ReadInt32();
                     var dirtyW = buffer_reader.ReadInt32();
                     var dirtyH = buffer_reader.ReadInt32();
-                    var jsExecuteId = buffer_reader.ReadInt64();
+                    var paintIndex = buffer_reader.ReadInt64();
                     // Rewind so the next loop reads the record from offset zero again.
                     mmfstream.Position = 0; // seek to 0
 
@@ -154,21 +154,21 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
                         DirtyY = dirtyY,
                         DirtyW = dirtyW,
                         DirtyH = dirtyH,
-                        PaintIndex = jsExecuteId
+                        PaintIndex = paintIndex
                     };
 
                     // A zero length means nothing to paint, so no event is raised, but the mutex
                     // is still released.
                     if (buffer_len > 0)
                     {
-                        Log.Impl.Info("MMFServer OnReceived PaintIndex:" + jsExecuteId);
+                        Log.Impl.Info("MMFServer OnReceived PaintIndex:" + paintIndex);
                         // Handlers run on the read thread while the mutex is held, so a slow
                         // handler stalls the writer.
                         OnReceived?.Invoke(this, paintArgs);
                     }
 
 
-                    Log.Impl.Info($"MMFServer release mutex! PaintIndex={jsExecuteId}");
+                    Log.Impl.Info($"MMFServer release mutex! PaintIndex={paintIndex}");
                     //5.解开互斥锁
                     mutex.ReleaseMutex();
                     mutexAcquired = false;
