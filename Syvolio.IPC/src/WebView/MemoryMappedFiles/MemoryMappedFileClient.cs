@@ -242,8 +242,7 @@ namespace Syvolio.IPC.WebView.MemoryMappedFiles
                             bw.Write(task.DirtyY);
                             bw.Write(task.DirtyW);
                             bw.Write(task.DirtyH);
-                            var c = ++writeIndex;
-                            bw.Write(c);
+                            bw.Write(++writeIndex);
 
                             // Rewinds so every frame starts at offset 0, overwriting the previous
                             // one.
