@@ -68,11 +68,11 @@ namespace Syvolio.IPC.WebView.Rpc
         /// Contents is serialized from jceContent even when it is null; MessageId stays zero, so
         /// the result is asynchronous.
         /// </summary>
-        public static EventMessage OfMessage(MessageType messageId, JceStruct jceContent = null)
+        public static EventMessage OfMessage(MessageType messageType, JceStruct jceContent = null)
         {
             return new EventMessage
                    {
-                       MessageType = messageId,
+                       MessageType = messageType,
                        Contents = JceSerializer.ToBytes(jceContent)
                    };
         }
