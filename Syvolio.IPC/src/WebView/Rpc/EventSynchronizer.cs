@@ -46,7 +46,7 @@ namespace Syvolio.IPC.WebView.Rpc
     {
         /// <summary>
         /// Handles a reply that arrives before the wait is registered by parking it in
-        /// _readySyncHandlers and consuming it here.
+        /// _readySyncResults and consuming it here.
         /// </summary>
         public byte[] SyncEventResult(long eventId)
         {
@@ -63,11 +63,11 @@ namespace Syvolio.IPC.WebView.Rpc
             // thread safe start
             lock (syncLock)
             {
-                if (_readySyncHandlers.ContainsKey(eventId))
+                if (_readySyncResults.ContainsKey(eventId))
                 {
                     Trace.WriteLine($"[Kov][wb]  ***CONTAIN !!");
-                    var dataBytes = _readySyncHandlers[eventId];
-                    _readySyncHandlers.Remove(eventId);
+                    var dataBytes = _readySyncResults[eventId];
+                    _readySyncResults.Remove(eventId);
                     bReadyData = dataBytes;
                 }
                 else
@@ -100,7 +100,7 @@ namespace Syvolio.IPC.WebView.Rpc
         private readonly IDictionary<long, EventSyncHandler> _eventSyncHandlers =
             new Dictionary<long, EventSyncHandler>();
 
-        private readonly IDictionary<long, byte[]> _readySyncHandlers = new Dictionary<long, byte[]>();
+        private readonly IDictionary<long, byte[]> _readySyncResults = new Dictionary<long, byte[]>();
         private readonly object syncLock = new object();
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace Syvolio.IPC.WebView.Rpc
                 else
                 {
                     Trace.WriteLine("[Kov][wb]  Compare Ready add !!");
-                    _readySyncHandlers.Add(eventId, dataBytes);
+                    _readySyncResults.Add(eventId, dataBytes);
                 }
             }
             //thread safe end
