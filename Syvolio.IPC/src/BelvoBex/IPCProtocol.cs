@@ -24,7 +24,7 @@ namespace BelvoBex
 		public override void ReadFrom(JceInputStream _is)
 		{
 			lUri = _is.Read(lUri, 0, false);
-			vData = (List<byte>)_is.Read(vData, 1, false);
+			vData = _is.Read(vData, 1, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -55,7 +55,7 @@ namespace BelvoBex
 		public override void ReadFrom(JceInputStream _is)
 		{
 			lUri = _is.Read(lUri, 0, false);
-			vData = (List<byte>)_is.Read(vData, 1, false);
+			vData = _is.Read(vData, 1, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -114,7 +114,7 @@ namespace BelvoBex
 		public override void ReadFrom(JceInputStream _is)
 		{
 			lUri = _is.Read(lUri, 0, false);
-			vData = (List<byte>)_is.Read(vData, 1, false);
+			vData = _is.Read(vData, 1, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -155,7 +155,7 @@ namespace BelvoBex
 		{
 			iReqId = _is.Read(iReqId, 0, false);
 			iReqMode = _is.Read(iReqMode, 1, false);
-			vData = (List<byte>)_is.Read(vData, 2, false);
+			vData = _is.Read(vData, 2, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)
@@ -188,7 +188,7 @@ namespace BelvoBex
 		public override void ReadFrom(JceInputStream _is)
 		{
 			iCode = _is.Read(iCode, 0, false);
-			vData = (List<byte>)_is.Read(vData, 1, false);
+			vData = _is.Read(vData, 1, false);
 		}
 
 		public override void Display(StringBuilder _os, int _level)

@@ -29,7 +29,7 @@ namespace Syvolio.IPC.WebView.Args
         public override void ReadFrom(JceInputStream inputStream)
         {
             IsHandled = inputStream.Read(IsHandled, 0, true);
-            Message = (EventMessage) inputStream.Read(Message, 1, true);
+            Message = inputStream.Read(Message, 1, true);
             Result = IsHandled ? inputStream.Read(Result, 2, false) : null;
             Exception = inputStream.Read(Exception, 3, false);
         }

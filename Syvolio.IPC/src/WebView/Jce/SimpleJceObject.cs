@@ -20,7 +20,7 @@ namespace Syvolio.IPC.WebView.Jce
         {
             try
             {
-                Object = (T) inputStream.Read(Object, 0, false);
+                Object = inputStream.Read(Object, 0, false);
             }
             catch (Exception e)
             {
