@@ -47,11 +47,11 @@ namespace Syvolio
 		{
 			_os.Write(iCdn, 0);
 			_os.Write(sUrlBase, 1);
-			// The (object) cast sends the list through the general Write overload rather than a
+			// The list goes through the general Write overload rather than a
 			// typed one.
-			_os.Write((object)vUrlBases, 2);
+			_os.Write(vUrlBases, 2);
 			_os.Write(sCode, 3);
-			_os.Write((object)vQuicsUrlBases, 4);
+			_os.Write(vQuicsUrlBases, 4);
 			_os.Write(sQuicSNI, 5);
 		}
 		

@@ -31,7 +31,7 @@ namespace Syvolio
 		{
 			_os.Write(iNameCode, 0);
 			_os.Write(iBitRate, 1);
-			_os.Write((object)vCdns, 2);
+			_os.Write(vCdns, 2);
 		}
 		
 		public override void ReadFrom(JceInputStream _is) 

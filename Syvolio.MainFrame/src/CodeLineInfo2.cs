@@ -33,7 +33,7 @@ namespace Syvolio
 		public override void WriteTo(JceOutputStream _os) 
 		{
 			_os.Write(iCdnType, 0);
-			_os.Write((object)vCdnUrls, 1);
+			_os.Write(vCdnUrls, 1);
 			_os.Write(iCdnTypeHY, 2);
 		}
 		

@@ -89,7 +89,7 @@ namespace Syvolio
 			_os.Write(iType, 0);
 			_os.Write(lOwnerId, 1);
 			_os.Write(iGroupId, 2);
-			_os.Write((object)vEmoticonInfo, 3);
+			_os.Write(vEmoticonInfo, 3);
 			_os.Write(sGroupName, 4);
 			_os.Write(bCanUse, 5);
 			_os.Write(iUserLevel, 6);

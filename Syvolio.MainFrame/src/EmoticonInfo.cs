@@ -109,7 +109,7 @@ namespace Syvolio
 			_os.Write(lLeftTime, 7);
 			_os.Write(sDesc, 8);
 			_os.Write(iSort, 9);
-			_os.Write((object)vRoomId, 10);
+			_os.Write(vRoomId, 10);
 			_os.Write(iType, 11);
 		}
 		

@@ -20,8 +20,7 @@ namespace Syvolio
 	
 		public override void WriteTo(JceOutputStream _os) 
 		{
-			// The cast selects the struct overload of Write.
-			_os.Write((JceStruct)baseParam, 0);
+			_os.Write(baseParam, 0);
 			_os.Write(lcid, 1);
 		}
 		

@@ -20,8 +20,8 @@ namespace Syvolio
 		/// </summary>
 		public override void WriteTo(JceOutputStream _os) 
 		{
-			_os.Write((object)nationalHotGameList, 0);
-			_os.Write((object)globalGameList, 1);
+			_os.Write(nationalHotGameList, 0);
+			_os.Write(globalGameList, 1);
 		}
 		
 		public override void ReadFrom(JceInputStream _is) 

@@ -223,15 +223,12 @@ namespace Syvolio {
             }
         }
         public override void WriteTo(JceOutputStream _os) {
-            // The user and tStreamInfo fields are cast to JceStruct so that the struct overload of
-            // Write is chosen. Without the cast, overload resolution could pick a different Write
-            // method.
-            _os.Write((JceStruct)user, 0);
+            _os.Write(user, 0);
             _os.Write(lRoomId, 1);
             _os.Write(bCreateNew, 2);
             _os.Write(bKickOther, 3);
             _os.Write(eUseType, 4);
-            _os.Write((JceStruct)tStreamInfo, 5);
+            _os.Write(tStreamInfo, 5);
             _os.Write(sRegion, 6, false);
             _os.Write(sNetwork, 7, false);
             _os.Write(sNetvender, 8, false);
@@ -383,7 +380,7 @@ namespace Syvolio {
             }
         }
         public override void WriteTo(JceOutputStream _os) {
-            _os.Write((JceStruct)user, 0);
+            _os.Write(user, 0);
             _os.Write(lRoomId, 1);
         }
         public override void ReadFrom(JceInputStream _is) {
@@ -445,7 +442,7 @@ namespace Syvolio {
     public sealed class GetThirdPartyBindReq : JceStruct {
         public UserId tUser { get; set; }
         public override void WriteTo(JceOutputStream _os) {
-            _os.Write((JceStruct)tUser, 0);
+            _os.Write(tUser, 0);
         }
         public override void ReadFrom(JceInputStream _is) {
             tUser = (UserId)_is.Read<UserId>(tUser, 0, false);
@@ -487,7 +484,7 @@ namespace Syvolio {
     public sealed class GetThirdPartyRepushReq : JceStruct {
         public UserId tUser { get; set; }
         public override void WriteTo(JceOutputStream _os) {
-            _os.Write((JceStruct)tUser, 0);
+            _os.Write(tUser, 0);
         }
         public override void ReadFrom(JceInputStream _is) {
             tUser = (UserId)_is.Read<UserId>(tUser, 0, false);
@@ -553,7 +550,7 @@ namespace Syvolio {
             }
         }
         public override void WriteTo(JceOutputStream _os) {
-            _os.Write((JceStruct)tUserId, 0);
+            _os.Write(tUserId, 0);
             _os.Write(lRoomType, 1);
         }
         public override void ReadFrom(JceInputStream _is) {
@@ -888,7 +885,7 @@ namespace Syvolio {
             }
         }
         public override void WriteTo(JceOutputStream _os) {
-            _os.Write((JceStruct)tLiveInfo, 0);
+            _os.Write(tLiveInfo, 0);
             _os.Write(iType, 1);
         }
         public override void ReadFrom(JceInputStream _is) {
@@ -962,7 +959,7 @@ namespace Syvolio {
     public sealed class LiveLangListParam : JceStruct {
         public BaseParam baseParam { get; set; }
         public override void WriteTo(JceOutputStream _os) {
-            _os.Write((JceStruct)baseParam, 0);
+            _os.Write(baseParam, 0);
         }
         public override void ReadFrom(JceInputStream _is) {
             baseParam = (BaseParam)_is.Read<BaseParam>(baseParam, 0, false);

@@ -23,7 +23,7 @@ namespace Syvolio
         }
         public override void WriteTo(Wup.Jce.JceOutputStream _os)
         {
-            _os.Write((Wup.Jce.JceStruct)_baseParam, 0);
+            _os.Write(_baseParam, 0);
         }
         public override void ReadFrom(Wup.Jce.JceInputStream _is)
         {
@@ -60,9 +60,9 @@ namespace Syvolio
         }
         public override void WriteTo(Wup.Jce.JceOutputStream _os)
         {
-            // Cast to object so the stream picks its list encoding at run time; the element type
+            // Written through Write(object), so the stream picks its list encoding at run time; the element type
             // on read comes from the existing list's type.
-            _os.Write((object)_gameDetailList, 0);
+            _os.Write(_gameDetailList, 0);
         }
         public override void ReadFrom(Wup.Jce.JceInputStream _is)
         {
@@ -100,7 +100,7 @@ namespace Syvolio
         }
         public override void WriteTo(Wup.Jce.JceOutputStream _os)
         {
-            _os.Write((Wup.Jce.JceStruct)_baseParam, 0);
+            _os.Write(_baseParam, 0);
         }
         public override void ReadFrom(Wup.Jce.JceInputStream _is)
         {
