@@ -59,12 +59,12 @@ namespace Syvolio
 		{
 			// Each read is optional. A missing tag leaves the current value, so the "" defaults
 			// and null lists survive absent fields.
-			this.iCdn = (int)_is.Read(this.iCdn, 0, false);
-			this.sUrlBase = (string)_is.Read(this.sUrlBase, 1, false);
-			this.vUrlBases = (List<string>)_is.Read(this.vUrlBases, 2, false);
-			this.sCode = (string)_is.Read(this.sCode, 3, false);
-			this.vQuicsUrlBases = (List<string>)_is.Read(this.vQuicsUrlBases, 4, false);
-			this.sQuicSNI = (string)_is.Read(this.sQuicSNI, 5, false);
+			this.iCdn = _is.Read(this.iCdn, 0, false);
+			this.sUrlBase = _is.Read(this.sUrlBase, 1, false);
+			this.vUrlBases = _is.Read(this.vUrlBases, 2, false);
+			this.sCode = _is.Read(this.sCode, 3, false);
+			this.vQuicsUrlBases = _is.Read(this.vQuicsUrlBases, 4, false);
+			this.sQuicSNI = _is.Read(this.sQuicSNI, 5, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

@@ -33,8 +33,8 @@ namespace Syvolio
 		public override void ReadFrom(JceInputStream _is) 
 		{
 			// An absent tag keeps the current value, so a fresh instance reads as 0 and "".
-			this.imediaType = (int)_is.Read(this.imediaType, 0, false);
-			this.smediaUrl = (string)_is.Read(this.smediaUrl, 1, false);
+			this.imediaType = _is.Read(this.imediaType, 0, false);
+			this.smediaUrl = _is.Read(this.smediaUrl, 1, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

@@ -36,9 +36,9 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.iNameCode = (int)_is.Read(this.iNameCode, 0, false);
-			this.iBitRate = (int)_is.Read(this.iBitRate, 1, false);
-			this.vCdns = (List<CodeLineInfo>)_is.Read(this.vCdns, 2, false);
+			this.iNameCode = _is.Read(this.iNameCode, 0, false);
+			this.iBitRate = _is.Read(this.iBitRate, 1, false);
+			this.vCdns = _is.Read(this.vCdns, 2, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

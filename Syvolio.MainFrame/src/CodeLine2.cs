@@ -36,10 +36,9 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.iNameCode = (int)_is.Read(this.iNameCode, 0, false);
-			this.iBitRate = (int)_is.Read(this.iBitRate, 1, false);
-			// The cast must match the element type the stream produced for tag 2.
-			this.vCdns = (List<CodeLineInfo2>)_is.Read(this.vCdns, 2, false);
+			this.iNameCode = _is.Read(this.iNameCode, 0, false);
+			this.iBitRate = _is.Read(this.iBitRate, 1, false);
+			this.vCdns = _is.Read(this.vCdns, 2, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

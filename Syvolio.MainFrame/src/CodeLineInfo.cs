@@ -59,12 +59,12 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.iCdnType = (int)_is.Read(this.iCdnType, 0, false);
-			this.sFlvUrl = (string)_is.Read(this.sFlvUrl, 1, false);
-			this.sHlsUrl = (string)_is.Read(this.sHlsUrl, 2, false);
-			this.sRtmpUrl = (string)_is.Read(this.sRtmpUrl, 3, false);
+			this.iCdnType = _is.Read(this.iCdnType, 0, false);
+			this.sFlvUrl = _is.Read(this.sFlvUrl, 1, false);
+			this.sHlsUrl = _is.Read(this.sHlsUrl, 2, false);
+			this.sRtmpUrl = _is.Read(this.sRtmpUrl, 3, false);
 			// Tag 4 here. The same field sits at tag 2 in CodeLineInfo2.
-			this.iCdnTypeHY = (int)_is.Read(this.iCdnTypeHY, 4, false);
+			this.iCdnTypeHY = _is.Read(this.iCdnTypeHY, 4, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

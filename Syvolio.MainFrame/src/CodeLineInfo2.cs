@@ -39,9 +39,9 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.iCdnType = (int)_is.Read(this.iCdnType, 0, false);
-			this.vCdnUrls = (List<CdnUrlInfo>)_is.Read(this.vCdnUrls, 1, false);
-			this.iCdnTypeHY = (int)_is.Read(this.iCdnTypeHY, 2, false);
+			this.iCdnType = _is.Read(this.iCdnType, 0, false);
+			this.vCdnUrls = _is.Read(this.vCdnUrls, 1, false);
+			this.iCdnTypeHY = _is.Read(this.iCdnTypeHY, 2, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

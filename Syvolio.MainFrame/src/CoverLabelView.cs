@@ -60,7 +60,7 @@ namespace Syvolio
 			}
 
 		/// <summary>
-		/// This is a long on the wire. The (long) cast in ReadFrom and this field's type must
+		/// This is a long on the wire. This field's type and the peer's type for tag 7 must
 		/// change together.
 		/// </summary>
 		private long _timestamp;
@@ -84,14 +84,14 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.id = (int)_is.Read(this.id, 0, false);
-			this.colorType = (int)_is.Read(this.colorType, 1, false);
-			this.labelType = (string)_is.Read(this.labelType, 2, false);
-			this.sort = (int)_is.Read(this.sort, 3, false);
-			this.title = (string)_is.Read(this.title, 4, false);
-			this.titleLang = (string)_is.Read(this.titleLang, 5, false);
-			this.number = (int)_is.Read(this.number, 6, false);
-			this.timestamp = (long)_is.Read(this.timestamp, 7, false);
+			this.id = _is.Read(this.id, 0, false);
+			this.colorType = _is.Read(this.colorType, 1, false);
+			this.labelType = _is.Read(this.labelType, 2, false);
+			this.sort = _is.Read(this.sort, 3, false);
+			this.title = _is.Read(this.title, 4, false);
+			this.titleLang = _is.Read(this.titleLang, 5, false);
+			this.number = _is.Read(this.number, 6, false);
+			this.timestamp = _is.Read(this.timestamp, 7, false);
 		}
 		
 		/// <summary>

@@ -26,8 +26,7 @@ namespace Syvolio
 			}
 
 		/// <summary>
-		/// Kept as a list of bytes. ReadFrom casts tag 2 to List&lt;byte&gt;, so the property type
-		/// and that cast must change together.
+		/// Kept as a list of bytes. ReadFrom reads tag 2 as List&lt;byte&gt;, the property's type.
 		/// </summary>
 		public List<byte> vData { get; set; }
 
@@ -67,7 +66,7 @@ namespace Syvolio
 			}
 
 		/// <summary>
-		/// The one long among int fields, at tag 8. Its (long) cast in ReadFrom must follow any
+		/// The one long among int fields, at tag 8. The peer's type for the tag must follow any
 		/// type change.
 		/// </summary>
 		private long _lFansBadgeId;
@@ -120,18 +119,18 @@ namespace Syvolio
 		/// </summary>
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.iAppId = (int)_is.Read(this.iAppId, 0, false);
-			this.iViewType = (int)_is.Read(this.iViewType, 1, false);
-			this.vData = (List<byte>)_is.Read(this.vData, 2, false);
-			this.sName = (string)_is.Read(this.sName, 3, false);
-			this.iAvailableDays = (int)_is.Read(this.iAvailableDays, 4, false);
-			this.iSort = (int)_is.Read(this.iSort, 5, false);
-			this.iRank = (int)_is.Read(this.iRank, 6, false);
-			this.sIconUrl = (string)_is.Read(this.sIconUrl, 7, false);
-			this.lFansBadgeId = (long)_is.Read(this.lFansBadgeId, 8, false);
-			this.iFansLevel = (int)_is.Read(this.iFansLevel, 9, false);
-			this.iPositionType = (int)_is.Read(this.iPositionType, 10, false);
-			this.iRecordId = (int)_is.Read(this.iRecordId, 11, false);
+			this.iAppId = _is.Read(this.iAppId, 0, false);
+			this.iViewType = _is.Read(this.iViewType, 1, false);
+			this.vData = _is.Read(this.vData, 2, false);
+			this.sName = _is.Read(this.sName, 3, false);
+			this.iAvailableDays = _is.Read(this.iAvailableDays, 4, false);
+			this.iSort = _is.Read(this.iSort, 5, false);
+			this.iRank = _is.Read(this.iRank, 6, false);
+			this.sIconUrl = _is.Read(this.sIconUrl, 7, false);
+			this.lFansBadgeId = _is.Read(this.lFansBadgeId, 8, false);
+			this.iFansLevel = _is.Read(this.iFansLevel, 9, false);
+			this.iPositionType = _is.Read(this.iPositionType, 10, false);
+			this.iRecordId = _is.Read(this.iRecordId, 11, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

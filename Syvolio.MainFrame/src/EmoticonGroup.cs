@@ -100,17 +100,17 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.iType = (int)_is.Read(this.iType, 0, false);
-			this.lOwnerId = (long)_is.Read(this.lOwnerId, 1, false);
-			this.iGroupId = (int)_is.Read(this.iGroupId, 2, false);
+			this.iType = _is.Read(this.iType, 0, false);
+			this.lOwnerId = _is.Read(this.lOwnerId, 1, false);
+			this.iGroupId = _is.Read(this.iGroupId, 2, false);
 			// Stays null if tag 3 is absent and nothing was set before.
-			this.vEmoticonInfo = (List<EmoticonInfo>)_is.Read(this.vEmoticonInfo, 3, false);
-			this.sGroupName = (string)_is.Read(this.sGroupName, 4, false);
-			this.bCanUse = (bool)_is.Read(this.bCanUse, 5, false);
-			this.iUserLevel = (int)_is.Read(this.iUserLevel, 6, false);
-			this.sDesc = (string)_is.Read(this.sDesc, 7, false);
-			this.iSort = (int)_is.Read(this.iSort, 8, false);
-			this.sUrl = (string)_is.Read(this.sUrl, 9, false);
+			this.vEmoticonInfo = _is.Read(this.vEmoticonInfo, 3, false);
+			this.sGroupName = _is.Read(this.sGroupName, 4, false);
+			this.bCanUse = _is.Read(this.bCanUse, 5, false);
+			this.iUserLevel = _is.Read(this.iUserLevel, 6, false);
+			this.sDesc = _is.Read(this.sDesc, 7, false);
+			this.iSort = _is.Read(this.iSort, 8, false);
+			this.sUrl = _is.Read(this.sUrl, 9, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

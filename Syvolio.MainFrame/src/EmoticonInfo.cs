@@ -61,7 +61,7 @@ namespace Syvolio
 			}
 
 		/// <summary>
-		/// Long at tag 7. The (long) cast in ReadFrom must match this type.
+		/// Long at tag 7.
 		/// </summary>
 		private long _lLeftTime;
 		public long lLeftTime
@@ -119,18 +119,18 @@ namespace Syvolio
 		/// </summary>
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.sName = (string)_is.Read(this.sName, 0, false);
-			this.sUrl = (string)_is.Read(this.sUrl, 1, false);
-			this.iPosition = (int)_is.Read(this.iPosition, 2, false);
-			this.bCanUse = (bool)_is.Read(this.bCanUse, 3, false);
-			this.iLevel = (int)_is.Read(this.iLevel, 4, false);
-			this.iStatus = (int)_is.Read(this.iStatus, 5, false);
-			this.iEmoticonId = (int)_is.Read(this.iEmoticonId, 6, false);
-			this.lLeftTime = (long)_is.Read(this.lLeftTime, 7, false);
-			this.sDesc = (string)_is.Read(this.sDesc, 8, false);
-			this.iSort = (int)_is.Read(this.iSort, 9, false);
-			this.vRoomId = (List<long>)_is.Read(this.vRoomId, 10, false);
-			this.iType = (int)_is.Read(this.iType, 11, false);
+			this.sName = _is.Read(this.sName, 0, false);
+			this.sUrl = _is.Read(this.sUrl, 1, false);
+			this.iPosition = _is.Read(this.iPosition, 2, false);
+			this.bCanUse = _is.Read(this.bCanUse, 3, false);
+			this.iLevel = _is.Read(this.iLevel, 4, false);
+			this.iStatus = _is.Read(this.iStatus, 5, false);
+			this.iEmoticonId = _is.Read(this.iEmoticonId, 6, false);
+			this.lLeftTime = _is.Read(this.lLeftTime, 7, false);
+			this.sDesc = _is.Read(this.sDesc, 8, false);
+			this.iSort = _is.Read(this.iSort, 9, false);
+			this.vRoomId = _is.Read(this.vRoomId, 10, false);
+			this.iType = _is.Read(this.iType, 11, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

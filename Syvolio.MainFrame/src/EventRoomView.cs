@@ -42,7 +42,7 @@ namespace Syvolio
 			}
 
 		/// <summary>
-		/// Long at tag 4. The field type and the (long) cast in ReadFrom must change together.
+		/// Long at tag 4.
 		/// </summary>
 		private long _updateTime;
 		public long updateTime
@@ -70,12 +70,12 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.title = (string)_is.Read(this.title, 0, false);
-			this.roomId = (long)_is.Read(this.roomId, 1, false);
-			this.alise = (string)_is.Read(this.alise, 2, false);
-			this.weight = (int)_is.Read(this.weight, 3, false);
-			this.updateTime = (long)_is.Read(this.updateTime, 4, false);
-			this.liveStreamStatus = (int)_is.Read(this.liveStreamStatus, 5, false);
+			this.title = _is.Read(this.title, 0, false);
+			this.roomId = _is.Read(this.roomId, 1, false);
+			this.alise = _is.Read(this.alise, 2, false);
+			this.weight = _is.Read(this.weight, 3, false);
+			this.updateTime = _is.Read(this.updateTime, 4, false);
+			this.liveStreamStatus = _is.Read(this.liveStreamStatus, 5, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

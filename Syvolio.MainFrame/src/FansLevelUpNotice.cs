@@ -41,9 +41,9 @@ namespace Syvolio
 		{
 			// A notice missing tag 0 keeps the current room ID, which is 0 on a fresh instance, so
 			// 0 can also mean absent.
-			this.lRoomId = (long)_is.Read(this.lRoomId, 0, false);
-			this.sUserNick = (string)_is.Read(this.sUserNick, 1, false);
-			this.iFansLevel = (int)_is.Read(this.iFansLevel, 2, false);
+			this.lRoomId = _is.Read(this.lRoomId, 0, false);
+			this.sUserNick = _is.Read(this.sUserNick, 1, false);
+			this.iFansLevel = _is.Read(this.iFansLevel, 2, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

@@ -33,8 +33,8 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.value = (string)_is.Read(this.value, 0, false);
-			this.langId = (int)_is.Read(this.langId, 1, false);
+			this.value = _is.Read(this.value, 0, false);
+			this.langId = _is.Read(this.langId, 1, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

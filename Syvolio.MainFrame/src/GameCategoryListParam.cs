@@ -26,8 +26,8 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.baseParam = (BaseParam)_is.Read(this.baseParam, 0, false);
-			this.lcid = (int)_is.Read(this.lcid, 1, false);
+			this.baseParam = _is.Read(this.baseParam, 0, false);
+			this.lcid = _is.Read(this.lcid, 1, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

@@ -26,8 +26,8 @@ namespace Syvolio
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.nationalHotGameList = (List<GameEntity>)_is.Read(this.nationalHotGameList, 0, false);
-			this.globalGameList = (List<GameEntity>)_is.Read(this.globalGameList, 1, false);
+			this.nationalHotGameList = _is.Read(this.nationalHotGameList, 0, false);
+			this.globalGameList = _is.Read(this.globalGameList, 1, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

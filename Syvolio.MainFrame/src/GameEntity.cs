@@ -508,16 +508,16 @@ public sealed class GameEntity : global::Wup.Jce.JceStruct
 		this.webHeadImage = _is.Read(this.webHeadImage, 25, false);
 		this.description = _is.Read(this.description, 26, false);
 		this.descriptionLang = _is.Read(this.descriptionLang, 27, false);
-		// The generic Read returns an object that must be cast back to the declared list type. The
+		// The generic Read returns the declared list type. The
 		// element type has to match what the peer wrote under tag 28.
-		this.gameAbbrList = (List<GameAbbr>)_is.Read<List<GameAbbr>>(this.gameAbbrList, 28, false);
+		this.gameAbbrList = _is.Read<List<GameAbbr>>(this.gameAbbrList, 28, false);
 		this.titleSecond = _is.Read(this.titleSecond, 29, false);
 		this.titleSecondLang = _is.Read(this.titleSecondLang, 30, false);
 		this.popularValue = _is.Read(this.popularValue, 31, false);
 		this.templateType = _is.Read(this.templateType, 32, false);
 		this.gameTypeCover = _is.Read(this.gameTypeCover, 33, false);
 		this.childGames = _is.Read(this.childGames, 34, false);
-		this.subGameItemList = (List<SubGameItem>)_is.Read<List<SubGameItem>>(this.subGameItemList, 35, false);
+		this.subGameItemList = _is.Read<List<SubGameItem>>(this.subGameItemList, 35, false);
 	}
 
 	/// <summary>

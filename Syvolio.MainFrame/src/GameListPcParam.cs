@@ -15,7 +15,7 @@ public sealed class GameListPcParam : global::Wup.Jce.JceStruct
 
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
-		this.baseParam = (BaseParam)_is.Read<BaseParam>(this.baseParam, 0, false);
+		this.baseParam = _is.Read<BaseParam>(this.baseParam, 0, false);
 	}
 
 	public override void Display(System.Text.StringBuilder _os, int _level)

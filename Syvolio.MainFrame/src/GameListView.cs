@@ -16,7 +16,7 @@ public sealed class GameListView : global::Wup.Jce.JceStruct
 
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
-		this.gameDetailList = (List<GameEntity>)_is.Read<List<GameEntity>>(this.gameDetailList, 0, false);
+		this.gameDetailList = _is.Read<List<GameEntity>>(this.gameDetailList, 0, false);
 	}
 
 	public override void Display(System.Text.StringBuilder _os, int _level)

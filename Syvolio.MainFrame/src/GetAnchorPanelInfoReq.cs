@@ -14,7 +14,7 @@ public sealed class GetAnchorPanelInfoReq : global::Wup.Jce.JceStruct
 
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
-		this.user = (UserId)_is.Read<UserId>(this.user, 0, false);
+		this.user = _is.Read<UserId>(this.user, 0, false);
 	}
 
 	public override void Display(System.Text.StringBuilder _os, int _level)

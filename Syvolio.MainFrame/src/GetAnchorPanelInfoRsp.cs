@@ -29,7 +29,7 @@ public sealed class GetAnchorPanelInfoRsp : global::Wup.Jce.JceStruct
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
 		this.iCode = _is.Read(this.iCode, 0, false);
-		this.tInfo = (AnchorPanelInfo)_is.Read<AnchorPanelInfo>(this.tInfo, 1, false);
+		this.tInfo = _is.Read<AnchorPanelInfo>(this.tInfo, 1, false);
 	}
 
 	public override void Display(System.Text.StringBuilder _os, int _level)

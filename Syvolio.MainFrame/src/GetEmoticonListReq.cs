@@ -65,8 +65,8 @@ public sealed class GetEmoticonListReq : global::Wup.Jce.JceStruct
 
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
-		this.tUser = (UserId)_is.Read<UserId>(this.tUser, 0, false);
-		this.vEmoticonType = (List<int>)_is.Read<List<int>>(this.vEmoticonType, 1, false);
+		this.tUser = _is.Read<UserId>(this.tUser, 0, false);
+		this.vEmoticonType = _is.Read<List<int>>(this.vEmoticonType, 1, false);
 		this.lAnchorId = _is.Read(this.lAnchorId, 2, false);
 		this.lRoomId = _is.Read(this.lRoomId, 3, false);
 		this.iBusinessType = _is.Read(this.iBusinessType, 4, false);

@@ -43,9 +43,9 @@ public sealed class GetEmoticonListRsp : global::Wup.Jce.JceStruct
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
 		this.iCode = _is.Read(this.iCode, 0, false);
-		// The cast target must match both the key and value types the peer encoded, or the read
+		// The map type must match both the key and value types the peer encoded, or the read
 		// result will not convert.
-		this.mEmoticonGroup = (Dictionary<int, EmoticonGroup>)_is.Read<Dictionary<int, EmoticonGroup>>(this.mEmoticonGroup, 1, false);
+		this.mEmoticonGroup = _is.Read<Dictionary<int, EmoticonGroup>>(this.mEmoticonGroup, 1, false);
 		this.lUid = _is.Read(this.lUid, 2, false);
 	}
 

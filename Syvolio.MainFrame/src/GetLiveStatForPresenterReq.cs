@@ -28,7 +28,7 @@ public sealed class GetLiveStatForPresenterReq : global::Wup.Jce.JceStruct
 
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
-		this.user = (UserId)_is.Read<UserId>(this.user, 0, false);
+		this.user = _is.Read<UserId>(this.user, 0, false);
 		this.lRoomId = _is.Read(this.lRoomId, 1, false);
 	}
 

@@ -29,7 +29,7 @@ public sealed class GetLiveStatForPresenterRsp : global::Wup.Jce.JceStruct
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
 		this.iCode = _is.Read(this.iCode, 0, false);
-		this.tStat = (GetLiveStatRsp)_is.Read<GetLiveStatRsp>(this.tStat, 1, false);
+		this.tStat = _is.Read<GetLiveStatRsp>(this.tStat, 1, false);
 	}
 
 	public override void Display(System.Text.StringBuilder _os, int _level)

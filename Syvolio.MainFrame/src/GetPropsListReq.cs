@@ -71,7 +71,7 @@ public sealed class GetPropsListReq : global::Wup.Jce.JceStruct
 
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
-		this.user = (UserId)_is.Read<UserId>(this.user, 0, false);
+		this.user = _is.Read<UserId>(this.user, 0, false);
 		this.sLang = _is.Read(this.sLang, 1, false);
 		this.sClientType = _is.Read(this.sClientType, 2, false);
 		this.sMd5 = _is.Read(this.sMd5, 3, false);

@@ -14,7 +14,7 @@ public sealed class GetZenterixSdkTokenReq : global::Wup.Jce.JceStruct
 
 	public override void ReadFrom(global::Wup.Jce.JceInputStream _is)
 	{
-		this.tUser = (UserId)_is.Read<UserId>(this.tUser, 0, false);
+		this.tUser = _is.Read<UserId>(this.tUser, 0, false);
 	}
 
 	public override void Display(System.Text.StringBuilder _os, int _level)

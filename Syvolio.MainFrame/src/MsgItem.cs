@@ -51,16 +51,16 @@ namespace Syvolio
         /// </summary>
         public override void ReadFrom(JceInputStream _is)
         {
-            lMsgId = (long) _is.Read(lMsgId, 0, false);
-            lSndrUid = (long) _is.Read(lSndrUid, 1, false);
-            lRcvrUid = (long) _is.Read(lRcvrUid, 2, false);
-            iDataType = (int) _is.Read(iDataType, 3, false);
+            lMsgId = _is.Read(lMsgId, 0, false);
+            lSndrUid = _is.Read(lSndrUid, 1, false);
+            lRcvrUid = _is.Read(lRcvrUid, 2, false);
+            iDataType = _is.Read(iDataType, 3, false);
             // The current list is passed in as the fallback, so when tag 4 is absent vData keeps
             // its prior value.
-            vData = (List<byte>) _is.Read<List<byte>> (vData, 4, false);
-            lTime = (long) _is.Read(lTime, 5, false);
-            lSrcMsgId = (long) _is.Read(lSrcMsgId, 6, false);
-            bRead = (bool) _is.Read(bRead, 7, false);
+            vData = _is.Read<List<byte>> (vData, 4, false);
+            lTime = _is.Read(lTime, 5, false);
+            lSrcMsgId = _is.Read(lSrcMsgId, 6, false);
+            bRead = _is.Read(bRead, 7, false);
         }
         public override void Display(StringBuilder _os, int _level)
         {

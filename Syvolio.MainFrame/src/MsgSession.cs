@@ -61,16 +61,16 @@ namespace Syvolio
         /// </summary>
         public override void ReadFrom(JceInputStream _is)
         {
-            vMsgItem = (List<MsgItem>) _is.Read<List<MsgItem>> (vMsgItem, 0, false);
-            iNewMsgCount = (int) _is.Read(iNewMsgCount, 1, false);
-            lId = (long) _is.Read(lId, 2, false);
-            sTitle = (string) _is.Read(sTitle, 3, false);
-            sPic = (string) _is.Read(sPic, 4, false);
-            iSessionType = (int) _is.Read(iSessionType, 5, false);
-            iRelationType = (int) _is.Read(iRelationType, 6, false);
-            lUidLocal = (long) _is.Read(lUidLocal, 7, false);
-            iAuthenticated = (int) _is.Read(iAuthenticated, 8, false);
-            iRoyalLevel = (int) _is.Read(iRoyalLevel, 9, false);
+            vMsgItem = _is.Read<List<MsgItem>> (vMsgItem, 0, false);
+            iNewMsgCount = _is.Read(iNewMsgCount, 1, false);
+            lId = _is.Read(lId, 2, false);
+            sTitle = _is.Read(sTitle, 3, false);
+            sPic = _is.Read(sPic, 4, false);
+            iSessionType = _is.Read(iSessionType, 5, false);
+            iRelationType = _is.Read(iRelationType, 6, false);
+            lUidLocal = _is.Read(lUidLocal, 7, false);
+            iAuthenticated = _is.Read(iAuthenticated, 8, false);
+            iRoyalLevel = _is.Read(iRoyalLevel, 9, false);
         }
         public override void Display(StringBuilder _os, int _level)
         {

@@ -109,32 +109,32 @@ namespace Syvolio
         /// </summary>
         public override void ReadFrom(JceInputStream _is)
         {
-            lUserId = (long) _is.Read(lUserId, 0, false);
-            sNick = (string) _is.Read(sNick, 1, false);
-            iRank = (int) _is.Read(iRank, 2, false);
-            iBgColor = (int) _is.Read(iBgColor, 3, false);
-            sBgUrl = (string) _is.Read(sBgUrl, 4, false);
-            lRoomId = (long) _is.Read(lRoomId, 5, false);
-            bIsManager = (bool) _is.Read(bIsManager, 6, false);
-            sAvatarUrl = (string) _is.Read(sAvatarUrl, 7, false);
-            sCountry = (string) _is.Read(sCountry, 8, false);
-            iRankType = (int) _is.Read(iRankType, 9, false);
-            iEffectShowTime = (int) _is.Read(iEffectShowTime, 10, false);
-            sVerticalUrlWeb = (string) _is.Read(sVerticalUrlWeb, 11, false);
-            sVerticalUrlApp = (string) _is.Read(sVerticalUrlApp, 12, false);
-            sHorizontalUrlWeb = (string) _is.Read(sHorizontalUrlWeb, 13, false);
-            sHorizontalUrlApp = (string) _is.Read(sHorizontalUrlApp, 14, false);
-            sBgUrlWeb = (string) _is.Read(sBgUrlWeb, 15, false);
-            sBgUrlApp = (string) _is.Read(sBgUrlApp, 16, false);
+            lUserId = _is.Read(lUserId, 0, false);
+            sNick = _is.Read(sNick, 1, false);
+            iRank = _is.Read(iRank, 2, false);
+            iBgColor = _is.Read(iBgColor, 3, false);
+            sBgUrl = _is.Read(sBgUrl, 4, false);
+            lRoomId = _is.Read(lRoomId, 5, false);
+            bIsManager = _is.Read(bIsManager, 6, false);
+            sAvatarUrl = _is.Read(sAvatarUrl, 7, false);
+            sCountry = _is.Read(sCountry, 8, false);
+            iRankType = _is.Read(iRankType, 9, false);
+            iEffectShowTime = _is.Read(iEffectShowTime, 10, false);
+            sVerticalUrlWeb = _is.Read(sVerticalUrlWeb, 11, false);
+            sVerticalUrlApp = _is.Read(sVerticalUrlApp, 12, false);
+            sHorizontalUrlWeb = _is.Read(sHorizontalUrlWeb, 13, false);
+            sHorizontalUrlApp = _is.Read(sHorizontalUrlApp, 14, false);
+            sBgUrlWeb = _is.Read(sBgUrlWeb, 15, false);
+            sBgUrlApp = _is.Read(sBgUrlApp, 16, false);
             // If tag 17 is absent, mRankName keeps its previous value, which on a new object is
             // null.
-            mRankName = (Dictionary<string, string>) _is.Read<Dictionary<string, string>> (mRankName, 17, false);
-            iEffectType = (int) _is.Read(iEffectType, 18, false);
-            sNewUrlWeb = (string) _is.Read(sNewUrlWeb, 19, false);
-            sNewUrlApp = (string) _is.Read(sNewUrlApp, 20, false);
-            sAdrMP4Url = (string) _is.Read(sAdrMP4Url, 21, false);
-            sIosMP4Url = (string) _is.Read(sIosMP4Url, 22, false);
-            sWebMP4Url = (string) _is.Read(sWebMP4Url, 23, false);
+            mRankName = _is.Read<Dictionary<string, string>> (mRankName, 17, false);
+            iEffectType = _is.Read(iEffectType, 18, false);
+            sNewUrlWeb = _is.Read(sNewUrlWeb, 19, false);
+            sNewUrlApp = _is.Read(sNewUrlApp, 20, false);
+            sAdrMP4Url = _is.Read(sAdrMP4Url, 21, false);
+            sIosMP4Url = _is.Read(sIosMP4Url, 22, false);
+            sWebMP4Url = _is.Read(sWebMP4Url, 23, false);
         }
         /// <summary>
         /// Prints the fields in tag order under their property names.

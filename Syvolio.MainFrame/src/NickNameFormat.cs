@@ -26,8 +26,8 @@ namespace Syvolio
         }
         public override void ReadFrom(JceInputStream _is)
         {
-            iNormalModeColor = (uint) _is.Read(iNormalModeColor, 0, false);
-            iNightModeColor = (uint) _is.Read(iNightModeColor, 1, false);
+            iNormalModeColor = _is.Read(iNormalModeColor, 0, false);
+            iNightModeColor = _is.Read(iNightModeColor, 1, false);
         }
         public override void Display(StringBuilder _os, int _level)
         {

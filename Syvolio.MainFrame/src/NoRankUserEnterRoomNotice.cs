@@ -68,21 +68,21 @@ namespace Syvolio
         /// </summary>
         public override void ReadFrom(JceInputStream _is)
         {
-            lRoomId = (long) _is.Read(lRoomId, 0, false);
-            lUserId = (long) _is.Read(lUserId, 1, false);
-            sNick = (string) _is.Read(sNick, 2, false);
-            sAvatarUrl = (string) _is.Read(sAvatarUrl, 3, false);
-            sVerticalUrlWeb = (string) _is.Read(sVerticalUrlWeb, 4, false);
-            sVerticalUrlApp = (string) _is.Read(sVerticalUrlApp, 5, false);
-            sAdrMP4Url = (string) _is.Read(sAdrMP4Url, 6, false);
-            sIosMP4Url = (string) _is.Read(sIosMP4Url, 7, false);
-            sWebMP4Url = (string) _is.Read(sWebMP4Url, 8, false);
-            iEffectShowTime = (int) _is.Read(iEffectShowTime, 9, false);
-            iEffectType = (int) _is.Read(iEffectType, 10, false);
+            lRoomId = _is.Read(lRoomId, 0, false);
+            lUserId = _is.Read(lUserId, 1, false);
+            sNick = _is.Read(sNick, 2, false);
+            sAvatarUrl = _is.Read(sAvatarUrl, 3, false);
+            sVerticalUrlWeb = _is.Read(sVerticalUrlWeb, 4, false);
+            sVerticalUrlApp = _is.Read(sVerticalUrlApp, 5, false);
+            sAdrMP4Url = _is.Read(sAdrMP4Url, 6, false);
+            sIosMP4Url = _is.Read(sIosMP4Url, 7, false);
+            sWebMP4Url = _is.Read(sWebMP4Url, 8, false);
+            iEffectShowTime = _is.Read(iEffectShowTime, 9, false);
+            iEffectType = _is.Read(iEffectType, 10, false);
             // The map from string to string list is read as one nested value under tag 11.
-            mText = (Dictionary<string, List<string>>) _is.Read<Dictionary<string, List<string>>> (mText, 11, false);
-            vDecorationUrl = (List<string>) _is.Read<List<string>> (vDecorationUrl, 13, false);
-            iLevelType = (int) _is.Read(iLevelType, 14, false);
+            mText = _is.Read<Dictionary<string, List<string>>> (mText, 11, false);
+            vDecorationUrl = _is.Read<List<string>> (vDecorationUrl, 13, false);
+            iLevelType = _is.Read(iLevelType, 14, false);
         }
         public override void Display(StringBuilder _os, int _level)
         {

@@ -31,9 +31,9 @@ namespace Syvolio
         public override void ReadFrom(JceInputStream _is)
         {
             // If tag 0 is absent, the read keeps the current user reference.
-            user = (UserId) _is.Read<UserId> (user, 0, false);
-            lRoomId = (long) _is.Read(lRoomId, 1, false);
-            sPushUrl = (string) _is.Read(sPushUrl, 2, false);
+            user = _is.Read<UserId> (user, 0, false);
+            lRoomId = _is.Read(lRoomId, 1, false);
+            sPushUrl = _is.Read(sPushUrl, 2, false);
         }
         public override void Display(StringBuilder _os, int _level)
         {

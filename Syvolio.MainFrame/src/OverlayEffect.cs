@@ -40,11 +40,11 @@ namespace Syvolio
         /// </summary>
         public override void ReadFrom(JceInputStream _is)
         {
-            sWebUrl = (string) _is.Read(sWebUrl, 0, false);
-            sAdrVerticalUrl = (string) _is.Read(sAdrVerticalUrl, 1, false);
-            sAdrHorizontalUrl = (string) _is.Read(sAdrHorizontalUrl, 2, false);
-            sIosVerticalUrl = (string) _is.Read(sIosVerticalUrl, 3, false);
-            sIosHorizontalUrl = (string) _is.Read(sIosHorizontalUrl, 4, false);
+            sWebUrl = _is.Read(sWebUrl, 0, false);
+            sAdrVerticalUrl = _is.Read(sAdrVerticalUrl, 1, false);
+            sAdrHorizontalUrl = _is.Read(sAdrHorizontalUrl, 2, false);
+            sIosVerticalUrl = _is.Read(sIosVerticalUrl, 3, false);
+            sIosHorizontalUrl = _is.Read(sIosHorizontalUrl, 4, false);
         }
         public override void Display(StringBuilder _os, int _level)
         {

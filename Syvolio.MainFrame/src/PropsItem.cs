@@ -24,8 +24,7 @@ namespace Syvolio {
         private string _sPropsDesc = "";
         
         /// <summary>
-        /// The three prices share one float type. ReadFrom casts each result back to float because
-        /// the generic Read returns a wider type.
+        /// The three prices share one float type.
         /// </summary>
         private float _fCostGold;
         
@@ -384,38 +383,35 @@ namespace Syvolio {
             this._iPropsId = _is.Read(this._iPropsId, 0, false);
             this._sPropsName = _is.Read(this._sPropsName, 1, false);
             this._sPropsDesc = _is.Read(this._sPropsDesc, 2, false);
-            // Cast back to float, since the stream's Read overload returns a wider numeric type
-            // for this tag.
-            this._fCostGold = ((float)(_is.Read(this._fCostGold, 3, false)));
-            this._fCostSilver = ((float)(_is.Read(this._fCostSilver, 4, false)));
-            this._fExchangeMoney = ((float)(_is.Read(this._fExchangeMoney, 5, false)));
-            // The existing list is passed as the template for the element type. The cast assumes
-            // the stream hands back the same List<int> type.
-            this.__vSelectNum = ((List<int>)(_is.Read(this.__vSelectNum, 6, false)));
+            this._fCostGold = _is.Read(this._fCostGold, 3, false);
+            this._fCostSilver = _is.Read(this._fCostSilver, 4, false);
+            this._fExchangeMoney = _is.Read(this._fExchangeMoney, 5, false);
+            // The existing list is passed as the template for the element type.
+            this.__vSelectNum = _is.Read(this.__vSelectNum, 6, false);
             this._iWeights = _is.Read(this._iWeights, 7, false);
             this._iClass = _is.Read(this._iClass, 8, false);
             this._iMaxNum = _is.Read(this._iMaxNum, 9, false);
             // The nested struct is decoded through its own ReadFrom. A null template here depends
             // on how the stream handles it.
-            this.__tPhoneResource = ((PropsResource)(_is.Read(this.__tPhoneResource, 10, false)));
-            this.__tWebResource = ((PropsResource)(_is.Read(this.__tWebResource, 11, false)));
-            this.__vEffectInfo = ((List<GiftEffectInfo>)(_is.Read(this.__vEffectInfo, 12, false)));
-            this.__vRoomsId = ((List<long>)(_is.Read(this.__vRoomsId, 13, false)));
+            this.__tPhoneResource = _is.Read(this.__tPhoneResource, 10, false);
+            this.__tWebResource = _is.Read(this.__tWebResource, 11, false);
+            this.__vEffectInfo = _is.Read(this.__vEffectInfo, 12, false);
+            this.__vRoomsId = _is.Read(this.__vRoomsId, 13, false);
             // The dictionary's type is taken from the template. When the field is still null, the
             // result depends on the stream's handling of null.
-            this.__mStatus = ((Dictionary<int, int>)(_is.Read(this.__mStatus, 14, false)));
-            this.__mNameLangs = ((Dictionary<string, string>)(_is.Read(this.__mNameLangs, 15, false)));
-            this.__mDescLangs = ((Dictionary<string, string>)(_is.Read(this.__mDescLangs, 16, false)));
+            this.__mStatus = _is.Read(this.__mStatus, 14, false);
+            this.__mNameLangs = _is.Read(this.__mNameLangs, 15, false);
+            this.__mDescLangs = _is.Read(this.__mDescLangs, 16, false);
             this._iGiftType = _is.Read(this._iGiftType, 17, false);
             this._iChannelType = _is.Read(this._iChannelType, 18, false);
-            this.__vChannelData = ((List<string>)(_is.Read(this.__vChannelData, 19, false)));
+            this.__vChannelData = _is.Read(this.__vChannelData, 19, false);
             this._iBackpackValidity = _is.Read(this._iBackpackValidity, 20, false);
             this._sMarkeIcon = _is.Read(this._sMarkeIcon, 21, false);
             this._iMarkerStatus = _is.Read(this._iMarkerStatus, 22, false);
             this._iPlay = _is.Read(this._iPlay, 23, false);
             this._iPlayBoxId = _is.Read(this._iPlayBoxId, 24, false);
             this._iSubChannelType = _is.Read(this._iSubChannelType, 25, false);
-            this.__vSubChannelData = ((List<string>)(_is.Read(this.__vSubChannelData, 26, false)));
+            this.__vSubChannelData = _is.Read(this.__vSubChannelData, 26, false);
         }
         
         /// <summary>

@@ -71,16 +71,16 @@ namespace Syvolio {
             // bytes leaves the property at its current value rather than failing. For the
             // collection properties that value is null on a fresh instance, because they have no
             // initializer.
-            vPropsItemList = (System.Collections.Generic.List<PropsItem>)_is.Read<System.Collections.Generic.List<PropsItem>>(vPropsItemList, 0, false);
+            vPropsItemList = _is.Read<System.Collections.Generic.List<PropsItem>>(vPropsItemList, 0, false);
             sLang = _is.Read(sLang, 1, false);
             sClientType = _is.Read(sClientType, 2, false);
             sMd5 = _is.Read(sMd5, 3, false);
-            mSpecPropsItemList = (System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SpecPropItem>>)_is.Read<System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SpecPropItem>>>(mSpecPropsItemList, 4, false);
-            mShowQuickPropList = (System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<string, QuickPropItem>>)_is.Read<System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<string, QuickPropItem>>>(mShowQuickPropList, 5, false);
-            vQuickPropTypeList = (System.Collections.Generic.List<int>)_is.Read<System.Collections.Generic.List<int>>(vQuickPropTypeList, 6, false);
+            mSpecPropsItemList = _is.Read<System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SpecPropItem>>>(mSpecPropsItemList, 4, false);
+            mShowQuickPropList = _is.Read<System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<string, QuickPropItem>>>(mShowQuickPropList, 5, false);
+            vQuickPropTypeList = _is.Read<System.Collections.Generic.List<int>>(vQuickPropTypeList, 6, false);
             iComboCountDown = _is.Read(iComboCountDown, 7, false);
-            mOverlayEffect = (System.Collections.Generic.Dictionary<int, OverlayEffect>)_is.Read<System.Collections.Generic.Dictionary<int, OverlayEffect>>(mOverlayEffect, 8, false);
-            mStreamerEffect = (System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<StreamerEffect>>)_is.Read<System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<StreamerEffect>>>(mStreamerEffect, 9, false);
+            mOverlayEffect = _is.Read<System.Collections.Generic.Dictionary<int, OverlayEffect>>(mOverlayEffect, 8, false);
+            mStreamerEffect = _is.Read<System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<StreamerEffect>>>(mStreamerEffect, 9, false);
         }
         /// <summary>
         /// Display prints the fields in the same order as their tags, which keeps debug dumps
@@ -244,12 +244,12 @@ namespace Syvolio {
         public override void ReadFrom(JceInputStream _is) {
             // The current value of user is passed in as the template. When tag 0 is absent, that
             // value is returned unchanged, and it is null on a fresh instance.
-            user = (UserId)_is.Read<UserId>(user, 0, false);
+            user = _is.Read<UserId>(user, 0, false);
             lRoomId = _is.Read(lRoomId, 1, false);
             bCreateNew = _is.Read(bCreateNew, 2, false);
             bKickOther = _is.Read(bKickOther, 3, false);
             eUseType = _is.Read(eUseType, 4, false);
-            tStreamInfo = (StreamInfo)_is.Read<StreamInfo>(tStreamInfo, 5, false);
+            tStreamInfo = _is.Read<StreamInfo>(tStreamInfo, 5, false);
             sRegion = _is.Read(sRegion, 6, false);
             sNetwork = _is.Read(sNetwork, 7, false);
             sNetvender = _is.Read(sNetvender, 8, false);
@@ -352,7 +352,7 @@ namespace Syvolio {
             sCode = _is.Read(sCode, 1, false);
             iBlacklistInterceptType = _is.Read(iBlacklistInterceptType, 2, false);
             iBlacklistInterceptFinishTime = _is.Read(iBlacklistInterceptFinishTime, 3, false);
-            vInfos = (System.Collections.Generic.List<CdnPushInfo>)_is.Read<System.Collections.Generic.List<CdnPushInfo>>(vInfos, 4, false);
+            vInfos = _is.Read<System.Collections.Generic.List<CdnPushInfo>>(vInfos, 4, false);
         }
         public override void Display(StringBuilder _os, int _level) {
             JceDisplayer _ds = new JceDisplayer(_os, _level);
@@ -384,7 +384,7 @@ namespace Syvolio {
             _os.Write(lRoomId, 1);
         }
         public override void ReadFrom(JceInputStream _is) {
-            user = (UserId)_is.Read<UserId>(user, 0, false);
+            user = _is.Read<UserId>(user, 0, false);
             lRoomId = _is.Read(lRoomId, 1, false);
         }
         public override void Display(StringBuilder _os, int _level) {
@@ -445,7 +445,7 @@ namespace Syvolio {
             _os.Write(tUser, 0);
         }
         public override void ReadFrom(JceInputStream _is) {
-            tUser = (UserId)_is.Read<UserId>(tUser, 0, false);
+            tUser = _is.Read<UserId>(tUser, 0, false);
         }
         public override void Display(StringBuilder _os, int _level) {
             JceDisplayer _ds = new JceDisplayer(_os, _level);
@@ -470,7 +470,7 @@ namespace Syvolio {
         }
         public override void ReadFrom(JceInputStream _is) {
             iCode = _is.Read(iCode, 0, false);
-            vInfo = (System.Collections.Generic.List<ThirdPartyPlatformUserInfo>)_is.Read<System.Collections.Generic.List<ThirdPartyPlatformUserInfo>>(vInfo, 1, false);
+            vInfo = _is.Read<System.Collections.Generic.List<ThirdPartyPlatformUserInfo>>(vInfo, 1, false);
         }
         public override void Display(StringBuilder _os, int _level) {
             JceDisplayer _ds = new JceDisplayer(_os, _level);
@@ -487,7 +487,7 @@ namespace Syvolio {
             _os.Write(tUser, 0);
         }
         public override void ReadFrom(JceInputStream _is) {
-            tUser = (UserId)_is.Read<UserId>(tUser, 0, false);
+            tUser = _is.Read<UserId>(tUser, 0, false);
         }
         public override void Display(StringBuilder _os, int _level) {
             JceDisplayer _ds = new JceDisplayer(_os, _level);
@@ -524,9 +524,9 @@ namespace Syvolio {
         /// </summary>
         public override void ReadFrom(JceInputStream _is) {
             iCode = _is.Read(iCode, 0, false);
-            mStatus = (System.Collections.Generic.Dictionary<int, bool>)_is.Read<System.Collections.Generic.Dictionary<int, bool>>(mStatus, 1, false);
-            mNewStatus = (System.Collections.Generic.Dictionary<int, string>)_is.Read<System.Collections.Generic.Dictionary<int, string>>(mNewStatus, 2, false);
-            mShowStatus = (System.Collections.Generic.Dictionary<int, string>)_is.Read<System.Collections.Generic.Dictionary<int, string>>(mShowStatus, 3, false);
+            mStatus = _is.Read<System.Collections.Generic.Dictionary<int, bool>>(mStatus, 1, false);
+            mNewStatus = _is.Read<System.Collections.Generic.Dictionary<int, string>>(mNewStatus, 2, false);
+            mShowStatus = _is.Read<System.Collections.Generic.Dictionary<int, string>>(mShowStatus, 3, false);
         }
         public override void Display(StringBuilder _os, int _level) {
             JceDisplayer _ds = new JceDisplayer(_os, _level);
@@ -554,7 +554,7 @@ namespace Syvolio {
             _os.Write(lRoomType, 1);
         }
         public override void ReadFrom(JceInputStream _is) {
-            tUserId = (UserId)_is.Read<UserId>(tUserId, 0, false);
+            tUserId = _is.Read<UserId>(tUserId, 0, false);
             lRoomType = _is.Read(lRoomType, 1, false);
         }
         public override void Display(StringBuilder _os, int _level) {
@@ -582,7 +582,7 @@ namespace Syvolio {
         }
         public override void ReadFrom(JceInputStream _is) {
             iCode = _is.Read(iCode, 0, false);
-            vPushAddr = (System.Collections.Generic.List<StreamPushAddr>)_is.Read<System.Collections.Generic.List<StreamPushAddr>>(vPushAddr, 1, false);
+            vPushAddr = _is.Read<System.Collections.Generic.List<StreamPushAddr>>(vPushAddr, 1, false);
         }
         public override void Display(StringBuilder _os, int _level) {
             JceDisplayer _ds = new JceDisplayer(_os, _level);
@@ -751,9 +751,7 @@ namespace Syvolio {
             iPropsCount = _is.Read(iPropsCount, 1, false);
             sResource = _is.Read(sResource, 2, false);
             iConfigType = _is.Read(iConfigType, 3, false);
-            // The cast to double forces the value read for tag 4 into the property's type,
-            // whatever overload of Read is chosen.
-            dDisplayDuration = (double)_is.Read(dDisplayDuration, 4, false);
+            dDisplayDuration = _is.Read(dDisplayDuration, 4, false);
             lTriggerCondition = _is.Read(lTriggerCondition, 5, false);
             iEdition = _is.Read(iEdition, 6, false);
             iChannel = _is.Read(iChannel, 7, false);
@@ -889,7 +887,7 @@ namespace Syvolio {
             _os.Write(iType, 1);
         }
         public override void ReadFrom(JceInputStream _is) {
-            tLiveInfo = (LiveInfo)_is.Read<LiveInfo>(tLiveInfo, 0, false);
+            tLiveInfo = _is.Read<LiveInfo>(tLiveInfo, 0, false);
             iType = _is.Read(iType, 1, false);
         }
         public override void Display(StringBuilder _os, int _level) {
@@ -962,7 +960,7 @@ namespace Syvolio {
             _os.Write(baseParam, 0);
         }
         public override void ReadFrom(JceInputStream _is) {
-            baseParam = (BaseParam)_is.Read<BaseParam>(baseParam, 0, false);
+            baseParam = _is.Read<BaseParam>(baseParam, 0, false);
         }
         public override void Display(StringBuilder _os, int _level) {
             JceDisplayer _ds = new JceDisplayer(_os, _level);

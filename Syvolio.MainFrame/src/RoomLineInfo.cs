@@ -156,12 +156,12 @@ namespace Syvolio {
         /// </summary>
         public override void ReadFrom(JceInputStream _is) {
             this._lRoomId = _is.Read(this._lRoomId, 0, false);
-            // Cast to the nested generic map type. The existing field, possibly null, serves as
+            // Read as the nested generic map type. The existing field, possibly null, serves as
             // the type template.
-            this.__mLineInfo = ((Dictionary<int, List<CdnLineInfo>>)(_is.Read(this.__mLineInfo, 1, false)));
+            this.__mLineInfo = _is.Read(this.__mLineInfo, 1, false);
             this._iRecommendCode = _is.Read(this._iRecommendCode, 2, false);
-            this.__vCodeLines = ((List<CodeLine>)(_is.Read(this.__vCodeLines, 3, false)));
-            this.__vCodeLines2 = ((List<CodeLine2>)(_is.Read(this.__vCodeLines2, 4, false)));
+            this.__vCodeLines = _is.Read(this.__vCodeLines, 3, false);
+            this.__vCodeLines2 = _is.Read(this.__vCodeLines2, 4, false);
             this._bIfLiveInter = _is.Read(this._bIfLiveInter, 5, false);
             this._iBusinessType = _is.Read(this._iBusinessType, 6, false);
             this._iWidth = _is.Read(this._iWidth, 7, false);

@@ -58,7 +58,7 @@ namespace Syvolio {
         private List<int> __vOverlayEffect;
         
         /// <summary>
-        /// The price is a float under tag 17. ReadFrom casts the decoded value back to float.
+        /// The price is a float under tag 17.
         /// </summary>
         private float _fItemPrice;
         
@@ -287,12 +287,11 @@ namespace Syvolio {
             this._iPayType = _is.Read(this._iPayType, 13, false);
             // Collection reads replace the field outright. A null template relies on the stream's
             // handling of null for the type.
-            this.__mUpgradeEffect = ((Dictionary<int, long>)(_is.Read(this.__mUpgradeEffect, 14, false)));
-            this.__vDecorationPrefix = ((List<DecorationInfo>)(_is.Read(this.__vDecorationPrefix, 15, false)));
-            this.__vOverlayEffect = ((List<int>)(_is.Read(this.__vOverlayEffect, 16, false)));
-            // The float cast is needed because Read returns a wider numeric type.
-            this._fItemPrice = ((float)(_is.Read(this._fItemPrice, 17, false)));
-            this.__mStreamerEffect = ((Dictionary<int, StreamerEffect>)(_is.Read(this.__mStreamerEffect, 18, false)));
+            this.__mUpgradeEffect = _is.Read(this.__mUpgradeEffect, 14, false);
+            this.__vDecorationPrefix = _is.Read(this.__vDecorationPrefix, 15, false);
+            this.__vOverlayEffect = _is.Read(this.__vOverlayEffect, 16, false);
+            this._fItemPrice = _is.Read(this._fItemPrice, 17, false);
+            this.__mStreamerEffect = _is.Read(this.__mStreamerEffect, 18, false);
         }
         
         /// <summary>

@@ -167,13 +167,13 @@ namespace Syvolio {
         /// through their own ReadFrom.
         /// </summary>
         public override void ReadFrom(JceInputStream _is) {
-            this.__user = ((UserId)(_is.Read(this.__user, 0, false)));
+            this.__user = _is.Read(this.__user, 0, false);
             this._lRoomId = _is.Read(this._lRoomId, 1, false);
             this._sContent = _is.Read(this._sContent, 2, false);
             this._iShowMode = _is.Read(this._iShowMode, 3, false);
-            this.__tFormat = ((ContentFormat)(_is.Read(this.__tFormat, 4, false)));
-            this.__tBulletFormat = ((BulletFormat)(_is.Read(this.__tBulletFormat, 5, false)));
-            this.__vAtSomeone = ((List<UidNickName>)(_is.Read(this.__vAtSomeone, 6, false)));
+            this.__tFormat = _is.Read(this.__tFormat, 4, false);
+            this.__tBulletFormat = _is.Read(this.__tBulletFormat, 5, false);
+            this.__vAtSomeone = _is.Read(this.__vAtSomeone, 6, false);
             this._lPid = _is.Read(this._lPid, 7, false);
             this._sNickName = _is.Read(this._sNickName, 8, false);
             this._iGender = _is.Read(this._iGender, 9, false);

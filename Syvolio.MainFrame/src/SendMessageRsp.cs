@@ -116,7 +116,7 @@ namespace Syvolio {
         /// </summary>
         public override void ReadFrom(JceInputStream _is) {
             this._iStatus = _is.Read(this._iStatus, 0, false);
-            this.__tNotice = ((MessageNotice)(_is.Read(this.__tNotice, 1, false)));
+            this.__tNotice = _is.Read(this.__tNotice, 1, false);
             this._reason = _is.Read(this._reason, 2, false);
             this._retTime = _is.Read(this._retTime, 3, false);
             this._illWord = _is.Read(this._illWord, 4, false);

@@ -46,7 +46,7 @@ namespace Syvolio {
         /// A missing tag keeps the current value: a null user and an empty key on a new instance.
         /// </summary>
         public override void ReadFrom(JceInputStream _is) {
-            this.__tUserId = ((UserId)(_is.Read(this.__tUserId, 0, false)));
+            this.__tUserId = _is.Read(this.__tUserId, 0, false);
             this._sSyncKey = _is.Read(this._sSyncKey, 1, false);
         }
         

@@ -47,7 +47,7 @@ namespace Syvolio
 		{
 			// Every read passes false, so a missing tag leaves the current value in place. A fresh
 			// instance starts with an empty key and bOver true.
-			this.vMsgSession = (System.Collections.Generic.List<MsgSession>)_is.Read<System.Collections.Generic.List<MsgSession>>(this.vMsgSession, 0, false);
+			this.vMsgSession = _is.Read<System.Collections.Generic.List<MsgSession>>(this.vMsgSession, 0, false);
 			this.sSyncKey = _is.Read(this.sSyncKey, 1, false);
 			this.bOver = _is.Read(this.bOver, 2, false);
 		}

@@ -52,8 +52,8 @@ namespace Syvolio
 			this.iType = _is.Read(this.iType, 0, false);
 			// Read gets the current value as a default, so an absent tag 1 returns the existing
 			// list, which may be null.
-			this.vDataByType = (System.Collections.Generic.List<string>)_is.Read<System.Collections.Generic.List<string>>(this.vDataByType, 1, false);
-			this.tSpecPropItem = (PropsItem)_is.Read<PropsItem>(this.tSpecPropItem, 2, false);
+			this.vDataByType = _is.Read<System.Collections.Generic.List<string>>(this.vDataByType, 1, false);
+			this.tSpecPropItem = _is.Read<PropsItem>(this.tSpecPropItem, 2, false);
 			this.iConfigId = _is.Read(this.iConfigId, 3, false);
 		}
 

@@ -117,7 +117,7 @@ namespace Syvolio
 		/// </summary>
 		public override void ReadFrom(JceInputStream _is)
 		{
-			this.baseParam = (BaseParam)_is.Read<BaseParam>(this.baseParam, 0, false);
+			this.baseParam = _is.Read<BaseParam>(this.baseParam, 0, false);
 			this.versionCode = _is.Read(this.versionCode, 1, false);
 			this.roomType = _is.Read(this.roomType, 2, false);
 			this.roomId = _is.Read(this.roomId, 3, false);

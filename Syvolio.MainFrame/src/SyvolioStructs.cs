@@ -222,17 +222,15 @@ namespace Syvolio
         /// </summary>
         public override void ReadFrom(JceInputStream _is)
         {
-            // The cast back to UserId assumes the stream gives back an object of the prototype's
-            // type.
-            userId = (UserId) _is.Read(userId, 0, false);
+            userId = _is.Read(userId, 0, false);
             language = _is.Read(language, 1, false);
             countryCode = _is.Read(countryCode, 2, false);
-            idList = (List<long>) _is.Read(idList, 3, false);
-            anchorIdList = (List<long>) _is.Read(anchorIdList, 4, false);
+            idList = _is.Read(idList, 3, false);
+            anchorIdList = _is.Read(anchorIdList, 4, false);
             anchorId = _is.Read(anchorId, 5, false);
             roomId = _is.Read(roomId, 6, false);
             lcid = _is.Read(lcid, 7, false);
-            baseParam = (BaseParam) _is.Read(baseParam, 8, false);
+            baseParam = _is.Read(baseParam, 8, false);
         }
 
         public override void Display(StringBuilder _os, int _level)
@@ -871,9 +869,8 @@ namespace Syvolio
             anchorCountryCode = _is.Read(anchorCountryCode, 13, false);
             eventId = _is.Read(eventId, 14, false);
             // The list and struct properties are auto-properties without an initializer, so they
-            // start out null. The cast relies on the stream returning the same runtime type it was
-            // given, or a value of that type.
-            eventRoomListView = (List<EventRoomView>) _is.Read(eventRoomListView, 15, false);
+            // start out null.
+            eventRoomListView = _is.Read(eventRoomListView, 15, false);
             headImg = _is.Read(headImg, 16, false);
             backgroundImg = _is.Read(backgroundImg, 17, false);
             anchorId = _is.Read(anchorId, 18, false);
@@ -883,7 +880,7 @@ namespace Syvolio
             viewerNum = _is.Read(viewerNum, 20, false);
             fanCount = _is.Read(fanCount, 21, false);
             isFollow = _is.Read(isFollow, 22, false);
-            roomScreenshots = (List<RoomScreenshotsView>) _is.Read(roomScreenshots, 23, false);
+            roomScreenshots = _is.Read(roomScreenshots, 23, false);
             roomNumbering = _is.Read(roomNumbering, 24, false);
             onlineStatus = _is.Read(onlineStatus, 25, false);
             liveStreamStatus = _is.Read(liveStreamStatus, 26, false);
@@ -891,20 +888,20 @@ namespace Syvolio
             lcidText = _is.Read(lcidText, 28, false);
             createdTime = _is.Read(createdTime, 29, false);
             updatedTime = _is.Read(updatedTime, 30, false);
-            teamRoomViews = (List<TeamRoomView>) _is.Read(teamRoomViews, 31, false);
+            teamRoomViews = _is.Read(teamRoomViews, 31, false);
             teamId = _is.Read(teamId, 32, false);
             isLottery = _is.Read(isLottery, 33, false);
             microPKStatus = _is.Read(microPKStatus, 34, false);
-            starLiveRoomView = (StarLiveRoomView) _is.Read(starLiveRoomView, 35, false);
+            starLiveRoomView = _is.Read(starLiveRoomView, 35, false);
             endLiveTime = _is.Read(endLiveTime, 36, false);
-            showScreenshots = (List<RoomScreenshotsView>) _is.Read(showScreenshots, 37, false);
+            showScreenshots = _is.Read(showScreenshots, 37, false);
             aiRecommend = _is.Read(aiRecommend, 38, false);
-            coverLabels = (List<CoverLabelView>) _is.Read(coverLabels, 39, false);
-            anchorLabels = (List<AnchorLabelView>) _is.Read(anchorLabels, 40, false);
+            coverLabels = _is.Read(coverLabels, 39, false);
+            anchorLabels = _is.Read(anchorLabels, 40, false);
             isGuessing = _is.Read(isGuessing, 41, false);
-            roomLineInfo = (RoomLineInfo) _is.Read(roomLineInfo, 42, false);
+            roomLineInfo = _is.Read(roomLineInfo, 42, false);
             avatarBoxUrl = _is.Read(avatarBoxUrl, 43, false);
-            anchorScreenshots = (List<RoomScreenshotsView>) _is.Read(anchorScreenshots, 44, false);
+            anchorScreenshots = _is.Read(anchorScreenshots, 44, false);
             mStreamPkg = _is.Read(mStreamPkg, 45, false);
             superscriptType = _is.Read(superscriptType, 46, false);
             superscriptText = _is.Read(superscriptText, 47, false);
@@ -1130,9 +1127,9 @@ namespace Syvolio
         public override void ReadFrom(JceInputStream _is)
         {
             lRoomType = _is.Read(lRoomType, 0, false);
-            // The map read takes the current map as its prototype and casts the result back, so
+            // The map read takes the current map as its prototype and gives back that type, so
             // the value passed here must be of the same dictionary type.
-            mRoomTypeNameLang = (Dictionary<string, string>) _is.Read(mRoomTypeNameLang, 1, false);
+            mRoomTypeNameLang = _is.Read(mRoomTypeNameLang, 1, false);
             sRoomTheme = _is.Read(sRoomTheme, 2, false);
             iLcid = _is.Read(iLcid, 3, false);
             iTemplateType = _is.Read(iTemplateType, 4, false);
@@ -1376,23 +1373,23 @@ namespace Syvolio
         /// </summary>
         public override void ReadFrom(JceInputStream _is)
         {
-            tUserInfo = (SenderInfo) _is.Read(tUserInfo, 0, false);
+            tUserInfo = _is.Read(tUserInfo, 0, false);
             lRoomId = _is.Read(lRoomId, 1, false);
             sContent = _is.Read(sContent, 2, false);
             iShowMode = _is.Read(iShowMode, 3, false);
-            tFormat = (ContentFormat) _is.Read(tFormat, 4, false);
-            tBulletFormat = (BulletFormat) _is.Read(tBulletFormat, 5, false);
+            tFormat = _is.Read(tFormat, 4, false);
+            tBulletFormat = _is.Read(tBulletFormat, 5, false);
             iTermType = _is.Read(iTermType, 6, false);
-            vDecorationPrefix = (List<DecorationInfo>) _is.Read(vDecorationPrefix, 7, false);
-            vDecorationSuffix = (List<DecorationInfo>) _is.Read(vDecorationSuffix, 8, false);
-            vAtSomeone = (List<UidNickName>) _is.Read(vAtSomeone, 9, false);
+            vDecorationPrefix = _is.Read(vDecorationPrefix, 7, false);
+            vDecorationSuffix = _is.Read(vDecorationSuffix, 8, false);
+            vAtSomeone = _is.Read(vAtSomeone, 9, false);
             lPid = _is.Read(lPid, 10, false);
             sAvatar = _is.Read(sAvatar, 11, false);
             lCombo = _is.Read(lCombo, 12, false);
             bFindSWord = _is.Read(bFindSWord, 13, false);
             bIsVIP = _is.Read(bIsVIP, 14, false);
             bIsCamp = _is.Read(bIsCamp, 15, false);
-            tNickNameFormat = (NickNameFormat) _is.Read(tNickNameFormat, 16, false);
+            tNickNameFormat = _is.Read(tNickNameFormat, 16, false);
             iRoyalLevel = _is.Read(iRoyalLevel, 17, false);
             bIsPickMe = _is.Read(bIsPickMe, 18, false);
         }

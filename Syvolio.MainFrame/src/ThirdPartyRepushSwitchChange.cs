@@ -23,8 +23,8 @@ namespace Syvolio
 		public override void ReadFrom(JceInputStream _is)
 		{
 			// When a tag is absent, the existing dictionary, which may be null, is kept.
-			this.mStatus = (System.Collections.Generic.Dictionary<int, string>)_is.Read<System.Collections.Generic.Dictionary<int, string>>(this.mStatus, 0, false);
-			this.mShowStatus = (System.Collections.Generic.Dictionary<int, string>)_is.Read<System.Collections.Generic.Dictionary<int, string>>(this.mShowStatus, 1, false);
+			this.mStatus = _is.Read<System.Collections.Generic.Dictionary<int, string>>(this.mStatus, 0, false);
+			this.mShowStatus = _is.Read<System.Collections.Generic.Dictionary<int, string>>(this.mShowStatus, 1, false);
 		}
 
 		public override void Display(System.Text.StringBuilder _os, int _level)

@@ -203,9 +203,7 @@ namespace Syvolio
         /// </summary>
         public override void ReadFrom(JceInputStream _is)
         {
-            // The result is cast back to BaseParam because the generic read's return value is
-            // assigned through a cast.
-            baseParam = (BaseParam) _is.Read<BaseParam>(baseParam, 0, false);
+            baseParam = _is.Read<BaseParam>(baseParam, 0, false);
             userId = _is.Read(userId, 1, false);
             udbUserId = _is.Read(udbUserId, 2, false);
             mid = _is.Read(mid, 3, false);

@@ -24,7 +24,7 @@ namespace Syvolio {
 		public override void ReadFrom(JceInputStream _is) {
 			// The last argument false makes the field optional. When tag 0 is missing, Read
 			// returns the value passed in, here the current user.
-			this.user = (UserId)_is.Read<UserId>(user, 0, false);
+			this.user = _is.Read<UserId>(user, 0, false);
 		}
 		public override void Display(StringBuilder _os, int _level) {
 			JceDisplayer _ds = new JceDisplayer(_os, _level);
@@ -76,7 +76,7 @@ namespace Syvolio {
 		}
 		public override void ReadFrom(JceInputStream _is) {
 			this.iCode = _is.Read(this.iCode, 0, false);
-			this.detail = (AnchorLevelDetail)_is.Read<AnchorLevelDetail>(detail, 1, false);
+			this.detail = _is.Read<AnchorLevelDetail>(detail, 1, false);
 			this.sErrMsg = _is.Read(this.sErrMsg, 2, false);
 		}
 		public override void Display(StringBuilder _os, int _level) {
@@ -430,7 +430,7 @@ namespace Syvolio {
 		public override void ReadFrom(JceInputStream _is) {
 			// Each Read passes the current value as its fallback. A field whose tag is absent
 			// keeps its initial "" or 0.
-			this.userId = (UserId)_is.Read<UserId>(userId, 0, false);
+			this.userId = _is.Read<UserId>(userId, 0, false);
 			this.ip = _is.Read(this.ip, 1, false);
 			this.reqSerialNum = _is.Read(this.reqSerialNum, 2, false);
 			this.requestSource = _is.Read(this.requestSource, 3, false);
@@ -551,13 +551,13 @@ namespace Syvolio {
 			_os.Write(this.mMiscInfo, 6);
 		}
 		public override void ReadFrom(JceInputStream _is) {
-			this.tUserId = (UserId)_is.Read<UserId>(tUserId, 0, false);
+			this.tUserId = _is.Read<UserId>(tUserId, 0, false);
 			this.lRoomType = _is.Read(this.lRoomType, 1, false);
 			this.sRoomTheme = _is.Read(this.sRoomTheme, 2, false);
 			this.iLiveLcid = _is.Read(this.iLiveLcid, 3, false);
 			this.bKickOther = _is.Read(this.bKickOther, 4, false);
-			this.tStreamInfo = (StreamInfo)_is.Read<StreamInfo>(tStreamInfo, 5, false);
-			this.mMiscInfo = (Dictionary<string, string>)_is.Read<Dictionary<string, string>>(mMiscInfo, 6, false);
+			this.tStreamInfo = _is.Read<StreamInfo>(tStreamInfo, 5, false);
+			this.mMiscInfo = _is.Read<Dictionary<string, string>>(mMiscInfo, 6, false);
 		}
 		public override void Display(StringBuilder _os, int _level) {
 			JceDisplayer _ds = new JceDisplayer(_os, _level);
@@ -705,8 +705,8 @@ namespace Syvolio {
 			this.lRoomId = _is.Read(this.lRoomId, 2, false);
 			this.sStreamName = _is.Read(this.sStreamName, 3, false);
 			this.lLiveId = _is.Read(this.lLiveId, 4, false);
-			this.vPushAddr = (List<StreamPushAddr>)_is.Read<List<StreamPushAddr>>(vPushAddr, 5, false);
-			this.tLiveSet = (LiveSetting)_is.Read<LiveSetting>(tLiveSet, 6, false);
+			this.vPushAddr = _is.Read<List<StreamPushAddr>>(vPushAddr, 5, false);
+			this.tLiveSet = _is.Read<LiveSetting>(tLiveSet, 6, false);
 			this.iBlacklistInterceptType = _is.Read(this.iBlacklistInterceptType, 7, false);
 			this.iBlacklistInterceptFinishTime = _is.Read(this.iBlacklistInterceptFinishTime, 8, false);
 		}
@@ -750,9 +750,9 @@ namespace Syvolio {
 			_os.Write(this.tAnchorInfo, 2);
 		}
 		public override void ReadFrom(JceInputStream _is) {
-			this.tUserId = (UserId)_is.Read<UserId>(tUserId, 0, false);
-			this.vFunctionIDs = (List<long>)_is.Read<List<long>>(vFunctionIDs, 1, false);
-			this.tAnchorInfo = (AnchorInfo)_is.Read<AnchorInfo>(tAnchorInfo, 2, false);
+			this.tUserId = _is.Read<UserId>(tUserId, 0, false);
+			this.vFunctionIDs = _is.Read<List<long>>(vFunctionIDs, 1, false);
+			this.tAnchorInfo = _is.Read<AnchorInfo>(tAnchorInfo, 2, false);
 		}
 		public override void Display(StringBuilder _os, int _level) {
 			JceDisplayer _ds = new JceDisplayer(_os, _level);
@@ -859,7 +859,7 @@ namespace Syvolio {
 		}
 		public override void ReadFrom(JceInputStream _is) {
 			this.iCode = _is.Read(this.iCode, 0, false);
-			this.mIsInList = (Dictionary<long, BlackWhiteListResult>)_is.Read<Dictionary<long, BlackWhiteListResult>>(mIsInList, 1, false);
+			this.mIsInList = _is.Read<Dictionary<long, BlackWhiteListResult>>(mIsInList, 1, false);
 		}
 		public override void Display(StringBuilder _os, int _level) {
 			JceDisplayer _ds = new JceDisplayer(_os, _level);

@@ -29,7 +29,7 @@ namespace Syvolio
         {
             // The field is optional on read (false), so a message without tag 0 leaves the current
             // value, null on a new instance.
-            _baseParam = (Syvolio.BaseParam)_is.Read((Syvolio.BaseParam)_baseParam, 0, false);
+            _baseParam = _is.Read(_baseParam, 0, false);
         }
 
         public override void Display(StringBuilder _os, int _level)
@@ -68,7 +68,7 @@ namespace Syvolio
         {
             // Optional on read: when tag 0 is absent the list stays as it was, which is null on a
             // new instance.
-            _gameDetailList = (List<Syvolio.GameEntity>)_is.Read(_gameDetailList, 0, false);
+            _gameDetailList = _is.Read(_gameDetailList, 0, false);
         }
 
         public override void Display(StringBuilder _os, int _level)
@@ -104,7 +104,7 @@ namespace Syvolio
         }
         public override void ReadFrom(Wup.Jce.JceInputStream _is)
         {
-            _baseParam = (Syvolio.BaseParam)_is.Read((Syvolio.BaseParam)_baseParam, 0, false);
+            _baseParam = _is.Read(_baseParam, 0, false);
         }
 
         public override void Display(StringBuilder _os, int _level)
