@@ -23,13 +23,13 @@ namespace Syvolio.MainFrame.HttpApis
                 // The path suffix is constant, so callers cannot choose it.
                 var strUrl = url + "/1033/cn";
 
-                var rspText2 = await HttpHelper.Instance.HttpRequest(strUrl, mapParams, 1, null, 0);
-                if (rspText2 != null && rspText2.code == 200)
+                var rsp = await HttpHelper.Instance.HttpRequest(strUrl, mapParams, 1, null, 0);
+                if (rsp != null && rsp.code == 200)
                 {
                     // Here result is not a JSON string, so it goes through a JSON round-trip into
                     // the typed model. A null result gives null, while a null data throws and is
                     // caught.
-                    var objectSerialized = JsonSerializer.Serialize(rspText2.data.result);
+                    var objectSerialized = JsonSerializer.Serialize(rsp.data.result);
                     result = JsonSerializer.Deserialize<ReqGameListForSyvolioAssist>(objectSerialized);
                 }
             }

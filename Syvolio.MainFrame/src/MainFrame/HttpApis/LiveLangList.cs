@@ -21,13 +21,13 @@ namespace Syvolio.MainFrame.HttpApis
                 var mapParams = BaseRequestInfo.MakeParamers();
                 mapParams["keyType"] = "2";
 
-                var rspText2 = await HttpHelper.Instance.HttpRequest(url, mapParams, 1, null, 2);
+                var rsp = await HttpHelper.Instance.HttpRequest(url, mapParams, 1, null, 2);
 
                 // The payload arrives as a JSON string inside result and is parsed a second time.
                 // Any other result type yields null, and a null result throws here and is logged.
-                if (rspText2 != null && rspText2.code == 200 && rspText2.data.result.GetType() == typeof(string))
+                if (rsp != null && rsp.code == 200 && rsp.data.result.GetType() == typeof(string))
                 {
-                    string data = rspText2.data.result as string;
+                    string data = rsp.data.result as string;
                     // Deserializing an empty string throws JsonException, so the length check
                     // keeps an empty payload as a plain null.
                     if (data.Length > 0)

@@ -24,14 +24,14 @@ namespace Syvolio.MainFrame.HttpApis
 
                 // The path has the form url--uid-lcid, e.g. uid 42 and lcid 7 give
                 // ".../liveRoomInfo--42-7".
-                string testurl = string.Format("{0}--{1}-{2}", url, uid, lcid);
-                var rspText2 = await HttpHelper.Instance.HttpRequest(testurl, mapParams, 1, null, 2);
+                string strUrl = string.Format("{0}--{1}-{2}", url, uid, lcid);
+                var rsp = await HttpHelper.Instance.HttpRequest(strUrl, mapParams, 1, null, 2);
 
                 // Same string-wrapped payload as LiveLangList. An empty or non-string result
                 // yields null.
-                if (rspText2 != null && rspText2.code == 200 && rspText2.data.result.GetType() == typeof(string))
+                if (rsp != null && rsp.code == 200 && rsp.data.result.GetType() == typeof(string))
                 {
-                    string data = rspText2.data.result as string;
+                    string data = rsp.data.result as string;
                     if (data.Length > 0)
                     {
                         result = JsonSerializer.Deserialize<RspLiveRoomInfo>(data);

@@ -32,13 +32,13 @@ namespace Syvolio.MainFrame.HttpApis
                 mapParams.Add("version", "1.0");
                 mapParams["keyType"] = "2";
 
-                var rspText2 = await HttpHelper.Instance.HttpRequest(url, mapParams, 2, null, 2);
+                var rsp = await HttpHelper.Instance.HttpRequest(url, mapParams, 2, null, 2);
 
                 // The reply is a JSON string inside result. A null result throws here and is
                 // logged, and a non-string result gives null.
-                if (rspText2 != null && rspText2.code == 200 && rspText2.data.result.GetType() == typeof(string))
+                if (rsp != null && rsp.code == 200 && rsp.data.result.GetType() == typeof(string))
                 {
-                    string data = rspText2.data.result as string;
+                    string data = rsp.data.result as string;
                     // Deserializing an empty string would throw, so an empty payload returns null
                     // instead.
                     if (data.Length > 0)

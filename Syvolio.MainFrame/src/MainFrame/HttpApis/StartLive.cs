@@ -37,16 +37,16 @@ namespace Syvolio.MainFrame.HttpApis
                 // The indexer sets keyType whether or not the base parameters already hold it.
                 baseRequestInfo["keyType"] = "2";
 
-                var temp = url ?? "";
-                var ret = await HttpHelper.Instance.HttpRequest(temp, baseRequestInfo, 1, null, 2);
+                var strUrl = url ?? "";
+                var ret = await HttpHelper.Instance.HttpRequest(strUrl, baseRequestInfo, 1, null, 2);
                 if (ret != null && ret.code == 200)
                 {
                     if (ret.data.result is string)
                     {
-                        var temp2 = ret.data.result as string;
-                        if (temp2.Length > 0)
+                        var data = ret.data.result as string;
+                        if (data.Length > 0)
                         {
-                            rsp = JsonSerializer.Deserialize<RspStartLive>(temp2);
+                            rsp = JsonSerializer.Deserialize<RspStartLive>(data);
                         }
                     }
                 }
