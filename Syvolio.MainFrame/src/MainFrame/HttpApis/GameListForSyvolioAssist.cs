@@ -23,7 +23,7 @@ namespace Syvolio.MainFrame.HttpApis
                 // The path suffix is constant, so callers cannot choose it.
                 var strUrl = url + "/1033/cn";
 
-                var rsp = await HttpHelper.Instance.HttpRequest(strUrl, mapParams, 1, null, 0);
+                var rsp = await HttpHelper.Instance.HttpRequest(strUrl, mapParams, HttpHelper.METHOD_GET, null, 0);
                 if (rsp != null && rsp.code == 200)
                 {
                     // Here result is not a JSON string, so it goes through a JSON round-trip into

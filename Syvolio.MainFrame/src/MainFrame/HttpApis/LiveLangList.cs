@@ -21,7 +21,7 @@ namespace Syvolio.MainFrame.HttpApis
                 var mapParams = BaseRequestInfo.MakeParamers();
                 mapParams["keyType"] = "2";
 
-                var rsp = await HttpHelper.Instance.HttpRequest(url, mapParams, 1, null, 2);
+                var rsp = await HttpHelper.Instance.HttpRequest(url, mapParams, HttpHelper.METHOD_GET, null, HttpHelper.MODE_TEXT);
 
                 // The payload arrives as a JSON string inside result and is parsed a second time.
                 // Any other result type yields null, and a null result throws here and is logged.

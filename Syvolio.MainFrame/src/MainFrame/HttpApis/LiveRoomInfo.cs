@@ -25,7 +25,7 @@ namespace Syvolio.MainFrame.HttpApis
                 // The path has the form url--uid-lcid, e.g. uid 42 and lcid 7 give
                 // ".../liveRoomInfo--42-7".
                 string strUrl = string.Format("{0}--{1}-{2}", url, uid, lcid);
-                var rsp = await HttpHelper.Instance.HttpRequest(strUrl, mapParams, 1, null, 2);
+                var rsp = await HttpHelper.Instance.HttpRequest(strUrl, mapParams, HttpHelper.METHOD_GET, null, HttpHelper.MODE_TEXT);
 
                 // Same string-wrapped payload as LiveLangList. An empty or non-string result
                 // yields null.

@@ -32,7 +32,7 @@ namespace Syvolio.MainFrame.HttpApis
                 mapParams.Add("version", "1.0");
                 mapParams["keyType"] = "2";
 
-                var rsp = await HttpHelper.Instance.HttpRequest(url, mapParams, 2, null, 2);
+                var rsp = await HttpHelper.Instance.HttpRequest(url, mapParams, HttpHelper.METHOD_POST, null, HttpHelper.MODE_TEXT);
 
                 // The reply is a JSON string inside result. A null result throws here and is
                 // logged, and a non-string result gives null.

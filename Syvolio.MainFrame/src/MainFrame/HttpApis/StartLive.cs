@@ -38,7 +38,7 @@ namespace Syvolio.MainFrame.HttpApis
                 baseRequestInfo["keyType"] = "2";
 
                 var strUrl = url ?? "";
-                var ret = await HttpHelper.Instance.HttpRequest(strUrl, baseRequestInfo, 1, null, 2);
+                var ret = await HttpHelper.Instance.HttpRequest(strUrl, baseRequestInfo, HttpHelper.METHOD_GET, null, HttpHelper.MODE_TEXT);
                 if (ret != null && ret.code == 200)
                 {
                     if (ret.data.result is string)
