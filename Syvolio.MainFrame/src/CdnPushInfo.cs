@@ -47,11 +47,11 @@ namespace Syvolio
 		{
 			_os.Write(iCdn, 0);
 			_os.Write(sUrlBase, 1);
-			// The (object) cast sends the list through the general Write overload rather than a
+			// The list goes through the general Write overload rather than a
 			// typed one.
-			_os.Write((object)vUrlBases, 2);
+			_os.Write(vUrlBases, 2);
 			_os.Write(sCode, 3);
-			_os.Write((object)vQuicsUrlBases, 4);
+			_os.Write(vQuicsUrlBases, 4);
 			_os.Write(sQuicSNI, 5);
 		}
 		
@@ -59,12 +59,12 @@ namespace Syvolio
 		{
 			// Each read is optional. A missing tag leaves the current value, so the "" defaults
 			// and null lists survive absent fields.
-			this.iCdn = (int)_is.Read(this.iCdn, 0, false);
-			this.sUrlBase = (string)_is.Read(this.sUrlBase, 1, false);
-			this.vUrlBases = (List<string>)_is.Read(this.vUrlBases, 2, false);
-			this.sCode = (string)_is.Read(this.sCode, 3, false);
-			this.vQuicsUrlBases = (List<string>)_is.Read(this.vQuicsUrlBases, 4, false);
-			this.sQuicSNI = (string)_is.Read(this.sQuicSNI, 5, false);
+			this.iCdn = _is.Read(this.iCdn, 0, false);
+			this.sUrlBase = _is.Read(this.sUrlBase, 1, false);
+			this.vUrlBases = _is.Read(this.vUrlBases, 2, false);
+			this.sCode = _is.Read(this.sCode, 3, false);
+			this.vQuicsUrlBases = _is.Read(this.vQuicsUrlBases, 4, false);
+			this.sQuicSNI = _is.Read(this.sQuicSNI, 5, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

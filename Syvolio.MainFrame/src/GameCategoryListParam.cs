@@ -20,15 +20,14 @@ namespace Syvolio
 	
 		public override void WriteTo(JceOutputStream _os) 
 		{
-			// The cast selects the struct overload of Write.
-			_os.Write((JceStruct)baseParam, 0);
+			_os.Write(baseParam, 0);
 			_os.Write(lcid, 1);
 		}
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.baseParam = (BaseParam)_is.Read(this.baseParam, 0, false);
-			this.lcid = (int)_is.Read(this.lcid, 1, false);
+			this.baseParam = _is.Read(this.baseParam, 0, false);
+			this.lcid = _is.Read(this.lcid, 1, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

@@ -20,14 +20,14 @@ namespace Syvolio
 		/// </summary>
 		public override void WriteTo(JceOutputStream _os) 
 		{
-			_os.Write((object)nationalHotGameList, 0);
-			_os.Write((object)globalGameList, 1);
+			_os.Write(nationalHotGameList, 0);
+			_os.Write(globalGameList, 1);
 		}
 		
 		public override void ReadFrom(JceInputStream _is) 
 		{
-			this.nationalHotGameList = (List<GameEntity>)_is.Read(this.nationalHotGameList, 0, false);
-			this.globalGameList = (List<GameEntity>)_is.Read(this.globalGameList, 1, false);
+			this.nationalHotGameList = _is.Read(this.nationalHotGameList, 0, false);
+			this.globalGameList = _is.Read(this.globalGameList, 1, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

@@ -23,13 +23,13 @@ namespace Syvolio
         }
         public override void WriteTo(Wup.Jce.JceOutputStream _os)
         {
-            _os.Write((Wup.Jce.JceStruct)_baseParam, 0);
+            _os.Write(_baseParam, 0);
         }
         public override void ReadFrom(Wup.Jce.JceInputStream _is)
         {
             // The field is optional on read (false), so a message without tag 0 leaves the current
             // value, null on a new instance.
-            _baseParam = (Syvolio.BaseParam)_is.Read((Syvolio.BaseParam)_baseParam, 0, false);
+            _baseParam = _is.Read(_baseParam, 0, false);
         }
 
         public override void Display(StringBuilder _os, int _level)
@@ -60,15 +60,15 @@ namespace Syvolio
         }
         public override void WriteTo(Wup.Jce.JceOutputStream _os)
         {
-            // Cast to object so the stream picks its list encoding at run time; the element type
+            // Written through Write(object), so the stream picks its list encoding at run time; the element type
             // on read comes from the existing list's type.
-            _os.Write((object)_gameDetailList, 0);
+            _os.Write(_gameDetailList, 0);
         }
         public override void ReadFrom(Wup.Jce.JceInputStream _is)
         {
             // Optional on read: when tag 0 is absent the list stays as it was, which is null on a
             // new instance.
-            _gameDetailList = (List<Syvolio.GameEntity>)_is.Read(_gameDetailList, 0, false);
+            _gameDetailList = _is.Read(_gameDetailList, 0, false);
         }
 
         public override void Display(StringBuilder _os, int _level)
@@ -100,11 +100,11 @@ namespace Syvolio
         }
         public override void WriteTo(Wup.Jce.JceOutputStream _os)
         {
-            _os.Write((Wup.Jce.JceStruct)_baseParam, 0);
+            _os.Write(_baseParam, 0);
         }
         public override void ReadFrom(Wup.Jce.JceInputStream _is)
         {
-            _baseParam = (Syvolio.BaseParam)_is.Read((Syvolio.BaseParam)_baseParam, 0, false);
+            _baseParam = _is.Read(_baseParam, 0, false);
         }
 
         public override void Display(StringBuilder _os, int _level)
