@@ -43,9 +43,9 @@ namespace Syvolio.MainFrame.Module.AnchorTool.MiniFeed
 
                     if (lTime >= 60 * 60)
                     {
-                        long lHeap = lTime / (60 * 60);
+                        long lHour = lTime / (60 * 60);
                          
-                        return $"{lHeap}h";
+                        return $"{lHour}h";
                     }
 
 
@@ -53,9 +53,9 @@ namespace Syvolio.MainFrame.Module.AnchorTool.MiniFeed
 
                     if (lTime >= 1 * 60)
                     {
-                        long lCode = lTime / (1 * 60);
+                        long lMinute = lTime / (1 * 60);
 
-                        return $"{lCode}m";
+                        return $"{lMinute}m";
                     }
                     // Thirty to fifty-nine seconds all show as "30s"; under thirty, including
                     // negatives, show "NEW".
