@@ -142,7 +142,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel
             // While isPrepareToLive holds, the Start label is redrawn every 300 ms with a growing
             // run of dots.
             _time.Interval = 300;
-            _time.Elapsed += (e, s) => {
+            _time.Elapsed += (s, e) => {
                 DispatcherHelper.InvokeOnUIAsync(() =>
                 {
                     var text = Syvolio.MsgMgr.Tools.getLanguange("AnchorPanel_StartBtn", "Start");

@@ -45,11 +45,11 @@ namespace Syvolio.MainFrame.Module.Interactive
         {
             DataContext = InteractiveVM.Instance;
 
-            Initialized += (object e, EventArgs s) =>
+            Initialized += (object s, EventArgs e) =>
             {
 
             };
-            Loaded += (object e, RoutedEventArgs s) =>
+            Loaded += (object s, RoutedEventArgs e) =>
             {
                 WindowInteropHelper hWnd = new WindowInteropHelper(this);
                 DataCenter.Instance.iBulletScreenWnd = this;

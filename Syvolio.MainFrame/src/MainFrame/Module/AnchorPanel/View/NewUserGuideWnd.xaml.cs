@@ -33,9 +33,9 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View
             InitializeComponent();
             // Hooks window messages once the window is visible, because the HwndSource exists only
             // after the window is shown.
-            this.IsVisibleChanged += (e, s) =>{
+            this.IsVisibleChanged += (s, e) =>{
                 bool bIsVisibility = false;
-                bool.TryParse(s.NewValue.ToString(), out bIsVisibility);
+                bool.TryParse(e.NewValue.ToString(), out bIsVisibility);
                 if ( bIsVisibility == true && hwndSource == null)
                 {
                     var hwndS = PresentationSource.FromVisual(this) as System.Windows.Interop.HwndSource;

@@ -90,7 +90,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
             // set of handlers to the singletons.
             _vm.EventLoginRoomInfoUpdate += new EventHandler<bool>(OnLoginRoomInfoUpdate);
             Syvolio.MsgMgr.Login.LoginImpl.Instance.EventLogout += OnLogout;
-            Syvolio.MsgMgr.Login.LoginImpl.Instance.EventLoginSuccess += delegate (object e, KeyValuePair<string, long> s)
+            Syvolio.MsgMgr.Login.LoginImpl.Instance.EventLoginSuccess += delegate (object s, KeyValuePair<string, long> e)
             {
                 // OBS is started on every login-success event, not only the first one.
                 Syvolio.MainFrame.Module.AnchorPanel.Tools.ObsManager.Instance.StartObs();
