@@ -51,12 +51,12 @@ namespace Syvolio.MainFrame.Module.Interactive
             };
             Loaded += (object s, RoutedEventArgs e) =>
             {
-                WindowInteropHelper hWnd = new WindowInteropHelper(this);
+                WindowInteropHelper interopHelper = new WindowInteropHelper(this);
                 DataCenter.Instance.iBulletScreenWnd = this;
                 // The handle is narrowed to int to fit the shared field, which compares against -1
                 // to mean no game window.
-                DataCenter.Instance.iBulletScreenWndHandle = (int)hWnd.Handle;
-                HwndSource hwndSource = HwndSource.FromHwnd(hWnd.Handle);
+                DataCenter.Instance.iBulletScreenWndHandle = (int)interopHelper.Handle;
+                HwndSource hwndSource = HwndSource.FromHwnd(interopHelper.Handle);
                 if (hwndSource != null)
                 {
                     hwndSource.AddHook(WndProc);
