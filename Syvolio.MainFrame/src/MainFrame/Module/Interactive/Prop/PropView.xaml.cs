@@ -71,9 +71,9 @@ namespace Syvolio.MainFrame.Module.Interactive.Prop
                 // below throws and is caught.
                 if (m_scrollViewer == null)
                 {
-                    Border border = VisualTreeHelper.GetChild((DependencyObject)giftList, 0) as Border;
+                    Border border = VisualTreeHelper.GetChild(giftList, 0) as Border;
                     if (border != null)
-                        m_scrollViewer = VisualTreeHelper.GetChild((DependencyObject)border, 0) as ScrollViewer;
+                        m_scrollViewer = VisualTreeHelper.GetChild(border, 0) as ScrollViewer;
                 }
                 if (e.Delta > 0)
                 {
