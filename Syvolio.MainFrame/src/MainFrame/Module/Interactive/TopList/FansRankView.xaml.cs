@@ -219,7 +219,7 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
                         return item1.rank.CompareTo(item2.rank);
                     });
 
-                    UpdateRankByReqContributorRank(tAppRsp.data.result.ranks);
+                    UpdateRankByReqFanRank(tAppRsp.data.result.ranks);
                 }
 
                 string strRet = "";
@@ -241,7 +241,7 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
         /// Bound collections are changed only on the UI dispatcher. The caller's continuation may
         /// be on a thread-pool thread.
         /// </summary>
-        private async void UpdateRankByReqContributorRank(List<RankItem> ranks)
+        private async void UpdateRankByReqFanRank(List<RankItem> ranks)
         {
             try
             {
