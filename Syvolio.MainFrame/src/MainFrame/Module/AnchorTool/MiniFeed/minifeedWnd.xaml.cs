@@ -15,10 +15,9 @@ namespace Syvolio.MainFrame.Module.AnchorTool.MiniFeed
             InitializeComponent();
 
             DataContext = AnchorToolVM.Instance;
-            AnchorToolVM viewModel = AnchorToolVM.Instance;
             // The singleton view model holds this handler, so the window stays referenced by it
             // for the life of the view model.
-            viewModel.MiniFeedScrollEnd += ScrollToEnd;
+            AnchorToolVM.Instance.MiniFeedScrollEnd += ScrollToEnd;
         }
 
         private void OnGirdLButtonDown(object sender, MouseButtonEventArgs e)
