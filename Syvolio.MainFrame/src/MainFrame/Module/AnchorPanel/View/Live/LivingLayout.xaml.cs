@@ -49,10 +49,10 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                 {
                     try
                     {
-                        bool b = false;
-                        // TryParse leaves b false if NewValue cannot be parsed, so the timer is
+                        bool bIsVisible = false;
+                        // TryParse leaves bIsVisible false if NewValue cannot be parsed, so the timer is
                         // only started when the control becomes visible.
-                        bool.TryParse(e.NewValue.ToString(), out b);
+                        bool.TryParse(e.NewValue.ToString(), out bIsVisible);
                         {
                             // Widening and then restoring the main window by 10 pixels forces a
                             // layout pass; the net width is unchanged.
@@ -61,7 +61,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                         }
                         // The timer is never disabled here, so it keeps firing every 1.5 seconds
                         // once the control has been shown.
-                        if (b && !_tm.Enabled)
+                        if (bIsVisible && !_tm.Enabled)
                         {
                             _tm.Enabled = true;
                         }
