@@ -143,8 +143,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                 }
                 // The "as" cast yields null when rsp is missing or of another type, so langList
                 // can become null.
-                List<WorldLangEntity> _langList = ret.rsp as List<WorldLangEntity>;
-                _vm.langList = _langList;
+                _vm.langList = ret.rsp as List<WorldLangEntity>;
 
                 //获取游戏列表
                 StreamFunc.ServerRsp ret2 = await StreamFunc.GetGameList();
@@ -163,8 +162,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                         });
                     }
                 }
-                List<GameEntity> _gameList = ret2.rsp as List<GameEntity>;
-                _vm.gameList = _gameList;
+                _vm.gameList = ret2.rsp as List<GameEntity>;
 
                 //请求语言和标签服务器返回后，显示房间详情窗口
                 if ((_vm.gameList != null && _vm.LiveInfo.lRoomId == 0 && isAnchor))
