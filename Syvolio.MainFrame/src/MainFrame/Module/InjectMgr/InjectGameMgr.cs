@@ -156,22 +156,21 @@ namespace Syvolio.MainFrame.Module.InjectMgr
     }
 
     //获取函数真实地址
-    private static Delegate GetAddress(IntPtr dllModule, string functionname, Type t)
+    private static Delegate GetAddress(IntPtr dllModule, string functionname, Type delegateType)
     {
       // A zero address means the export was not found, so the method logs the name and returns
       // null. The delegate type must match the native signature exactly, because a mismatch is not
       // detected here.
-      IntPtr vt = Module.AnchorPanel.Tools.Win32.GetProcAddress(dllModule, functionname);
+      IntPtr procAddress = Module.AnchorPanel.Tools.Win32.GetProcAddress(dllModule, functionname);
       var err = Module.AnchorPanel.Tools.Win32.GetLastError();
-      if (vt == IntPtr.Zero)
+      if (procAddress == IntPtr.Zero)
       {
         Logging.Impl.Error(string.Format("GetProcAddress [{0}] failed.LastCode = {1}", functionname,
           Module.AnchorPanel.Tools.Win32.GetLastError()));
         return null;
 
       }
-      var res = Marshal.GetDelegateForFunctionPointer(vt, t);
-      return res;
+      return Marshal.GetDelegateForFunctionPointer(procAddress, delegateType);
     }
     //加载dll
     public static IntPtr LoadLib(string dllPath)
