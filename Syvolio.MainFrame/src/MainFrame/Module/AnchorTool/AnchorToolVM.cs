@@ -1100,7 +1100,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                     // order: follow, gift, fan, sub, share. Earlier caches can use up the budget.
                     // For example, with 60 follows and 11 gifts queued, follow takes 4 and gift
                     // takes 2, and fans, subs and shares get nothing that tick.
-                    int iPerSecondMaxCnt = 6;
+                    int iPerTickMaxCnt = 6;
                     //前往ui线程把消息添加进去
                     List<FeedItem> vMsgTemp = new List<FeedItem>();
                     lock (FollowLock)
@@ -1110,7 +1110,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vFollowCache.Count > 50 ? 4 : (m_vFollowCache.Count > 10 ? 3 : 3);
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vFollowCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vFollowCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1120,7 +1120,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if(item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }
@@ -1131,7 +1131,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vPropCache.Count > 10 ? 10 : 2;
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vPropCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vPropCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1140,7 +1140,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if (item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }
@@ -1149,7 +1149,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vFansCache.Count > 5 ? 2 : 1;
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vFansCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vFansCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1158,7 +1158,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if (item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }
@@ -1167,7 +1167,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vSubCache.Count > 5 ? 2 : 1;
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vSubCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vSubCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1176,7 +1176,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if (item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }
@@ -1185,7 +1185,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vShareCache.Count > 5 ? 2 : 1;
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vShareCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vShareCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1194,7 +1194,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if (item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }
