@@ -334,7 +334,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
             // In push 10501, key 1 drives bFaceBookEnable, 2 drives bYoutobeEnable and 3 drives
             // bTwitchEnable. Any value other than "0" enables the platform, and a missing key
             // disables it. ReqThirdPartyRepush applies the same rules to the request reply.
-            MsgServer.Instance.RegisterPush(10501, (List<byte> bytes) =>
+            MsgServer.Instance.RegisterPush((int)EURI.EUriThirdPartyRepushSwitchChange, (List<byte> bytes) =>
             {
                 try
                 {
@@ -395,7 +395,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
 
             // The failure is always logged. A message box is shown only when the multiplatform
             // feature is permitted and the reply has iType 1.
-            MsgServer.Instance.RegisterPush(10500, (List<byte> bytes) =>
+            MsgServer.Instance.RegisterPush((int)EURI.EUriThirdPartyTokenAuthFailed, (List<byte> bytes) =>
             {
                 try
                 {

@@ -61,7 +61,7 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
 
             // Push 20005 only marks the list stale and its payload is ignored. Any number of
             // notices within one tick lead to a single request.
-            MsgServer.Instance.RegisterPush(20005, (List<byte> bytes) =>
+            MsgServer.Instance.RegisterPush((int)EURI.EUriRoomRankChange, (List<byte> bytes) =>
             {
                 try
                 {

@@ -86,7 +86,7 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
 
             // Push 20007 only marks the list stale and its payload is ignored. Any number of
             // notices within one tick lead to a single request.
-            MsgServer.Instance.RegisterPush(20007, (List<byte> bytes) =>
+            MsgServer.Instance.RegisterPush((int)EURI.EUriRoomFansRankChange, (List<byte> bytes) =>
             {
                 try
                 {
