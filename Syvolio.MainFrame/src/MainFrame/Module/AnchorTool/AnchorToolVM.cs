@@ -554,8 +554,8 @@ namespace Syvolio.MainFrame.Module.AnchorTool
             {
                 var uid = Syvolio.MsgMgr.Info.DataCenter.CreateUserId();
                 List<long> functionIDs = new List<long>();
-                functionIDs.Add(1000702L);
-                functionIDs.Add(1000801L);
+                functionIDs.Add((long)OMSFunctionID.kAnchorThirdPartyRepush);
+                functionIDs.Add((long)OMSFunctionID.kAnchorPickMe);
                 var blackWhiteListReq = new BlackWhiteListReq()
                 {
                     tUserId = uid,
@@ -604,14 +604,14 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         }
                         BelvaTra.Log.Logging.Impl.Info(s);
                     }
-                    if (rsp.mIsInList.ContainsKey(1000702L))
+                    if (rsp.mIsInList.ContainsKey((long)OMSFunctionID.kAnchorThirdPartyRepush))
                     {
-                        showMultiplatformStream = rsp.mIsInList[1000702L].bHasPermission;
+                        showMultiplatformStream = rsp.mIsInList[(long)OMSFunctionID.kAnchorThirdPartyRepush].bHasPermission;
                         BelvaTra.Log.Logging.Impl.Info($"showMultiplatformStream={showMultiplatformStream}, udbid={Syvolio.MsgMgr.Login.LoginImpl.Instance.m_lUid}");
                     }
-                    if (rsp.mIsInList.ContainsKey(1000801L))
+                    if (rsp.mIsInList.ContainsKey((long)OMSFunctionID.kAnchorPickMe))
                     {
-                        showPickMe = rsp.mIsInList[1000801L].bHasPermission;
+                        showPickMe = rsp.mIsInList[(long)OMSFunctionID.kAnchorPickMe].bHasPermission;
                     }
                 }
                 else
