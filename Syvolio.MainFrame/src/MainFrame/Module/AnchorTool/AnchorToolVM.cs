@@ -334,7 +334,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
             // In push 10501, key 1 drives bFaceBookEnable, 2 drives bYoutobeEnable and 3 drives
             // bTwitchEnable. Any value other than "0" enables the platform, and a missing key
             // disables it. ReqThirdPartyRepush applies the same rules to the request reply.
-            MsgServer.Instance.RegisterPush(10501, (List<byte> bytes) =>
+            MsgServer.Instance.RegisterPush((int)EURI.EUriThirdPartyRepushSwitchChange, (List<byte> bytes) =>
             {
                 try
                 {
@@ -395,7 +395,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
 
             // The failure is always logged. A message box is shown only when the multiplatform
             // feature is permitted and the reply has iType 1.
-            MsgServer.Instance.RegisterPush(10500, (List<byte> bytes) =>
+            MsgServer.Instance.RegisterPush((int)EURI.EUriThirdPartyTokenAuthFailed, (List<byte> bytes) =>
             {
                 try
                 {
@@ -554,8 +554,8 @@ namespace Syvolio.MainFrame.Module.AnchorTool
             {
                 var uid = Syvolio.MsgMgr.Info.DataCenter.CreateUserId();
                 List<long> functionIDs = new List<long>();
-                functionIDs.Add(1000702L);
-                functionIDs.Add(1000801L);
+                functionIDs.Add((long)OMSFunctionID.kAnchorThirdPartyRepush);
+                functionIDs.Add((long)OMSFunctionID.kAnchorPickMe);
                 var blackWhiteListReq = new BlackWhiteListReq()
                 {
                     tUserId = uid,
@@ -604,14 +604,14 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         }
                         BelvaTra.Log.Logging.Impl.Info(s);
                     }
-                    if (rsp.mIsInList.ContainsKey(1000702L))
+                    if (rsp.mIsInList.ContainsKey((long)OMSFunctionID.kAnchorThirdPartyRepush))
                     {
-                        showMultiplatformStream = rsp.mIsInList[1000702L].bHasPermission;
+                        showMultiplatformStream = rsp.mIsInList[(long)OMSFunctionID.kAnchorThirdPartyRepush].bHasPermission;
                         BelvaTra.Log.Logging.Impl.Info($"showMultiplatformStream={showMultiplatformStream}, udbid={Syvolio.MsgMgr.Login.LoginImpl.Instance.m_lUid}");
                     }
-                    if (rsp.mIsInList.ContainsKey(1000801L))
+                    if (rsp.mIsInList.ContainsKey((long)OMSFunctionID.kAnchorPickMe))
                     {
-                        showPickMe = rsp.mIsInList[1000801L].bHasPermission;
+                        showPickMe = rsp.mIsInList[(long)OMSFunctionID.kAnchorPickMe].bHasPermission;
                     }
                 }
                 else
@@ -1100,7 +1100,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                     // order: follow, gift, fan, sub, share. Earlier caches can use up the budget.
                     // For example, with 60 follows and 11 gifts queued, follow takes 4 and gift
                     // takes 2, and fans, subs and shares get nothing that tick.
-                    int iPerSecondMaxCnt = 6;
+                    int iPerTickMaxCnt = 6;
                     //前往ui线程把消息添加进去
                     List<FeedItem> vMsgTemp = new List<FeedItem>();
                     lock (FollowLock)
@@ -1110,7 +1110,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vFollowCache.Count > 50 ? 4 : (m_vFollowCache.Count > 10 ? 3 : 3);
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vFollowCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vFollowCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1120,7 +1120,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if(item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }
@@ -1131,7 +1131,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vPropCache.Count > 10 ? 10 : 2;
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vPropCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vPropCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1140,7 +1140,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if (item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }
@@ -1149,7 +1149,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vFansCache.Count > 5 ? 2 : 1;
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vFansCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vFansCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1158,7 +1158,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if (item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }
@@ -1167,7 +1167,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vSubCache.Count > 5 ? 2 : 1;
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vSubCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vSubCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1176,7 +1176,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if (item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }
@@ -1185,7 +1185,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                         int iCntTemp = m_vShareCache.Count > 5 ? 2 : 1;
                         for (int i = 0; i < iCntTemp; i++)
                         {
-                            if (m_vShareCache.Count <= 0 || iPerSecondMaxCnt <= 0)
+                            if (m_vShareCache.Count <= 0 || iPerTickMaxCnt <= 0)
                             {
                                 break;
                             }
@@ -1194,7 +1194,7 @@ namespace Syvolio.MainFrame.Module.AnchorTool
                             if (item != null)
                             {
                                 vMsgTemp.Add(item);
-                                iPerSecondMaxCnt--;
+                                iPerTickMaxCnt--;
                             }
                         }
                     }

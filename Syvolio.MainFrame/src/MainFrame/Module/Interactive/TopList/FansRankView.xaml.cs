@@ -86,7 +86,7 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
 
             // Push 20007 only marks the list stale and its payload is ignored. Any number of
             // notices within one tick lead to a single request.
-            MsgServer.Instance.RegisterPush(20007, (List<byte> bytes) =>
+            MsgServer.Instance.RegisterPush((int)EURI.EUriRoomFansRankChange, (List<byte> bytes) =>
             {
                 try
                 {
@@ -219,7 +219,7 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
                         return item1.rank.CompareTo(item2.rank);
                     });
 
-                    UpdateRankByReqContributorRank(tAppRsp.data.result.ranks);
+                    UpdateRankByReqFanRank(tAppRsp.data.result.ranks);
                 }
 
                 string strRet = "";
@@ -241,7 +241,7 @@ namespace Syvolio.MainFrame.Module.Interactive.TopList
         /// Bound collections are changed only on the UI dispatcher. The caller's continuation may
         /// be on a thread-pool thread.
         /// </summary>
-        private async void UpdateRankByReqContributorRank(List<RankItem> ranks)
+        private async void UpdateRankByReqFanRank(List<RankItem> ranks)
         {
             try
             {

@@ -49,10 +49,10 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                 {
                     try
                     {
-                        bool b = false;
-                        // TryParse leaves b false if NewValue cannot be parsed, so the timer is
+                        bool bIsVisible = false;
+                        // TryParse leaves bIsVisible false if NewValue cannot be parsed, so the timer is
                         // only started when the control becomes visible.
-                        bool.TryParse(e.NewValue.ToString(), out b);
+                        bool.TryParse(e.NewValue.ToString(), out bIsVisible);
                         {
                             // Widening and then restoring the main window by 10 pixels forces a
                             // layout pass; the net width is unchanged.
@@ -61,7 +61,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                         }
                         // The timer is never disabled here, so it keeps firing every 1.5 seconds
                         // once the control has been shown.
-                        if (b && !_tm.Enabled)
+                        if (bIsVisible && !_tm.Enabled)
                         {
                             _tm.Enabled = true;
                         }
@@ -90,7 +90,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
             // set of handlers to the singletons.
             _vm.EventLoginRoomInfoUpdate += new EventHandler<bool>(OnLoginRoomInfoUpdate);
             Syvolio.MsgMgr.Login.LoginImpl.Instance.EventLogout += OnLogout;
-            Syvolio.MsgMgr.Login.LoginImpl.Instance.EventLoginSuccess += delegate (object e, KeyValuePair<string, long> s)
+            Syvolio.MsgMgr.Login.LoginImpl.Instance.EventLoginSuccess += delegate (object s, KeyValuePair<string, long> e)
             {
                 // OBS is started on every login-success event, not only the first one.
                 Syvolio.MainFrame.Module.AnchorPanel.Tools.ObsManager.Instance.StartObs();
@@ -143,8 +143,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                 }
                 // The "as" cast yields null when rsp is missing or of another type, so langList
                 // can become null.
-                List<WorldLangEntity> _langList = ret.rsp as List<WorldLangEntity>;
-                _vm.langList = _langList;
+                _vm.langList = ret.rsp as List<WorldLangEntity>;
 
                 //获取游戏列表
                 StreamFunc.ServerRsp ret2 = await StreamFunc.GetGameList();
@@ -163,8 +162,7 @@ namespace Syvolio.MainFrame.Module.AnchorPanel.View.Live
                         });
                     }
                 }
-                List<GameEntity> _gameList = ret2.rsp as List<GameEntity>;
-                _vm.gameList = _gameList;
+                _vm.gameList = ret2.rsp as List<GameEntity>;
 
                 //请求语言和标签服务器返回后，显示房间详情窗口
                 if ((_vm.gameList != null && _vm.LiveInfo.lRoomId == 0 && isAnchor))
