@@ -155,12 +155,12 @@ namespace Zenterix.WebView.UI
 					if (!(buf == IntPtr.Zero))
 					{
 						var wkeRect = (Zenterix.WebView.Core.wkeRect)Marshal.PtrToStructure(rectPtr, typeof(Zenterix.WebView.Core.wkeRect));
-						var num = 4;
+						var bytesPerPixel = 4;
 						// The buffer is whole-frame 32-bit pixels, 4 bytes each: 800x600 gives
 						// 1,920,000 bytes.
-						var num2 = width * height * num;
-						var array = new byte[num2];
-						Marshal.Copy(buf, array, 0, num2);
+						var frameSize = width * height * bytesPerPixel;
+						var frame = new byte[frameSize];
+						Marshal.Copy(buf, frame, 0, frameSize);
 						// height*4 is always a multiple of 4, so the added term is 0 and stride
 						// equals width*4.
 						var stride = width * 4 + (height * 4) % 4;
@@ -171,54 +171,54 @@ namespace Zenterix.WebView.UI
 								bitmap.Save(string.Format("D:\\t1\\{0}.png", iFileIndex++), ImageFormat.Png);
 							}
 						}
-						byte[] array2 = null;
+						byte[] dirtyFrame = null;
 						// A dirty rect covering the whole frame reuses the full copy instead of
 						// cropping.
 						if (wkeRect.w == width && wkeRect.h == height)
 						{
-							array2 = array;
+							dirtyFrame = frame;
 						}
 						else
 						{
-							array2 = new byte[wkeRect.w * wkeRect.h * num];
+							dirtyFrame = new byte[wkeRect.w * wkeRect.h * bytesPerPixel];
 							// Offset in pixels of the rect's top-left corner: x=10, y=2 on a
 							// 100-wide frame gives 210.
-							var num3 = wkeRect.y * width + wkeRect.x;
-							var num4 = 0;
+							var rectStart = wkeRect.y * width + wkeRect.x;
+							var dirtyOffset = 0;
 							for (var i = 0; i < wkeRect.h; i++)
 							{
 								for (var j = 0; j < wkeRect.w; j++)
 								{
 									// Row i of the rect starts width pixels further on per row;
 									// the index is scaled by 4 for bytes.
-									var num5 = (num3 + width * i + j) * num;
-									for (var k = 0; k < num; k++)
+									var frameOffset = (rectStart + width * i + j) * bytesPerPixel;
+									for (var k = 0; k < bytesPerPixel; k++)
 									{
-										array2[num4++] = array[num5 + k];
+										dirtyFrame[dirtyOffset++] = frame[frameOffset + k];
 									}
 								}
 							}
 						}
-						if (array2 != null)
+						if (dirtyFrame != null)
 						{
 							if (_bIsDebugOutputFile && Directory.Exists("D:\\t2"))
 							{
-								var stride2 = wkeRect.w * 4 + (wkeRect.h * 4) % 4;
-								var intPtr = Marshal.AllocHGlobal(array2.Length);
-								Marshal.Copy(array2, 0, intPtr, array2.Length);
-								using (var bitmap2 = new Bitmap(wkeRect.w, wkeRect.h, stride2, PixelFormat.Format32bppPArgb, intPtr))
+								var dirtyStride = wkeRect.w * 4 + (wkeRect.h * 4) % 4;
+								var dirtyBuf = Marshal.AllocHGlobal(dirtyFrame.Length);
+								Marshal.Copy(dirtyFrame, 0, dirtyBuf, dirtyFrame.Length);
+								using (var dirtyBitmap = new Bitmap(wkeRect.w, wkeRect.h, dirtyStride, PixelFormat.Format32bppPArgb, dirtyBuf))
 								{
-									bitmap2.Save(string.Format("D:\\t2\\{0}.png", iFileIndex++), ImageFormat.Png);
+									dirtyBitmap.Save(string.Format("D:\\t2\\{0}.png", iFileIndex++), ImageFormat.Png);
 								}
 							}
-							_browserOsrHost.OnPaintBitUpdated(new PaintBitUpdatedArgs(array2, width, height, wkeRect.x, wkeRect.y, wkeRect.w, wkeRect.h));
+							_browserOsrHost.OnPaintBitUpdated(new PaintBitUpdatedArgs(dirtyFrame, width, height, wkeRect.x, wkeRect.y, wkeRect.w, wkeRect.h));
 						}
 					}
 				}
-				catch (Exception e2)
+				catch (Exception ex)
 				{
-					Trace.WriteLine("[Jdm] m_wkePaintBitUpdatedCallback exception : " + e2.Message);
-					Logging.Impl.Exception("m_wkePaintBitUpdatedCallback exception : " + e2.Message, null);
+					Trace.WriteLine("[Jdm] m_wkePaintBitUpdatedCallback exception : " + ex.Message);
+					Logging.Impl.Exception("m_wkePaintBitUpdatedCallback exception : " + ex.Message, null);
 				}
 			};
 			// Registered callback: sends the full frame plus the dirty rect, leaving cropping to
@@ -232,11 +232,11 @@ namespace Zenterix.WebView.UI
 					if (!(buf == IntPtr.Zero))
 					{
 						var wkeRect = (Zenterix.WebView.Core.wkeRect)Marshal.PtrToStructure(rectPtr, typeof(Zenterix.WebView.Core.wkeRect));
-						var num = 4;
-						var num2 = width * height * num;
-						var array = new byte[num2];
-						Marshal.Copy(buf, array, 0, num2);
-						_browserOsrHost.OnPaintBitUpdated(new PaintBitUpdatedArgs(array, width, height, wkeRect.x, wkeRect.y, wkeRect.w, wkeRect.h));
+						var bytesPerPixel = 4;
+						var frameSize = width * height * bytesPerPixel;
+						var frame = new byte[frameSize];
+						Marshal.Copy(buf, frame, 0, frameSize);
+						_browserOsrHost.OnPaintBitUpdated(new PaintBitUpdatedArgs(frame, width, height, wkeRect.x, wkeRect.y, wkeRect.w, wkeRect.h));
 						if (_bIsDebugOutputFile && Directory.Exists("D:\\t1"))
 						{
 							var stride = width * 4 + (height * 4) % 4;
@@ -247,10 +247,10 @@ namespace Zenterix.WebView.UI
 						}
 					}
 				}
-				catch (Exception e2)
+				catch (Exception ex)
 				{
-					Trace.WriteLine("[Jdm] m_wkePaintBitUpdatedCallback exception : " + e2.Message);
-					Logging.Impl.Exception("m_wkePaintBitUpdatedCallback exception : " + e2.Message, null);
+					Trace.WriteLine("[Jdm] m_wkePaintBitUpdatedCallback exception : " + ex.Message);
+					Logging.Impl.Exception("m_wkePaintBitUpdatedCallback exception : " + ex.Message, null);
 				}
 			};
 			// Only the full-frame callback is registered with the view.
