@@ -262,25 +262,24 @@ namespace Zenterix.WebView.UI
 			var result = false;
 			try
 			{
-				var intPtr = MBApi.wkeCreateWebView();
-				if (intPtr == IntPtr.Zero)
+				var webView = MBApi.wkeCreateWebView();
+				if (webView == IntPtr.Zero)
 				{
 					Logging.Impl.Error("Create WebView Failed!", null);
 				}
 				else
 				{
-					var handle = hWndParent;
-					MBApi.wkeSetHandle(intPtr, handle);
+					MBApi.wkeSetHandle(webView, hWndParent);
 					// Transparent rendering keeps per-pixel alpha in the off-screen frames.
-					MBApi.wkeSetTransparent(intPtr, true);
-					MBApi.wkeSetDragEnable(intPtr, false);
-					MBApi.wkeSetDragDropEnable(intPtr, false);
+					MBApi.wkeSetTransparent(webView, true);
+					MBApi.wkeSetDragEnable(webView, false);
+					MBApi.wkeSetDragDropEnable(webView, false);
 					Logging.Impl.Warning(string.Format("wkeResize width={0} height={1}", width, height), null);
-					MBApi.wkeResize(intPtr, width, height);
-					_debugConfigSetter.SetWebView(intPtr);
+					MBApi.wkeResize(webView, width, height);
+					_debugConfigSetter.SetWebView(webView);
 					// _wkeWebView is assigned only after full setup, so input handlers ignore
 					// events until then.
-					_wkeWebView = intPtr;
+					_wkeWebView = webView;
 					result = true;
 				}
 			}

@@ -78,17 +78,17 @@ namespace Zenterix.WebView.UI
 			var result = false;
 			try
 			{
-				var intPtr = MBApi.wkeCreateWebWindow((int)window_type, hWndParent, 0, 0, width, height);
-				if (intPtr == IntPtr.Zero)
+				var webView = MBApi.wkeCreateWebWindow((int)window_type, hWndParent, 0, 0, width, height);
+				if (webView == IntPtr.Zero)
 				{
 					Logging.Impl.Error("Create WebWindow Failed!", null);
 					return false;
 				}
-				_debugConfigSetter.SetWebView(intPtr);
-				_wkeWebView = intPtr;
+				_debugConfigSetter.SetWebView(webView);
+				_wkeWebView = webView;
 				// The native window handle is kept for destroying on close and for reporting after
 				// creation.
-				_wkeWindow = MBApi.wkeGetWindowHandle(intPtr);
+				_wkeWindow = MBApi.wkeGetWindowHandle(webView);
 				MBApi.wkeShowWindow(_wkeWebView, true);
 				result = true;
 			}
