@@ -53,13 +53,13 @@ namespace Zenterix.WebView.UI
 		/// </summary>
 		protected override bool InitBrowserHost()
 		{
-			var flag = base.InitBrowserHost();
+			var initialized = base.InitBrowserHost();
 			_browserOsrHost.OnFireMouseWheelEventToMb += OnHandleFireMouseWheelEventToMb;
 			_browserOsrHost.OnFireMouseEventToMb += OnHandleFireMouseEventToMb;
 			_browserOsrHost.OnFireKeyUpEventToMb += OnHandleFireKeyUpEventToMb;
 			_browserOsrHost.OnFireKeyDownEventToMb += OnHandleFireKeyDownEventToMb;
 			_browserOsrHost.OnFireKeyPressEventToMb += OnHandleFireKeyPressEventToMb;
-			return flag;
+			return initialized;
 		}
 
 		protected override void UninitBrowserHost()

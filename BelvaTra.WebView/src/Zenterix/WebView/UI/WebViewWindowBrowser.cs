@@ -28,9 +28,9 @@ namespace Zenterix.WebView.UI
 
 		protected override bool InitBrowserHost()
 		{
-			var flag = base.InitBrowserHost();
+			var initialized = base.InitBrowserHost();
 			_browserWindowHost.OnShowWindow += OnHandleShowWindow;
-			return flag;
+			return initialized;
 		}
 
 		protected override void UninitBrowserHost()
