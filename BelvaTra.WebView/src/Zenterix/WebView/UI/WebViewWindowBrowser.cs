@@ -64,11 +64,11 @@ namespace Zenterix.WebView.UI
 			// allowed, and a refused close returns false so the engine keeps the window.
 			_wkeWindowClosingCallback = (IntPtr webWindow, IntPtr args) =>
 			{
-				var args2 = new WindowClosingEventArgs();
-				_browserWindowHost.OnHandleWindowClosingEvent(args2);
-				if (args2.WindowCloseAllowed)
+				var closingArgs = new WindowClosingEventArgs();
+				_browserWindowHost.OnHandleWindowClosingEvent(closingArgs);
+				if (closingArgs.WindowCloseAllowed)
 					Help.DestroyWindow(_wkeWindow);
-				return args2.WindowCloseAllowed;
+				return closingArgs.WindowCloseAllowed;
 			};
 			MBApi.wkeOnWindowClosing(_wkeWebView, _wkeWindowClosingCallback, IntPtr.Zero);
 		}
