@@ -76,7 +76,7 @@ namespace Zenterix.WebView.UI
 		{
 			// Every input handler drops the event until the native view exists, since native calls
 			// need a valid view handle.
-			if (!(_wkeWebView == IntPtr.Zero))
+			if (_wkeWebView != IntPtr.Zero)
 			{
 				MBApi.wkeFireMouseWheelEvent(_wkeWebView, args.X, args.Y, args.Delta, args.Flags);
 			}
@@ -84,7 +84,7 @@ namespace Zenterix.WebView.UI
 
 		private void OnHandleFireMouseEventToMb(object sender, FireMouseEventToMbArgs args)
 		{
-			if (!(_wkeWebView == IntPtr.Zero))
+			if (_wkeWebView != IntPtr.Zero)
 			{
 				MBApi.wkeFireMouseEvent(_wkeWebView, args.Message, args.X, args.Y, args.Flags);
 				// 512 is the mouse-move message; the cursor is queried only after moves, and the
@@ -103,7 +103,7 @@ namespace Zenterix.WebView.UI
 
 		private void OnHandleFireKeyUpEventToMb(object sender, FireKeyEventToMbArgs args)
 		{
-			if (!(_wkeWebView == IntPtr.Zero))
+			if (_wkeWebView != IntPtr.Zero)
 			{
 				MBApi.wkeFireKeyUpEvent(_wkeWebView, args.VirtualKey, args.Flags, args.SystemKey);
 			}
@@ -111,7 +111,7 @@ namespace Zenterix.WebView.UI
 
 		private void OnHandleFireKeyDownEventToMb(object sender, FireKeyEventToMbArgs args)
 		{
-			if (!(_wkeWebView == IntPtr.Zero))
+			if (_wkeWebView != IntPtr.Zero)
 			{
 				MBApi.wkeFireKeyDownEvent(_wkeWebView, args.VirtualKey, args.Flags, args.SystemKey);
 			}
@@ -119,7 +119,7 @@ namespace Zenterix.WebView.UI
 
 		private void OnHandleFireKeyPressEventToMb(object sender, FireKeyPressEventToMbArgs args)
 		{
-			if (!(_wkeWebView == IntPtr.Zero))
+			if (_wkeWebView != IntPtr.Zero)
 			{
 				// Each code unit becomes a separate key press, in order; an empty Code sends
 				// nothing.
@@ -152,7 +152,7 @@ namespace Zenterix.WebView.UI
 				try
 				{
 					Logging.Impl.Info("Kernel paint update", null);
-					if (!(buf == IntPtr.Zero))
+					if (buf != IntPtr.Zero)
 					{
 						var wkeRect = (Zenterix.WebView.Core.wkeRect)Marshal.PtrToStructure(rectPtr, typeof(Zenterix.WebView.Core.wkeRect));
 						var bytesPerPixel = 4;
@@ -229,7 +229,7 @@ namespace Zenterix.WebView.UI
 				try
 				{
 					Logging.Impl.Info("Kernel paint update", null);
-					if (!(buf == IntPtr.Zero))
+					if (buf != IntPtr.Zero)
 					{
 						var wkeRect = (Zenterix.WebView.Core.wkeRect)Marshal.PtrToStructure(rectPtr, typeof(Zenterix.WebView.Core.wkeRect));
 						var bytesPerPixel = 4;

@@ -44,7 +44,7 @@ namespace Zenterix.WebView.UI
 			Logging.Impl.Info("Enter", null);
 			try
 			{
-				if (!(_wkeWebView == IntPtr.Zero))
+				if (_wkeWebView != IntPtr.Zero)
 				{
 					MBApi.wkeShowWindow(_wkeWebView, windowVisible);
 				}
