@@ -46,8 +46,7 @@ namespace Zenterix.WebView.Js
                         jsargs[i] = MBApi.jsArg(es, i);
                     }
 
-                    var retValue = functionCallback(es, obj, jsargs);
-                    return retValue;
+                    return functionCallback(es, obj, jsargs);
                 }
                 catch (Exception ex)
                 {
