@@ -607,13 +607,13 @@ namespace Zenterix.WebView.UI
 
         private bool RemoveExternalObject(string objectName)
         {
-            var bRemoteExternalObjectSuccess = false;
+            var bRemoveExternalObjectSuccess = false;
             Dispatcher?.Invoke(
                  new Action(() =>
                  {
                      if (!_jsExternalObjects.ContainsKey(objectName))
                      {
-                         bRemoteExternalObjectSuccess = false;
+                         bRemoveExternalObjectSuccess = false;
                          return;
                      }
 
@@ -621,10 +621,10 @@ namespace Zenterix.WebView.UI
                      // objects that are only added are not injected until the next script context.
                      _jsExternalObjects[objectName].UnsetGlobalObject(_wkeWebView);
 
-                     bRemoteExternalObjectSuccess = _jsExternalObjects.Remove(objectName);
+                     bRemoveExternalObjectSuccess = _jsExternalObjects.Remove(objectName);
                  }));
 
-            return bRemoteExternalObjectSuccess;
+            return bRemoveExternalObjectSuccess;
         }
 
         private bool OnJsFunctionCall(JavascriptRpcCall javascriptRpcCall)
