@@ -256,10 +256,10 @@ namespace Zenterix.WebView.UI
 			// Stays UndefinedProperty unless the reply callback sets it before SendEvent returns; a
 			// null reply leaves it.
 			var propertyInfo = JsObjectPropertyInfo.UndefinedProperty;
-			_messenger.SendEvent(MessageType.C_SCRIPT_GET_PROPERTY, args, delegate (GetJsObjectPropertyArgs b)
+			_messenger.SendEvent(MessageType.C_SCRIPT_GET_PROPERTY, args, delegate (GetJsObjectPropertyArgs reply)
 			{
-				if (b != null)
-					propertyInfo = b.PropertyInfo;
+				if (reply != null)
+					propertyInfo = reply.PropertyInfo;
 			});
 			return propertyInfo;
 		}
