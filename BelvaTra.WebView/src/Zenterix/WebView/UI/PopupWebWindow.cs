@@ -72,7 +72,7 @@ namespace Zenterix.WebView.UI
             };
             MBApi.wkeOnTitleChanged(_wkeView, _wkeTitleChangedCallback, IntPtr.Zero);
 
-            _wkeCreateViewCallback = (webView, param, navigationType, url, wom) =>
+            _wkeCreateViewCallback = (webView, param, navigationType, url, windowFeatures) =>
             {
                 // The new window gets the default size, not the size of the opener, and the
                 // pop-up loads in its view.
