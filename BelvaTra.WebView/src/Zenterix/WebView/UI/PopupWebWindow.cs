@@ -85,7 +85,7 @@ namespace Zenterix.WebView.UI
 
         private bool CreateWebViewWindow(IntPtr hWndParent, int width, int height)
         {
-            var webView = MBApi.wkeCreateWebWindow(0, hWndParent, 0 ,0 ,width, height);
+            var webView = MBApi.wkeCreateWebWindow((int)wkeWindowType.WKE_WINDOW_TYPE_POPUP, hWndParent, 0 ,0 ,width, height);
             if (webView == IntPtr.Zero)
             {
                 return false;
