@@ -45,7 +45,7 @@ namespace Syvolio.Media
         #region PROPERTY
 
         JsonPipeClient m_pipeClient;
-        RtmpServerProxy m_rtmpSercerProxy;
+        RtmpServerProxy m_rtmpServerProxy;
 
         /// <summary>
         /// One thread per scheduler keeps pipe sends in order and SDK calls from overlapping.
@@ -152,7 +152,7 @@ namespace Syvolio.Media
                                         // Plain concatenation of the two numbers, e.g. uid 12 and
                                         // room 345 give "12345".
                                         string sUniqueKey = userInfo.lUid.ToString() + userInfo.lRoomId.ToString();
-                                        bool bResult = m_rtmpSercerProxy.StartUserInfo(userInfo.lUid, userInfo.lRoomId, sUniqueKey, userInfo.sToken, userInfo.sAppParam);
+                                        bool bResult = m_rtmpServerProxy.StartUserInfo(userInfo.lUid, userInfo.lRoomId, sUniqueKey, userInfo.sToken, userInfo.sAppParam);
                                         if (!bResult)
                                         {
                                             Logging.Impl.Error(string.Format("Exe_SetUserInfo event:lUid={0},lRoomId={1},sAppParam={2} ===> return false", userInfo.lUid, userInfo.lRoomId, userInfo.sAppParam));
@@ -178,7 +178,7 @@ namespace Syvolio.Media
 
                                         Logging.Impl.Info("Exe_SetLiveContext event:Context=" + setLiveContext.sContext);
 
-                                        m_rtmpSercerProxy.SetLivingContext(setLiveContext.sContext);
+                                        m_rtmpServerProxy.SetLivingContext(setLiveContext.sContext);
                                     }
                                     catch (Exception)
                                     {
@@ -199,7 +199,7 @@ namespace Syvolio.Media
 
                                             Logging.Impl.Info(string.Format("Exe_SetEnablePushStream event:bEnable={0}", setLiveContext.bEnable));
 
-                                            m_rtmpSercerProxy.EnablePushStream(setLiveContext.bEnable);
+                                            m_rtmpServerProxy.EnablePushStream(setLiveContext.bEnable);
                                         }
                                         catch (Exception)
                                         {
@@ -220,7 +220,7 @@ namespace Syvolio.Media
                                     try
                                     {
                                         //回发为解析出来的值
-                                        bool bEnable = m_rtmpSercerProxy.GetPushEnable();
+                                        bool bEnable = m_rtmpServerProxy.GetPushEnable();
                                         PostEnablePushStream(bEnable);
                                     }
                                     catch (Exception)
@@ -235,7 +235,7 @@ namespace Syvolio.Media
                             //解析不了Exe传过来的数据，当Exe异常处理
                             try
                             {
-                                m_rtmpSercerProxy.Uninit();
+                                m_rtmpServerProxy.Uninit();
                             }
                             catch (Exception)
                             {
@@ -273,9 +273,9 @@ namespace Syvolio.Media
             {
                 try
                 {
-                    m_rtmpSercerProxy = new RtmpServerProxy();
+                    m_rtmpServerProxy = new RtmpServerProxy();
 
-                    m_rtmpSercerProxy.OnRtmpPushUrlEvent += (url, key) => 
+                    m_rtmpServerProxy.OnRtmpPushUrlEvent += (url, key) => 
                     {
                         try
                         {
@@ -299,31 +299,31 @@ namespace Syvolio.Media
                     };
 
                     // Using to start stream
-                    m_rtmpSercerProxy.OnPublishEvent += (app, playPath) => 
+                    m_rtmpServerProxy.OnPublishEvent += (app, playPath) => 
                     {
                         //nothing
                         
                     };
 
                     // Using to stop stream
-                    m_rtmpSercerProxy.OnUnPushlihEvent += () => 
+                    m_rtmpServerProxy.OnUnPushlihEvent += () => 
                     {
                         //nothing
                     };
 
-                    m_rtmpSercerProxy.OnDelegateStreamState += StreamState;
+                    m_rtmpServerProxy.OnDelegateStreamState += StreamState;
 
                     // Logs go into a per-day folder, for example SyvolioPC\Log\2_digit_date_style
                     // yyyy_MM_dd\MediaSdk under the roaming application data folder.
                     string sLogPath = string.Format(@"SyvolioPC\Log\" + DateTime.Now.ToString("yyyy_MM_dd") + @"\MediaSdk");
                     string sLocalAppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), sLogPath);
 
-                    bool bInitResult = m_rtmpSercerProxy.Init(args.appId, args.envType, args.sUa, sLocalAppData, sLocalAppData);
+                    bool bInitResult = m_rtmpServerProxy.Init(args.appId, args.envType, args.sUa, sLocalAppData, sLocalAppData);
                     if (bInitResult)
                     {
                         Logging.Impl.Info(string.Format("SDK init result \"{0}\"", bInitResult));
                         // After a successful start pushing stays off until the host enables it.
-                        m_rtmpSercerProxy.EnablePushStream(false);
+                        m_rtmpServerProxy.EnablePushStream(false);
                     }
                     else
                     {
