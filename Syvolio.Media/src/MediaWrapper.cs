@@ -195,11 +195,11 @@ namespace Syvolio.Media
                                     {
                                         try
                                         {
-                                            PipeProtocal.Ptil_ExeEnablePushStream setLiveContext = System.Text.Json.JsonSerializer.Deserialize<PipeProtocal.Ptil_ExeEnablePushStream>(msg.objData.ToString());
+                                            PipeProtocal.Ptil_ExeEnablePushStream enablePushStream = System.Text.Json.JsonSerializer.Deserialize<PipeProtocal.Ptil_ExeEnablePushStream>(msg.objData.ToString());
 
-                                            Logging.Impl.Info(string.Format("Exe_SetEnablePushStream event:bEnable={0}", setLiveContext.bEnable));
+                                            Logging.Impl.Info(string.Format("Exe_SetEnablePushStream event:bEnable={0}", enablePushStream.bEnable));
 
-                                            m_rtmpServerProxy.EnablePushStream(setLiveContext.bEnable);
+                                            m_rtmpServerProxy.EnablePushStream(enablePushStream.bEnable);
                                         }
                                         catch (Exception)
                                         {
