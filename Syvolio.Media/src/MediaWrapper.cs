@@ -281,13 +281,13 @@ namespace Syvolio.Media
                         {
                             // Waits up to 5000 ms for the pipe; the result is true when connected
                             // and false on timeout, and the address is stored either way.
-                            bool bTimeout = m_pipeConnectedEvent.WaitOne(5000);
+                            bool bPipeConnected = m_pipeConnectedEvent.WaitOne(5000);
 
                             //保存数据
                             m_sLocalServerUrl = url;
                             m_sLocalServerKey = key;
 
-                            Logging.Impl.Info(string.Format("waitPipeConnected={0},url={1},key={2}", bTimeout, url, key));
+                            Logging.Impl.Info(string.Format("waitPipeConnected={0},url={1},key={2}", bPipeConnected, url, key));
 
                             //发送数据
                             PostPushUri(url, key, url.Length > 0 ? 1 : 0);
