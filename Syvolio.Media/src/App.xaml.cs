@@ -79,8 +79,7 @@ namespace Syvolio.Media
         {
             DumpClientProxy.UnInit();
             BelvaTra.Log.Logging.Impl.Info("==========================Exit app==========================");
-            Process pro = Process.GetCurrentProcess();
-            pro.Kill();
+            Process.GetCurrentProcess().Kill();
             Environment.Exit(0);
         }
 
