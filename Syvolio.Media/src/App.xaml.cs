@@ -25,7 +25,7 @@ namespace Syvolio.Media
             _ins = this;
             // Any normal shutdown of the application also goes through ExitApp, so the crash
             // client is uninitialised and the process is killed on every exit path.
-            Exit += (s, al) => ExitApp();
+            Exit += (s, ev) => ExitApp();
             // Without an encoded launch argument there is nothing to connect to, so the process
             // exits at once.
             if (e.Args.Length > 0 && e.Args[0] != null)
