@@ -28,9 +28,9 @@ namespace Zenterix.WebView.UI
 
 		protected override bool InitBrowserHost()
 		{
-			var flag = base.InitBrowserHost();
+			var initialized = base.InitBrowserHost();
 			_browserWindowHost.OnShowWindow += OnHandleShowWindow;
-			return flag;
+			return initialized;
 		}
 
 		protected override void UninitBrowserHost()
@@ -44,7 +44,7 @@ namespace Zenterix.WebView.UI
 			Logging.Impl.Info("Enter", null);
 			try
 			{
-				if (!(_wkeWebView == IntPtr.Zero))
+				if (_wkeWebView != IntPtr.Zero)
 				{
 					MBApi.wkeShowWindow(_wkeWebView, windowVisible);
 				}
@@ -64,11 +64,11 @@ namespace Zenterix.WebView.UI
 			// allowed, and a refused close returns false so the engine keeps the window.
 			_wkeWindowClosingCallback = (IntPtr webWindow, IntPtr args) =>
 			{
-				var args2 = new WindowClosingEventArgs();
-				_browserWindowHost.OnHandleWindowClosingEvent(args2);
-				if (args2.WindowCloseAllowed)
+				var closingArgs = new WindowClosingEventArgs();
+				_browserWindowHost.OnHandleWindowClosingEvent(closingArgs);
+				if (closingArgs.WindowCloseAllowed)
 					Help.DestroyWindow(_wkeWindow);
-				return args2.WindowCloseAllowed;
+				return closingArgs.WindowCloseAllowed;
 			};
 			MBApi.wkeOnWindowClosing(_wkeWebView, _wkeWindowClosingCallback, IntPtr.Zero);
 		}
@@ -78,17 +78,17 @@ namespace Zenterix.WebView.UI
 			var result = false;
 			try
 			{
-				var intPtr = MBApi.wkeCreateWebWindow((int)window_type, hWndParent, 0, 0, width, height);
-				if (intPtr == IntPtr.Zero)
+				var webView = MBApi.wkeCreateWebWindow((int)window_type, hWndParent, 0, 0, width, height);
+				if (webView == IntPtr.Zero)
 				{
 					Logging.Impl.Error("Create WebWindow Failed!", null);
 					return false;
 				}
-				_debugConfigSetter.SetWebView(intPtr);
-				_wkeWebView = intPtr;
+				_debugConfigSetter.SetWebView(webView);
+				_wkeWebView = webView;
 				// The native window handle is kept for destroying on close and for reporting after
 				// creation.
-				_wkeWindow = MBApi.wkeGetWindowHandle(intPtr);
+				_wkeWindow = MBApi.wkeGetWindowHandle(webView);
 				MBApi.wkeShowWindow(_wkeWebView, true);
 				result = true;
 			}
