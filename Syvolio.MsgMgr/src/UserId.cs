@@ -91,19 +91,19 @@ namespace Syvolio{
 		/// </summary>
 		public override void ReadFrom(JceInputStream _is) 
 		{
-             this.lUid = (long)_is.Read( this.lUid, 0, false);
-             this.sGuid = (string)_is.Read( this.sGuid, 1, false);
-             this.sToken = (string)_is.Read( this.sToken, 2, false);
-             this.sUA = (string)_is.Read( this.sUA, 3, false);
-             this.sCookie = (string)_is.Read( this.sCookie, 4, false);
-             this.sLang = (string)_is.Read( this.sLang, 5, false);
-             this.sUDBVer = (string)_is.Read( this.sUDBVer, 6, false);
+             this.lUid = _is.Read( this.lUid, 0, false);
+             this.sGuid = _is.Read( this.sGuid, 1, false);
+             this.sToken = _is.Read( this.sToken, 2, false);
+             this.sUA = _is.Read( this.sUA, 3, false);
+             this.sCookie = _is.Read( this.sCookie, 4, false);
+             this.sLang = _is.Read( this.sLang, 5, false);
+             this.sUDBVer = _is.Read( this.sUDBVer, 6, false);
              // iRegOrigin is an int at tag 7 between string tags. Reading it with another type
              // would misread the stream.
-             this.iRegOrigin = (int)_is.Read(this.iRegOrigin, 7, false);
-             this.sCountry = (string)_is.Read( this.sCountry, 8, false);
-             this.sRegion = (string)_is.Read( this.sRegion, 9, false);
-             this.sOpSeq = (string)_is.Read( this.sOpSeq, 10, false);
+             this.iRegOrigin = _is.Read(this.iRegOrigin, 7, false);
+             this.sCountry = _is.Read( this.sCountry, 8, false);
+             this.sRegion = _is.Read( this.sRegion, 9, false);
+             this.sOpSeq = _is.Read( this.sOpSeq, 10, false);
 		}
 		
 		public override void Display(StringBuilder _os, int _level) 

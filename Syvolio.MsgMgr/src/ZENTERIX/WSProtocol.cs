@@ -160,7 +160,7 @@ namespace ZENTERIX{
 
         public override void WriteTo(JceOutputStream _os)
         {
-            _os.Write((object)this.vGroupId, 0);
+            _os.Write(this.vGroupId, 0);
             _os.Write(this.sToken, 1, false);
         }
 

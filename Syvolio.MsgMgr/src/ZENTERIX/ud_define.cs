@@ -54,17 +54,17 @@ namespace ZENTERIX{
         public override void WriteTo(JceOutputStream _os)
         {
             _os.Write(this.eProxyType, 0);
-            _os.Write((object)this.sProxy, 1);
+            _os.Write(this.sProxy, 1);
         }
 
         public override void ReadFrom(JceInputStream _is)
         {
             // Every read is optional, so a missing tag keeps the value passed in. On a fresh
             // instance that is 0.
-            this.eProxyType = (int)_is.Read(this.eProxyType, 0, false);
+            this.eProxyType = _is.Read(this.eProxyType, 0, false);
             // sProxy has no initializer, so it stays null when the tag is absent and was never
             // set.
-            this.sProxy = (List<string>)_is.Read<List<string>>(this.sProxy, 1, false);
+            this.sProxy = _is.Read<List<string>>(this.sProxy, 1, false);
         }
 
 		public override void Display(StringBuilder _os, int _level)
@@ -83,12 +83,12 @@ namespace ZENTERIX{
         public List<string> vGroupId { get; set; }
         public override void WriteTo(JceOutputStream _os)
         {
-            _os.Write((object)this.vGroupId, 0);
+            _os.Write(this.vGroupId, 0);
         }
 
         public override void ReadFrom(JceInputStream _is)
         {
-            this.vGroupId = (List<string>)_is.Read<List<string>>(this.vGroupId, 0, false);
+            this.vGroupId = _is.Read<List<string>>(this.vGroupId, 0, false);
         }
 
 		public override void Display(StringBuilder _os, int _level)
@@ -118,7 +118,7 @@ namespace ZENTERIX{
 
         public override void ReadFrom(JceInputStream _is)
         {
-            this.iResCode = (int)_is.Read(this.iResCode, 0, false);
+            this.iResCode = _is.Read(this.iResCode, 0, false);
         }
 
 		public override void Display(StringBuilder _os, int _level)
@@ -149,7 +149,7 @@ namespace ZENTERIX{
 
         public override void ReadFrom(JceInputStream _is)
         {
-            this.eNotifyType = (int)_is.Read(this.eNotifyType, 0, false);
+            this.eNotifyType = _is.Read(this.eNotifyType, 0, false);
             // The backing field is the fallback, so a missing tag 1 keeps the current message.
             this.sMsg = _is.Read(this._sMsg, 1, false);
         }

@@ -63,7 +63,7 @@ namespace Syvolio.MsgMgr.Login.Config
             this.ThirdLogoUrl = _is.Read(this.ThirdLogoUrl, 5, false);
             // Stays null when the tag is absent; InitializeLoginSetting replaces null with an
             // empty list.
-            this.vItems = (ObservableCollection<LocalLoginRecord>)_is.Read(this.vItems, 6, false);
+            this.vItems = _is.Read(this.vItems, 6, false);
             this.LastSuccessLoginType = _is.Read(this.LastSuccessLoginType, 7, false);
         }
 
