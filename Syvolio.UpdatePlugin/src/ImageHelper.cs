@@ -34,14 +34,14 @@ namespace Syvolio.UpdatePlugin
         public void Load()
         {
             var resourceConfigDir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateResource");
-            var resourceDir = "pack://application:,,,/Syvolio.UpdatePlugin;Component/Resources/" + FileName;
-            var cfgImgDir = System.IO.Path.Combine(resourceConfigDir, FileName);
-            ResImage = new System.Windows.Media.Imaging.BitmapImage(new Uri(resourceDir));
+            var resourceUri = "pack://application:,,,/Syvolio.UpdatePlugin;Component/Resources/" + FileName;
+            var cfgImgPath = System.IO.Path.Combine(resourceConfigDir, FileName);
+            ResImage = new System.Windows.Media.Imaging.BitmapImage(new Uri(resourceUri));
             // If the override file exists but fails to load, LoadImgAsync returns the packaged
             // image, so ResImage is never left null.
-            if (File.Exists(cfgImgDir))
+            if (File.Exists(cfgImgPath))
             {
-                var task = LoadImgAsync(cfgImgDir, ResImage);
+                var task = LoadImgAsync(cfgImgPath, ResImage);
                 ResImage = task.Result;
             }
             // The image is created off the UI thread, so it must be frozen before WPF controls on
@@ -58,7 +58,7 @@ namespace Syvolio.UpdatePlugin
         private async Task<BitmapImage> LoadImgAsync(string imgPath, BitmapImage defaultImg)
         {
 
-            Func<BitmapImage> lopoutimg = () =>
+            Func<BitmapImage> loadImage = () =>
                                           {
                                               try
                                               {
@@ -71,13 +71,13 @@ namespace Syvolio.UpdatePlugin
                                                   bitmap.Freeze();
                                                   return bitmap;
                                               }
-                                              catch (Exception lopoomgEx)
+                                              catch (Exception ex)
                                               {
-                                                  Console.WriteLine(@"Load Image Exception:" + lopoomgEx.Message + @", Image Path=" + imgPath);
+                                                  Console.WriteLine(@"Load Image Exception:" + ex.Message + @", Image Path=" + imgPath);
                                                   return defaultImg;
                                               }
                                           };
-            return await Task.Factory.StartNew(lopoutimg, new System.Threading.CancellationToken(), TaskCreationOptions.None, TaskScheduler.Default);
+            return await Task.Factory.StartNew(loadImage, new System.Threading.CancellationToken(), TaskCreationOptions.None, TaskScheduler.Default);
         }
     }
 
