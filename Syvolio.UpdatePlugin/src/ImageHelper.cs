@@ -41,8 +41,7 @@ namespace Syvolio.UpdatePlugin
             // image, so ResImage is never left null.
             if (File.Exists(cfgImgPath))
             {
-                var task = LoadImgAsync(cfgImgPath, ResImage);
-                ResImage = task.Result;
+                ResImage = LoadImgAsync(cfgImgPath, ResImage).Result;
             }
             // The image is created off the UI thread, so it must be frozen before WPF controls on
             // the UI thread can use it.
