@@ -25,9 +25,9 @@ namespace Syvolio.UpdatePlugin
                 if (!File.Exists(activeConfigPath))
                     return "en-US";
 
-                var _document = new System.Xml.XmlDocument();
-                _document.Load(activeConfigPath);
-                var rootElement = _document.DocumentElement;
+                var document = new System.Xml.XmlDocument();
+                document.Load(activeConfigPath);
+                var rootElement = document.DocumentElement;
                 foreach (System.Xml.XmlNode childNode in rootElement.ChildNodes)
                 {
                     if (childNode.Name == "sExeLanguage")
@@ -71,13 +71,13 @@ namespace Syvolio.UpdatePlugin
             if (updateArgs.tUpdateInfoRsp.iIsUpdate == 0)
                 Environment.Exit(0);
 
-            var prg = new MainWindow();
-            prg.Closed += _onMainWindowClosed;
+            var mainWindow = new MainWindow();
+            mainWindow.Closed += _onMainWindowClosed;
             // Init must run before ShowWindow. Window_Loaded starts the update only when _updateVm
             // is already set.
-            prg.Init(sBaseInfo, sVersion);
+            mainWindow.Init(sBaseInfo, sVersion);
 
-            prg.ShowWindow(updateArgs.iUpdateType);
+            mainWindow.ShowWindow(updateArgs.iUpdateType);
         }
 
         private static void _onMainWindowClosed(object? sender, EventArgs e)
@@ -117,21 +117,21 @@ namespace Syvolio.UpdatePlugin
                 {
                     // A path with no backslash makes Substring throw. The catch then reports "not
                     // running".
-                    var first = pathName.LastIndexOf('\\');
-                    pathName = pathName.Substring(0, first);
+                    var lastSlash = pathName.LastIndexOf('\\');
+                    pathName = pathName.Substring(0, lastSlash);
                 }
                 else
                 {
                     pathName = "TempPath";
                 }
 
-                var proPath = MD5ToString(pathName);
-                if (string.IsNullOrEmpty(proPath))
+                var pathMd5 = MD5ToString(pathName);
+                if (string.IsNullOrEmpty(pathMd5))
                 {
-                    proPath = "TempString";
+                    pathMd5 = "TempString";
                 }
 
-                var mutexName = $"SyvolioPC-{proPath}-1";
+                var mutexName = $"SyvolioPC-{pathMd5}-1";
                 // The mutex is kept in a static field so it stays held for the life of the
                 // process. createdNew is false when another process already owns the name.
                 _mutex = new System.Threading.Mutex(true, mutexName, out var createdNew);
