@@ -227,8 +227,8 @@ namespace Syvolio.UpdatePlugin
                     SevenZipCompressor.SetLibraryPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory , "7z.dll"));
                                 
                     string uncompressPath = _downloaddir + "\\SyvolioUpdate";
-                    UpdateHelper.ErrorType dret = _upHelper.UncompressFile(cachePath, uncompressPath);
-                    if (dret != UpdateHelper.ErrorType.NO_ERROR)
+                    UpdateHelper.ErrorType uncompressRet = _upHelper.UncompressFile(cachePath, uncompressPath);
+                    if (uncompressRet != UpdateHelper.ErrorType.NO_ERROR)
                     {
                         _reportUpdateResultAsync(3);
                         singleInstanceReport.NormalEvent("usr/update/result/failt", "升级结果失败，解压", new List<Tuple<string, string>>
@@ -237,7 +237,7 @@ namespace Syvolio.UpdatePlugin
                             new Tuple<string, string>("oldversion", this._sourceVersion?? ""),
                             new Tuple<string, string>("result", "5"),
                         });
-                        ret = _convertHelperError2FlowError(dret);
+                        ret = _convertHelperError2FlowError(uncompressRet);
                         onUpdateFailedEventHandler(ret);
                         return;
                     }
@@ -308,9 +308,9 @@ namespace Syvolio.UpdatePlugin
                 }
 
                 string[] directories = Directory.GetDirectories(srcDir);
-                foreach (var VARIABLE in directories)
+                foreach (var subDir in directories)
                 {
-                    if (_checkDirectoryHasFileOpen(VARIABLE))
+                    if (_checkDirectoryHasFileOpen(subDir))
                     {
                         return true;
                     }
