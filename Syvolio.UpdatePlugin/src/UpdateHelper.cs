@@ -117,7 +117,7 @@ namespace Syvolio.UpdatePlugin
 
         public ErrorType DownloadFile(String url, String filePath)
         {
-            ErrorType flag = ErrorType.NO_ERROR;
+            ErrorType result = ErrorType.NO_ERROR;
             System.Net.HttpWebRequest httpWebRequest = null;
             System.Net.HttpWebResponse httpWebResponse = null;
             Stream responseStream = null, stream = null;
@@ -144,20 +144,20 @@ namespace Syvolio.UpdatePlugin
 
                     stream = new System.IO.FileStream(filePath, System.IO.FileMode.Create);
                     long totalDownloadedByted = 0;
-                    byte[] by = new byte[1024 * 10];
-                    int osize = responseStream.Read(by, 0, (int) by.Length);
-                    while (osize > 0)
+                    byte[] buffer = new byte[1024 * 10];
+                    int readSize = responseStream.Read(buffer, 0, buffer.Length);
+                    while (readSize > 0)
                     {
-                        stream.Write(by, 0, osize);
-                        totalDownloadedByted = osize + totalDownloadedByted;
+                        stream.Write(buffer, 0, readSize);
+                        totalDownloadedByted = readSize + totalDownloadedByted;
                         OnDownloadProgressChangedEventHandler(totalDownloadedByted, totalBytes);
-                        osize = responseStream.Read(by, 0, (int) by.Length);
+                        readSize = responseStream.Read(buffer, 0, buffer.Length);
                     }
                 }
             }
             catch (Exception ex)
             {
-                flag = ErrorType.FAILED_DOWNLOAD_EXCEPTION;
+                result = ErrorType.FAILED_DOWNLOAD_EXCEPTION;
             }
             finally
             {
@@ -182,7 +182,7 @@ namespace Syvolio.UpdatePlugin
                 }
             }
 
-            return flag;
+            return result;
         }
 
         protected virtual void OnDownloadProgressChangedEventHandler(long cur, long max)
