@@ -201,14 +201,14 @@ namespace Syvolio.UpdatePlugin
                     Directory.Delete(save_path, true);
                 }
 
-                using SevenZipExtractor tmp = new SevenZipExtractor(file_path);
-                tmp.Extracting += (object done, ProgressEventArgs delta) =>
+                using SevenZipExtractor extractor = new SevenZipExtractor(file_path);
+                extractor.Extracting += (object sender, ProgressEventArgs e) =>
                 {
                     OnUncompressProgressChangedEventHandler(
-                        ((SevenZip.PercentDoneEventArgs) delta).PercentDone);
+                        e.PercentDone);
                 };
-                tmp.ExtractArchive(save_path);
-                tmp.Dispose();
+                extractor.ExtractArchive(save_path);
+                extractor.Dispose();
             }
             catch (Exception)
             {
