@@ -373,10 +373,10 @@ namespace Syvolio.UpdatePlugin
 
                 iRet = _copyFiles(src_path, target_path);
                 string[] directories = Directory.GetDirectories(src_path);
-                foreach (string a in directories)
+                foreach (string subDir in directories)
                 {
-                    string dir = target_path + "\\" + a.Substring(src_path.Length + 1);
-                    iRet = CopyDirectory(a, dir) && iRet;
+                    string dir = target_path + "\\" + subDir.Substring(src_path.Length + 1);
+                    iRet = CopyDirectory(subDir, dir) && iRet;
                 }
             }
             catch (Exception)
@@ -391,12 +391,12 @@ namespace Syvolio.UpdatePlugin
         {
             bool iRet = true;
             string[] files = Directory.GetFiles(src_dir);
-            foreach (string f in files)
+            foreach (string srcFile in files)
             {
-                string file = target_dir + "\\" + f.Substring(src_dir.Length + 1);
+                string targetFile = target_dir + "\\" + srcFile.Substring(src_dir.Length + 1);
                 try
                 {
-                    File.Copy(f, file, true);
+                    File.Copy(srcFile, targetFile, true);
                 }
                 catch (Exception e)
                 {
