@@ -230,9 +230,9 @@ namespace Syvolio.UpdatePlugin.ViewModel
 
         }
 
-        private void _onUpdateStatusChangedEvent(UpdateFlow.Status obj)
+        private void _onUpdateStatusChangedEvent(UpdateFlow.Status status)
         {
-            switch (obj)
+            switch (status)
             {
                 case UpdateFlow.Status.UPDATE_STEP_DOWNLOAD:
                 {
