@@ -11,7 +11,7 @@ namespace Syvolio.UpdatePlugin.Report
 {
     public class SingleInstance
     {
-        private string _reporthuyapc = "http://ylog.telemetry.example/d.gif?act=/event&dty=outlive&rid=ods_action_log&cha=offical&pro=pc_exepush";
+        private string _reportUrl = "http://ylog.telemetry.example/d.gif?act=/event&dty=outlive&rid=ods_action_log&cha=offical&pro=pc_exepush";
         private string sSessionID = "";
         private static string sMacString = "";
         private static string sCpuString = "";
@@ -34,7 +34,7 @@ namespace Syvolio.UpdatePlugin.Report
             sSessionID = System.Guid.NewGuid().ToString() + System.DateTime.Now.Ticks.ToString();
             // The session id is added to the base URL once, here, so every event from this
             // instance carries it.
-            _reporthuyapc = _reporthuyapc + "&session_id=" + sSessionID;
+            _reportUrl = _reportUrl + "&session_id=" + sSessionID;
         }
         /// <summary>
         /// This method fills the static hardware strings. One try block covers every query, so the
@@ -85,10 +85,10 @@ namespace Syvolio.UpdatePlugin.Report
                     }
                 }
 
-                ManagementClass mcBios = new ManagementClass("Win32_BaseBoard");
-                if (mcBios != null)
+                ManagementClass mcBoard = new ManagementClass("Win32_BaseBoard");
+                if (mcBoard != null)
                 {
-                    ManagementObjectCollection moc = mcBios.GetInstances();
+                    ManagementObjectCollection moc = mcBoard.GetInstances();
                     if (moc != null)
                     {
                         foreach (ManagementObject mo in moc)
@@ -150,7 +150,7 @@ namespace Syvolio.UpdatePlugin.Report
 
                 // The timestamp is local time formatted as yyyyMMddHHmmss, for example
                 // 20240102030405.
-                string sLog = string.Format("{0}&mid={1}&eid={2}&ati={3:yyyyMMddHHmmss}", _reporthuyapc, sMachineId, sParams, DateTime.Now);
+                string sLog = string.Format("{0}&mid={1}&eid={2}&ati={3:yyyyMMddHHmmss}", _reportUrl, sMachineId, sParams, DateTime.Now);
                 if (!string.IsNullOrEmpty(sDesc))
                 {
                     sLog += "&eid_desc=" + Uri.EscapeDataString(sDesc);
