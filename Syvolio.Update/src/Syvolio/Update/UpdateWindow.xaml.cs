@@ -35,9 +35,9 @@ namespace Syvolio.Update
             _iUpdateType = iUpdateType;
             // The close button is hidden each time the window becomes visible, and only for update
             // type 3.
-            this.IsVisibleChanged += (e, s) =>
+            this.IsVisibleChanged += (sender, args) =>
             {
-                if ((bool)s.NewValue)
+                if ((bool)args.NewValue)
                 {
                     if(_iUpdateType == 3)
                     {
@@ -48,10 +48,10 @@ namespace Syvolio.Update
 
             // The hook is added here because the HWND does not exist until the source is
             // initialized.
-            this.SourceInitialized += (e, s) =>
+            this.SourceInitialized += (sender, args) =>
             {
-                var hwnd = (HwndSource)HwndSource.FromHwnd(new System.Windows.Interop.WindowInteropHelper(this).Handle);
-                hwnd.AddHook(WpfHandleWinowMsg);
+                var source = HwndSource.FromHwnd(new System.Windows.Interop.WindowInteropHelper(this).Handle);
+                source.AddHook(WpfHandleWinowMsg);
             };
         }
 
