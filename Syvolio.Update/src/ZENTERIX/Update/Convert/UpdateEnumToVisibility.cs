@@ -27,9 +27,9 @@ namespace Zenterix.Update.Convert
             {
                 // A null value converts to 0. A null or non-numeric parameter throws and ends up
                 // Collapsed.
-                int i = System.Convert.ToInt32(value);
-                int ip = int.Parse(parameter.ToString()); // parameter 获取值
-                return i == ip ? Visibility.Visible : Visibility.Collapsed;
+                int step = System.Convert.ToInt32(value);
+                int visibleStep = int.Parse(parameter.ToString()); // parameter 获取值
+                return step == visibleStep ? Visibility.Visible : Visibility.Collapsed;
             }
             catch (Exception)
             {

@@ -22,10 +22,10 @@ namespace Zenterix.Update.Convert
             try
             {
                 // A null value or parameter throws here and yields an empty string.
-                string i =value.ToString();
+                string version =value.ToString();
                 
-                string ip = parameter.ToString();
-                return $"{ip}：v{i}";
+                string label = parameter.ToString();
+                return $"{label}：v{version}";
             }
             catch (Exception)
             {
