@@ -202,9 +202,7 @@ namespace Syvolio.Update
 
                 MsgServer.Instance.Req(pack);
 
-                string msg1 = "Req UA:" + MsgServer.Instance.m_sExeUa + ",";
-
-                Logging.Impl.Info(msg1);
+                Logging.Impl.Info("Req UA:" + MsgServer.Instance.m_sExeUa + ",");
             }
             catch (Exception ex)
             {
