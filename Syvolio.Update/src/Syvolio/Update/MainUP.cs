@@ -223,13 +223,13 @@ namespace Syvolio.Update
         /// </summary>
         public void ShowUpdate(bool bShowNotNewVersion)
         {
-            _reqUpdateInfo(new Action<ZENTERIX.GetMobileUpdateInfoRsp, bool>((rsp, bHasNewVersion) =>
+            _reqUpdateInfo((rsp, bHasNewVersion) =>
             {
                 if (rsp != null)
                 {
                     _showUpdate(rsp, bShowNotNewVersion, bHasNewVersion, this.iUpdateType);
                 }
-            }));
+            });
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace Syvolio.Update
         {
             if (_updateInfo == null)
             {
-                _reqUpdateInfo(new Action<ZENTERIX.GetMobileUpdateInfoRsp, bool>((rsp, bHasNewVersion) =>
+                _reqUpdateInfo((rsp, bHasNewVersion) =>
                 {
                     // sNewVersion is the current version in the forced no-update branch, so
                     // _update does not run.
@@ -290,7 +290,7 @@ namespace Syvolio.Update
                         }
 
                     }
-                }));
+                });
             }
             else
             {
