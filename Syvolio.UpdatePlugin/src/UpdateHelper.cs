@@ -117,7 +117,7 @@ namespace Syvolio.UpdatePlugin
 
         public ErrorType DownloadFile(String url, String filePath)
         {
-            ErrorType flag = ErrorType.NO_ERROR;
+            ErrorType result = ErrorType.NO_ERROR;
             System.Net.HttpWebRequest httpWebRequest = null;
             System.Net.HttpWebResponse httpWebResponse = null;
             Stream responseStream = null, stream = null;
@@ -144,20 +144,20 @@ namespace Syvolio.UpdatePlugin
 
                     stream = new System.IO.FileStream(filePath, System.IO.FileMode.Create);
                     long totalDownloadedByted = 0;
-                    byte[] by = new byte[1024 * 10];
-                    int osize = responseStream.Read(by, 0, (int) by.Length);
-                    while (osize > 0)
+                    byte[] buffer = new byte[1024 * 10];
+                    int readSize = responseStream.Read(buffer, 0, buffer.Length);
+                    while (readSize > 0)
                     {
-                        stream.Write(by, 0, osize);
-                        totalDownloadedByted = osize + totalDownloadedByted;
+                        stream.Write(buffer, 0, readSize);
+                        totalDownloadedByted = readSize + totalDownloadedByted;
                         OnDownloadProgressChangedEventHandler(totalDownloadedByted, totalBytes);
-                        osize = responseStream.Read(by, 0, (int) by.Length);
+                        readSize = responseStream.Read(buffer, 0, buffer.Length);
                     }
                 }
             }
             catch (Exception ex)
             {
-                flag = ErrorType.FAILED_DOWNLOAD_EXCEPTION;
+                result = ErrorType.FAILED_DOWNLOAD_EXCEPTION;
             }
             finally
             {
@@ -182,7 +182,7 @@ namespace Syvolio.UpdatePlugin
                 }
             }
 
-            return flag;
+            return result;
         }
 
         protected virtual void OnDownloadProgressChangedEventHandler(long cur, long max)
@@ -201,14 +201,14 @@ namespace Syvolio.UpdatePlugin
                     Directory.Delete(save_path, true);
                 }
 
-                using SevenZipExtractor tmp = new SevenZipExtractor(file_path);
-                tmp.Extracting += (object done, ProgressEventArgs delta) =>
+                using SevenZipExtractor extractor = new SevenZipExtractor(file_path);
+                extractor.Extracting += (object sender, ProgressEventArgs e) =>
                 {
                     OnUncompressProgressChangedEventHandler(
-                        ((SevenZip.PercentDoneEventArgs) delta).PercentDone);
+                        e.PercentDone);
                 };
-                tmp.ExtractArchive(save_path);
-                tmp.Dispose();
+                extractor.ExtractArchive(save_path);
+                extractor.Dispose();
             }
             catch (Exception)
             {
@@ -373,10 +373,10 @@ namespace Syvolio.UpdatePlugin
 
                 iRet = _copyFiles(src_path, target_path);
                 string[] directories = Directory.GetDirectories(src_path);
-                foreach (string a in directories)
+                foreach (string subDir in directories)
                 {
-                    string dir = target_path + "\\" + a.Substring(src_path.Length + 1);
-                    iRet = CopyDirectory(a, dir) && iRet;
+                    string dir = target_path + "\\" + subDir.Substring(src_path.Length + 1);
+                    iRet = CopyDirectory(subDir, dir) && iRet;
                 }
             }
             catch (Exception)
@@ -391,12 +391,12 @@ namespace Syvolio.UpdatePlugin
         {
             bool iRet = true;
             string[] files = Directory.GetFiles(src_dir);
-            foreach (string f in files)
+            foreach (string srcFile in files)
             {
-                string file = target_dir + "\\" + f.Substring(src_dir.Length + 1);
+                string targetFile = target_dir + "\\" + srcFile.Substring(src_dir.Length + 1);
                 try
                 {
-                    File.Copy(f, file, true);
+                    File.Copy(srcFile, targetFile, true);
                 }
                 catch (Exception e)
                 {

@@ -202,9 +202,7 @@ namespace Syvolio.Update
 
                 MsgServer.Instance.Req(pack);
 
-                string msg1 = "Req UA:" + MsgServer.Instance.m_sExeUa + ",";
-
-                Logging.Impl.Info(msg1);
+                Logging.Impl.Info("Req UA:" + MsgServer.Instance.m_sExeUa + ",");
             }
             catch (Exception ex)
             {
@@ -225,13 +223,13 @@ namespace Syvolio.Update
         /// </summary>
         public void ShowUpdate(bool bShowNotNewVersion)
         {
-            _reqUpdateInfo(new Action<ZENTERIX.GetMobileUpdateInfoRsp, bool>((rsp, bHasNewVersion) =>
+            _reqUpdateInfo((rsp, bHasNewVersion) =>
             {
                 if (rsp != null)
                 {
                     _showUpdate(rsp, bShowNotNewVersion, bHasNewVersion, this.iUpdateType);
                 }
-            }));
+            });
         }
 
         /// <summary>
@@ -272,7 +270,7 @@ namespace Syvolio.Update
         {
             if (_updateInfo == null)
             {
-                _reqUpdateInfo(new Action<ZENTERIX.GetMobileUpdateInfoRsp, bool>((rsp, bHasNewVersion) =>
+                _reqUpdateInfo((rsp, bHasNewVersion) =>
                 {
                     // sNewVersion is the current version in the forced no-update branch, so
                     // _update does not run.
@@ -292,7 +290,7 @@ namespace Syvolio.Update
                         }
 
                     }
-                }));
+                });
             }
             else
             {
