@@ -80,14 +80,12 @@ namespace ZENTERIX
 		{
 			// Every field is read as optional (false), so a missing tag leaves the current value
 			// in place instead of throwing.
-			this.tId = (UserId) _is.Read<UserId>(this.tId, 0, false);
+			this.tId = _is.Read<UserId>(this.tId, 0, false);
 			this.sSystemMobileInfo = _is.Read(this.sSystemMobileInfo, 1, false);
 			this.sMd5 = _is.Read(this.sMd5, 2, false);
 			this.iLCID = _is.Read(this.iLCID, 3, false);
-			// The cast is needed because the generic Read returns the passed-in default's type as
-			// an object.
-			this.mpDynamicScript = (Dictionary<string, string>) _is.Read<System.Collections.Generic.Dictionary<string, string>>(this.mpDynamicScript, 6, false);
-			this.mpVariableType = (Dictionary<string, int>) _is.Read<System.Collections.Generic.Dictionary<string, int>>(this.mpVariableType, 7, false);
+			this.mpDynamicScript = _is.Read<System.Collections.Generic.Dictionary<string, string>>(this.mpDynamicScript, 6, false);
+			this.mpVariableType = _is.Read<System.Collections.Generic.Dictionary<string, int>>(this.mpVariableType, 7, false);
 		}
 		/// <summary>
 		/// Show debug information
@@ -344,8 +342,8 @@ namespace ZENTERIX
 			this.iVersionCode = _is.Read(this.iVersionCode, 8, false);
 			this.sFileMd5 = _is.Read(this.sFileMd5, 9, false);
 			this.iIsSilenceDown = _is.Read(this.iIsSilenceDown, 10, false);
-			this.vYunDownLoadLink = (List<string>) _is.Read<System.Collections.Generic.List<string>>(this.vYunDownLoadLink, 11, false);
-			this.vIncrementDownLoadLink = (List<string>) _is.Read<System.Collections.Generic.List<string>>(this.vIncrementDownLoadLink, 12, false);
+			this.vYunDownLoadLink = _is.Read<System.Collections.Generic.List<string>>(this.vYunDownLoadLink, 11, false);
+			this.vIncrementDownLoadLink = _is.Read<System.Collections.Generic.List<string>>(this.vIncrementDownLoadLink, 12, false);
 			this.sIncrementFileMd5 = _is.Read(this.sIncrementFileMd5, 13, false);
 			this.iLCID = _is.Read(this.iLCID, 14, false);
 			this.sDir = _is.Read(this.sDir, 15, false);
@@ -431,8 +429,8 @@ namespace ZENTERIX
 		/// <param name="_is">The inputstream</param>
 		public override void ReadFrom(JceInputStream _is)
 		{
-			this.tId = (UserId) _is.Read<UserId>(this.tId, 0, false);
-			this.tUpdateInfoRsp = (GetMobileUpdateInfoRsp) _is.Read<GetMobileUpdateInfoRsp>(this.tUpdateInfoRsp, 1, false);
+			this.tId = _is.Read<UserId>(this.tId, 0, false);
+			this.tUpdateInfoRsp = _is.Read<GetMobileUpdateInfoRsp>(this.tUpdateInfoRsp, 1, false);
 			this.iTestMode = _is.Read(this.iTestMode, 2, false);
 			this.iUpdateType = _is.Read(this.iUpdateType, 3, false);
 		}
@@ -829,8 +827,8 @@ namespace CYLANIA
 			this.sMd5 = _is.Read(this.sMd5, 5, false);
 			this.iRuleId = _is.Read(this.iRuleId, 6, false);
 			this.iBuildNo = _is.Read(this.iBuildNo, 7, false);
-			this.vDownloadUrl = (List<string>) _is.Read<System.Collections.Generic.List<string>>(this.vDownloadUrl, 10, false);
-			this.vIncrementDownloadUrl = (List<string>) _is.Read<System.Collections.Generic.List<string>>(this.vIncrementDownloadUrl, 11, false);
+			this.vDownloadUrl = _is.Read<System.Collections.Generic.List<string>>(this.vDownloadUrl, 10, false);
+			this.vIncrementDownloadUrl = _is.Read<System.Collections.Generic.List<string>>(this.vIncrementDownloadUrl, 11, false);
 			this.sIncrementFileMd5 = _is.Read(this.sIncrementFileMd5, 12, false);
 			this.iLanguageId = _is.Read(this.iLanguageId, 13, false);
 			this.sFileMd5 = _is.Read(this.sFileMd5, 14, false);
